@@ -1,0 +1,70 @@
+using Microsoft.Xna.Framework;
+using MRPG;
+
+namespace GameName
+{
+    public class JemboreeCursor : MRPGDrawableObject
+    {
+        public int CursorValidPosition;
+
+        public SVector2 BoardPosition = new SVector2(3, 3);
+
+        public Vector2 moveToPosition = new Vector2(0.0f);
+
+
+        public JemboreeCursor(Scene s, Vector2 startPosition)
+        {
+            Owner = s;
+
+            Microsoft.Xna.Framework.Graphics.Texture2D jem01 = Owner.LoadTexture("Images\\Jemboree\\cursor");
+            sprite = new SpriteSheet(jem01, new SVector2(2, 1));
+
+            position = new Vector2(startPosition.X, startPosition.Y);
+            moveToPosition = new Vector2(startPosition.X, startPosition.Y);
+            PositionAdjust = Vector2.Zero;
+            rotation = 0.0f;
+            scale = Vector2.One;
+            layer = 5;
+            color = Color.White;
+            visibility = 1.0f;
+            visible = true;
+
+            InitializeDraw();
+        }
+
+        public void ChangePosition(SVector2 change, Vector2 pTMT)
+        {
+            BoardPosition.X += change.X;
+            BoardPosition.Y += change.Y;
+            moveToPosition = new Vector2(pTMT.X, pTMT.Y);
+            moveToPosition += new Vector2(50.0f);
+        }
+
+        public override void Process()
+        {
+            if (position != moveToPosition)
+            {
+                if (Vector2.Distance(position, moveToPosition) > 0.5f)
+                {
+                    Vector2 mTMT = Vector2.Lerp(position, moveToPosition, 0.007f * Vector2.Distance(position, moveToPosition));
+                    position = new Vector2(mTMT.X, mTMT.Y);
+                }
+                else
+                {
+                    position = new Vector2(moveToPosition.X, moveToPosition.Y);
+                }
+            }
+        }
+
+        public override void Draw(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch)
+        {
+            if (visible)
+                sprite.Draw(spriteBatch, CursorValidPosition, position, color * visibility, rotation, scale);
+        }
+
+        public override void PreRender()
+        {
+        }
+       
+    }
+}

@@ -1,0 +1,10 @@
+namespace MRPG.Event.Condition
+{
+    public enum ConditionType
+    {
+        Bool,
+        Number,
+        NumberRange,
+        Percent
+    }
+}

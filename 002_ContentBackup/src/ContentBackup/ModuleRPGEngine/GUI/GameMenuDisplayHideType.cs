@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG.GUI
+{
+    public enum GameMenuDisplayHideType
+    {
+        Fade
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG.GUI
+{
+    public enum GMIA
+    {
+        Highlight,
+        Selection,
+        IncreaseAlter,
+        DecreaseAlter,
+        Unhighlight,
+        Unselectable
+    }
+}

@@ -1,0 +1,12 @@
+namespace MRPG.GUI
+{
+    public enum GameMenuSelectabilityDependancyType
+    {
+        None,
+        TrialMode,
+        NonTrialMode,
+        GameSave,
+        NoGameSave,
+        NotYetImplemented
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG.GUI
+{
+    public enum NodeSelectionType
+    {
+        Animate,
+        CursorSelect,
+        AnimateAndCursorSelect
+    }
+}

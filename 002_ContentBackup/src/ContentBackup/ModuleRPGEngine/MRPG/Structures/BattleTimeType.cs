@@ -1,0 +1,12 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG
+{
+    public enum BattleTimeType
+    {
+        Turn,
+        DynamicTurn,
+        ActiveTurn,
+        ActiveDynamicTurn
+    }
+}

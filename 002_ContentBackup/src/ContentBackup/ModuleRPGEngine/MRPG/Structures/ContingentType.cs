@@ -1,0 +1,11 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG
+{
+    public enum ContingentType
+    {
+        Bool,
+        Int,
+        Float
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG
+{
+    public enum MRPGDataType
+    {
+        Contingent
+    }
+}

@@ -1,0 +1,10 @@
+using Microsoft.Xna.Framework;
+
+namespace MRPG.Input
+{
+    public enum ControllerSide
+    {
+        Left,
+        Right,
+    }
+}

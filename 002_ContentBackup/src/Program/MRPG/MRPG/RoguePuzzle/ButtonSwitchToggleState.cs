@@ -1,0 +1,14 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Utility;
+using People;
+using Sequence;
+
+namespace MRPG.RoguePuzzle
+{
+    public enum ButtonSwitchToggleState
+    {
+        OnLeft,
+        OffRight,
+    }
+}

@@ -1,0 +1,28 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Utility;
+using People;
+using Sequence;
+
+namespace MRPG.RoguePuzzle
+{
+    public enum FlameType
+    {
+        None,
+        Up,
+        Down,
+        Left,
+        Right,
+        UpDown,
+        LeftRight,
+        UpLeft,
+        UpRight,
+        DownLeft,
+        DownRight,
+        UpDownRight,
+        UpDownLeft,
+        UpLeftRight,
+        DownLeftRight,
+        UpDownLeftRight,
+    }
+}

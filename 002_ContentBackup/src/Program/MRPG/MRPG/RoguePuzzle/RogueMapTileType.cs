@@ -1,0 +1,25 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using People;
+using Sequence;
+using Utility;
+
+namespace MRPG.RoguePuzzle
+{
+    public enum RogueMapTileType
+    {
+        Wall,
+        Floor,
+        Pit,
+        Spike,
+        Vine,
+        Crumbling,
+        Ice,
+        Flame,
+        FlamePillar,
+        FlameIgnitionPoint,
+        ColorChange,
+        Fade,
+        Exit,
+    }
+}

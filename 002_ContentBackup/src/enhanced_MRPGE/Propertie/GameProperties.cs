@@ -1,0 +1,58 @@
+using System.Linq;
+using Microsoft.Xna.Framework.Graphics;
+
+
+namespace MRPG
+{
+    public static class GameProperties
+    {
+        public static GraphicsDevice GraphicsDeviceReference;
+
+        public static void SetGrapicsDeviceDeviceReference(GraphicsDevice reference)
+        {
+            GraphicsDeviceReference = reference;
+        }
+
+        public static string GameName = "Enigma Dungeons";
+
+        /// <summary>
+        /// What the designer expects the resolution to be
+        /// used to scale draw locations to the present resolution as well as maintain aspect ratio
+        /// </summary>
+        public static readonly int DesignScreenWidth = 1920;
+        public static readonly int DesignScreenHeight = 1080;
+
+        /// <summary>
+        /// The present resolution of the game. Used in scale
+        /// </summary>
+        public static readonly int ScreenWidth = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;
+        public static readonly int ScreenHeight = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height;
+
+        public static int GameSpeed = 3;
+        public static int GameSpeedMinimum = 1;
+        public static int GameSpeedMaximum = 10;
+
+        public static bool GameHelp = true;
+
+        public static bool RequireSignedInGamer = true;
+
+        public static readonly int MaxNumPlayers = 1;
+        public static readonly bool SeparatePlayerScreens = false;
+
+        public static readonly BattleType TypeOfBattle = BattleType.Rogue;
+        public static readonly BattleTimeType TypeOfBattleTime = BattleTimeType.Turn;
+        public static readonly bool SeperateBattleScreen = true;
+
+        /// <summary>
+        /// The maximum of Characters from the player's PC Party that can be
+        /// in the Player's Battle Party.
+        /// </summary>
+        public static readonly int MaxBattlePartySize = 4;
+
+        /// <summary>
+        /// The maximum amount of Characters from the a player's PC Party that
+        /// Can be in a battle at the same time.
+        /// </summary>
+        public static readonly int MaxPartySize = 4;
+    }
+}
