@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using RolePlaying;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 
 namespace GameName
 {

@@ -22,7 +22,7 @@ namespace GameName
         private JemboreeBoard Board;
         private JemboreeCursor Cursor;
 
-        public SVector2 BoardSize;
+        public IVector2 BoardSize;
 
         public TimerBarGauge Timer;
 
@@ -102,7 +102,7 @@ namespace GameName
         Image GameOverPressAnyButton;
         Image GameOverBackground;
 
-        public JemboreeController(Scene s, JemboreeGameType gameStyle, SVector2 boardSize, JemboreeBoardType type, Vector2 boardPosition)
+        public JemboreeController(Scene s, JemboreeGameType gameStyle, IVector2 boardSize, JemboreeBoardType type, Vector2 boardPosition)
         {
             this.Owner = s;
             this.name = "JemboreeController";
@@ -185,7 +185,7 @@ namespace GameName
             }
 
             this.BoardPosition = new Vector2(data.BoardPositionX, data.BoardPositionY);
-            this.BoardSize = new SVector2(data.BoardSizeX, data.BoardSizeY);
+            this.BoardSize = new IVector2(data.BoardSizeX, data.BoardSizeY);
             JemboreeBoardType boardType = JemboreeBoardType.Normal;
             switch (data.BoardType)
             {
@@ -258,26 +258,26 @@ namespace GameName
                         Jem newJem;
                         if (pG == 0)
                         {
-                            SVector2 bufferV;
+                            IVector2 bufferV;
                             switch (loc)
                             {
                                 case 0 :
-                                    bufferV = new SVector2(0, 0);
+                                    bufferV = new IVector2(0, 0);
                                     break;
                                 case 1 :
-                                    bufferV = new SVector2(1, 0);
+                                    bufferV = new IVector2(1, 0);
                                     break;
                                 case 2 :
-                                    bufferV = new SVector2(0, 1);
+                                    bufferV = new IVector2(0, 1);
                                     break;
                                 case 3 :
-                                    bufferV = new SVector2(1, 1);
+                                    bufferV = new IVector2(1, 1);
                                     break;
                                 default :
-                                    bufferV = new SVector2();
+                                    bufferV = new IVector2();
                                     break;
                             }
-                            newJem = new Jem(s, this.StringToJemType(data.JemPlacementGroup[pG][loc]), this.JemPlacementGroup[pG].Position + buffer, new SVector2(this.Cursor.BoardPosition.X + bufferV.X, this.Cursor.BoardPosition.Y + bufferV.Y));
+                            newJem = new Jem(s, this.StringToJemType(data.JemPlacementGroup[pG][loc]), this.JemPlacementGroup[pG].Position + buffer, new IVector2(this.Cursor.BoardPosition.X + bufferV.X, this.Cursor.BoardPosition.Y + bufferV.Y));
                         }
                         else
                         {
@@ -297,7 +297,7 @@ namespace GameName
                         Jem newJem = new Jem(s, (JemType)data.BoardJems[x, y].Type, this.BoardRef.Tile[x, y].Position);
                         newJem.moveToPosition = new Vector2(newJem.Position.X, newJem.Position.Y);
                         newJem.BoardPhysicalPosition = new Vector2(newJem.Position.X, newJem.Position.Y);
-                        newJem.BoardPosition = new SVector2(x, y);
+                        newJem.BoardPosition = new IVector2(x, y);
                         newJem.Hectic = data.BoardJems[x, y].Hectic;
                         newJem.CountToBlackHole = data.BoardJems[x, y].CountToBlackHole;
                         newJem.CountToNegative = data.BoardJems[x, y].CountToNegative;
@@ -615,7 +615,7 @@ namespace GameName
         {
             Vector2 position = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y - 1).X,
                             this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y - 1).Y);
-            this.Cursor.ChangePosition(new SVector2(0, -1), position);
+            this.Cursor.ChangePosition(new IVector2(0, -1), position);
             foreach (Jem jem in this.JemPlacementGroup[0].Jems)
             {
                 if (jem != null)
@@ -631,7 +631,7 @@ namespace GameName
         {
             Vector2 position = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1).X,
                             this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1).Y);
-            this.Cursor.ChangePosition(new SVector2(0, 1), position);
+            this.Cursor.ChangePosition(new IVector2(0, 1), position);
             foreach (Jem jem in this.JemPlacementGroup[0].Jems)
             {
                 if (jem != null)
@@ -647,7 +647,7 @@ namespace GameName
         {
             Vector2 position = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X - 1, this.Cursor.BoardPosition.Y).X,
                             this.Board.TilePosition(this.Cursor.BoardPosition.X - 1, this.Cursor.BoardPosition.Y).Y);
-            this.Cursor.ChangePosition(new SVector2(-1, 0), position);
+            this.Cursor.ChangePosition(new IVector2(-1, 0), position);
             foreach (Jem jem in this.JemPlacementGroup[0].Jems)
             {
                 if (jem != null)
@@ -663,7 +663,7 @@ namespace GameName
         {
             Vector2 position = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y).X,
                             this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y).Y);
-            this.Cursor.ChangePosition(new SVector2(1, 0), position);
+            this.Cursor.ChangePosition(new IVector2(1, 0), position);
             foreach (Jem jem in this.JemPlacementGroup[0].Jems)
             {
                 if (jem != null)
@@ -821,22 +821,22 @@ namespace GameName
 
             if (this.JemPlacementGroup[0].Jems[0] != null)
             {
-                this.JemPlacementGroup[0].Jems[0].BoardPosition = new SVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y);
+                this.JemPlacementGroup[0].Jems[0].BoardPosition = new IVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y);
                 this.JemPlacementGroup[0].Jems[0].moveToPosition = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y).X, this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y).Y);
             }
             if (this.JemPlacementGroup[0].Jems[1] != null)
             {
-                this.JemPlacementGroup[0].Jems[1].BoardPosition = new SVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y);
+                this.JemPlacementGroup[0].Jems[1].BoardPosition = new IVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y);
                 this.JemPlacementGroup[0].Jems[1].moveToPosition = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y).X, this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y).Y);
             }
             if (this.JemPlacementGroup[0].Jems[2] != null)
             {
-                this.JemPlacementGroup[0].Jems[2].BoardPosition = new SVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1);
+                this.JemPlacementGroup[0].Jems[2].BoardPosition = new IVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1);
                 this.JemPlacementGroup[0].Jems[2].moveToPosition = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1).X, this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1).Y);
             }
             if (this.JemPlacementGroup[0].Jems[3] != null)
             {
-                this.JemPlacementGroup[0].Jems[3].BoardPosition = new SVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1);
+                this.JemPlacementGroup[0].Jems[3].BoardPosition = new IVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1);
                 this.JemPlacementGroup[0].Jems[3].moveToPosition = new Vector2(this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1).X, this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1).Y);
             }
             for (int pG = 1; pG <= 3; pG++)
@@ -1050,7 +1050,7 @@ namespace GameName
             {
                 for (int y = 0; y <= 7; y++)
                 {
-                    this.CheckBoardPosition(new SVector2(x, y));
+                    this.CheckBoardPosition(new IVector2(x, y));
                 }
             }
             foreach (List<Jem> Combo in this.Combos)
@@ -1104,9 +1104,9 @@ namespace GameName
             }
         }
 
-        private void CheckBoardPosition(SVector2 position)
+        private void CheckBoardPosition(IVector2 position)
         {
-            SVector2 buffer = position;
+            IVector2 buffer = position;
             if (this.Board.Tile[buffer.X, buffer.Y].JemAtLocation != null)
             {
                 JemType checkType = this.Board.Tile[buffer.X, buffer.Y].JemAtLocation.Type;
@@ -1115,7 +1115,7 @@ namespace GameName
                 {
                     List<Jem> localJemList = new List<Jem>();
                     localJemList.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
-                    SVector2 check = new SVector2(buffer.X, buffer.Y - 1);
+                    IVector2 check = new IVector2(buffer.X, buffer.Y - 1);
                     keepLooking = true;
                     while (keepLooking)
                     {
@@ -1150,7 +1150,7 @@ namespace GameName
                             keepLooking = false;
                         }
                     }
-                    check = new SVector2(buffer.X, buffer.Y + 1);
+                    check = new IVector2(buffer.X, buffer.Y + 1);
                     keepLooking = true;
                     while (keepLooking)
                     {
@@ -1192,7 +1192,7 @@ namespace GameName
 
                     List<Jem> localJemList2 = new List<Jem>();
                     localJemList2.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
-                    check = new SVector2(buffer.X - 1, buffer.Y);
+                    check = new IVector2(buffer.X - 1, buffer.Y);
                     keepLooking = true;
                     while (keepLooking)
                     {
@@ -1227,7 +1227,7 @@ namespace GameName
                             keepLooking = false;
                         }
                     }
-                    check = new SVector2(buffer.X + 1, buffer.Y);
+                    check = new IVector2(buffer.X + 1, buffer.Y);
                     keepLooking = true;
                     while (keepLooking)
                     {
@@ -1273,7 +1273,7 @@ namespace GameName
                     {
                         List<Jem> localJemList = new List<Jem>();
                         localJemList.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
-                        SVector2 check = new SVector2(buffer.X, buffer.Y - 1);
+                        IVector2 check = new IVector2(buffer.X, buffer.Y - 1);
                         keepLooking = true;
                         while (keepLooking)
                         {
@@ -1330,7 +1330,7 @@ namespace GameName
                             }
                         }
 
-                        check = new SVector2(buffer.X, buffer.Y + 1);
+                        check = new IVector2(buffer.X, buffer.Y + 1);
                         bool typeChange = true;
                         bool downType = false;
                         while (typeChange)
@@ -1374,7 +1374,7 @@ namespace GameName
                         {
                             downList.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
                         }
-                        check = new SVector2(buffer.X, buffer.Y + 1);
+                        check = new IVector2(buffer.X, buffer.Y + 1);
                         keepLooking = true;
                         while (keepLooking)
                         {
@@ -1429,7 +1429,7 @@ namespace GameName
                         List<Jem> localJemList2 = new List<Jem>();
                         localJemList2.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
                         checkType = this.Board.Tile[buffer.X, buffer.Y].JemAtLocation.Type;
-                        check = new SVector2(buffer.X - 1, buffer.Y);
+                        check = new IVector2(buffer.X - 1, buffer.Y);
                         keepLooking = true;
                         while (keepLooking)
                         {
@@ -1486,7 +1486,7 @@ namespace GameName
                             }
                         }
 
-                        check = new SVector2(buffer.X + 1, buffer.Y);
+                        check = new IVector2(buffer.X + 1, buffer.Y);
                         typeChange = true;
                         downType = false;
                         while (typeChange)
@@ -1530,7 +1530,7 @@ namespace GameName
                         {
                             rightList.Add(this.Board.Tile[buffer.X, buffer.Y].JemAtLocation);
                         }
-                        check = new SVector2(buffer.X + 1, buffer.Y);
+                        check = new IVector2(buffer.X + 1, buffer.Y);
                         keepLooking = true;
                         while (keepLooking)
                         {
@@ -1845,7 +1845,7 @@ namespace GameName
                                 if (add)
                                 {
                                     this.blackHoleSound = true;
-                                    Jem black = new Jem(this.Owner, JemType.BlackHole, this.Board.Tile[x, y].TilePosition, new SVector2(x, y));
+                                    Jem black = new Jem(this.Owner, JemType.BlackHole, this.Board.Tile[x, y].TilePosition, new IVector2(x, y));
                                     black.moveToPosition = new Vector2(this.Board.TilePosition(x, y).X, this.Board.TilePosition(x, y).Y);
                                     black.BoardPhysicalPosition = new Vector2(this.Board.TilePosition(x, y).X, this.Board.TilePosition(x, y).Y);
                                     this.BlackHoleAddList.Add(black);
@@ -1926,7 +1926,7 @@ namespace GameName
 
         private void CreateNewScoreDisplayNumber(int position)
         {
-            AnimatedImage number = new AnimatedImage(this.Owner, "Images\\\\Jemboree\\\\numbers", new Vector2(this.BoardPosition.X + 380f - (64 * position), this.BoardPosition.Y - 430f), 0, Vector2.One, new SVector2(3, 4), new int[][]{
+            AnimatedImage number = new AnimatedImage(this.Owner, "Images\\\\Jemboree\\\\numbers", new Vector2(this.BoardPosition.X + 380f - (64 * position), this.BoardPosition.Y - 430f), 0, Vector2.One, new IVector2(3, 4), new int[][]{
                     new int[]{9},
                     new int[]{0},
                     new int[]{1},
@@ -2603,19 +2603,19 @@ namespace GameName
         {
             if (position == 0)
             {
-                JemPlacementGroup[0].Jems[0] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y), new SVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y));
+                JemPlacementGroup[0].Jems[0] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y), new IVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y));
             }
             else if (position == 1)
             {
-                JemPlacementGroup[0].Jems[1] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y), new SVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y));
+                JemPlacementGroup[0].Jems[1] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y), new IVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y));
             }
             else if (position == 2)
             {
-                JemPlacementGroup[0].Jems[2] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1), new SVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1));
+                JemPlacementGroup[0].Jems[2] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1), new IVector2(this.Cursor.BoardPosition.X, this.Cursor.BoardPosition.Y + 1));
             }
             else
             {
-                JemPlacementGroup[0].Jems[3] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1), new SVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1));
+                JemPlacementGroup[0].Jems[3] = new Jem(this.Owner, this.NewJem(), this.Board.TilePosition(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1), new IVector2(this.Cursor.BoardPosition.X + 1, this.Cursor.BoardPosition.Y + 1));
             }
             JemPlacementGroup[0].Jems[position].Layer = 10;
         }

@@ -1,15 +1,7 @@
 namespace GameName
 {
-    using RolePlaying;
-    using RolePlaying.BaseClasses.Platforms;
-    using RolePlaying.Boards;
-    using RolePlaying.Dialogue;
-    using RolePlaying.Events;
-    using RolePlaying.Games.Enigma;
-    using RolePlaying.Maps2D;
-    using RolePlaying.MenuSystem;
-    using RolePlaying.PlayerX;
-    using RolePlaying.TempEntities;
+    using MRPG;
+    using MRPG.Dialogue;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
     using System.Collections.Generic;

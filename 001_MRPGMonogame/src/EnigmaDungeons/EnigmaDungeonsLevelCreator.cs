@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
-using RolePlaying;
-using RolePlaying.RoguePuzzle;
+using MRPG;
+using MRPG.RoguePuzzle;
 
 namespace GameName
 {

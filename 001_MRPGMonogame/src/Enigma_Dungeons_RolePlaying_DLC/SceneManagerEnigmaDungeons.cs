@@ -2,13 +2,13 @@ using System.Collections.Generic;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using RolePlaying;
-using RolePlaying.GUI;
-using GUI = RolePlaying.GUI;
+using MRPG;
+using MRPG.GUI;
+using GUI = MRPG.GUI;
 
 namespace GameName
 {
-    public class SceneManagerEnigmaDungeons
+    public partial class SceneManagerEnigmaDungeons
     {
         public void EnigmaDungeonsStartGame()
         {

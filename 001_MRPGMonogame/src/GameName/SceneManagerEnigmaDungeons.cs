@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using RolePlaying;
-using RolePlaying.Dialogue;
-using RolePlaying.RoguePuzzle;
+using MRPG;
+using MRPG.Dialogue;
+using MRPG.RoguePuzzle;
 
 namespace GameName
 {

@@ -50,7 +50,7 @@ namespace GameName
             //Creates the title logo
             {
 
-                AnimatedImage logotb = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-13 * 32, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 0 } }, 1, false);
+                AnimatedImage logotb = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-13 * 32, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 0 } }, 1, false);
                 logotb.Effects.Add(new ImageEffect(logotb, ImageEffectType.AccelerationPingPong, true, true, 0, -3.0F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 
                 
@@ -59,49 +59,49 @@ namespace GameName
                 List<ImageEffect> sillyPartclc = new List<ImageEffect>();
                 sillyPartclc.Add(new ImageEffect(logotb, ImageEffectType.AccelerationWithRotation, true, true, 0, 1, 2, 0, 360, Vector2.Zero, "", Color.White));
                 sillyPartclc.Add(new ImageEffect(logotb, ImageEffectType.MountedAlpha, true, true, 0, .015F, 0, 0, 0, Vector2.Zero, "", Color.White));
-                ParticleEmitter slettb = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettb = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettb.ObjectMount = logotb;
 
-                AnimatedImage logoj = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-318, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                AnimatedImage logoj = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-318, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
                 logoj.Effects.Add(new ImageEffect(logoj, ImageEffectType.AccelerationPingPong, true, true, 0, -3.1F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettj = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettj = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettj.ObjectMount = logoj;
 
-                AnimatedImage logoe1t = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-180, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 2 } }, 1, false);
+                AnimatedImage logoe1t = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-180, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 2 } }, 1, false);
                 logoe1t.Effects.Add(new ImageEffect(logoe1t, ImageEffectType.AccelerationPingPong, true, true, 0, -3.2F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slette1t = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slette1t = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slette1t.ObjectMount = logoe1t;
 
-                AnimatedImage logommt = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-44, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 3 } }, 1, false);
+                AnimatedImage logommt = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-44, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 3 } }, 1, false);
                 logommt.Effects.Add(new ImageEffect(logommt, ImageEffectType.AccelerationPingPong, true, true, 0, -3.3F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettmt = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettmt = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettmt.ObjectMount = logommt;
 
-                AnimatedImage logomaa = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(74, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 4 } }, 1, false);
+                AnimatedImage logomaa = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(74, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 4 } }, 1, false);
                 logomaa.Effects.Add(new ImageEffect(logomaa, ImageEffectType.AccelerationPingPong, true, true, 0, -3.4F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettmaa = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettmaa = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettmaa.ObjectMount = logomaa;
 
-                AnimatedImage logome = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(174, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 5 } }, 1, false);
+                AnimatedImage logome = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(174, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 5 } }, 1, false);
                 logome.Effects.Add(new ImageEffect(logome, ImageEffectType.AccelerationPingPong, true, true, 0, -3.5F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettme = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettme = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettme.ObjectMount = logome;
 
-                AnimatedImage logorr = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(266, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                AnimatedImage logorr = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(266, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
                 logorr.Effects.Add(new ImageEffect(logorr, ImageEffectType.AccelerationPingPong, true, true, 0, -3.6F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettrr = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettrr = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettrr.ObjectMount = logorr;
 
-                AnimatedImage logoyy = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(374, -390), 0f, Vector2.One, new SVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                AnimatedImage logoyy = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(374, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
                 logoyy.Effects.Add(new ImageEffect(logoyy, ImageEffectType.AccelerationPingPong, true, true, 0, -3.7F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettyy = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new SVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
+                ParticleEmitter slettyy = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
                 slettyy.ObjectMount = logoyy;
 
 
@@ -183,7 +183,7 @@ namespace GameName
                 scenemenu.CreateDisplayHideType(GameMenuDisplayHideType.Constant);
 
                 GameMenuItem[] menuitems = new GameMenuItem[8];
-                menuitems[0] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemZen", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 12, new Vector2(0, -340), 100);
+                menuitems[0] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemZen", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 12, new Vector2(0, -340), 100);
 
                 menuitems[0].Animation.PauseAtEndOfAnimation = false;
                 menuitems[0].Effects.Add(new ImageEffect(menuitems[0], ImageEffectType.Acceleration, true, false, 0, -26, .15F, 10, 0, Vector2.Zero, "", Color.White));
@@ -197,7 +197,7 @@ namespace GameName
                 menuitems[0].Actions[1].Add(new GameMenuItemAction(menuitems[0], GameMenuActionType.ExitToScene, false, 0, 0, Vector2.Zero, "JemboreeMainMenu"));
                 menuitems[0].Layer = -1000;
 
-                menuitems[1] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemContinue", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -255), 100);
+                menuitems[1] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemContinue", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -255), 100);
                 menuitems[1].SelectabilityType = GameMenuSelectabilityDependancyType.SaveGame;
                 menuitems[1].Animation.PauseAtEndOfAnimation = false;
                 menuitems[1].Effects.Add(new ImageEffect(menuitems[1], ImageEffectType.Acceleration, true, false, 0, -27.5F, .15F, 10, 0, Vector2.Zero, "", Color.White));
@@ -214,7 +214,7 @@ namespace GameName
 
                 menuitems[1].Layer = -1000;
 
-                menuitems[2] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemTimeAttack", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -170), 100);
+                menuitems[2] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemTimeAttack", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -170), 100);
                 menuitems[2].SelectabilityType = GameMenuSelectabilityDependancyType.PurchasedOrFullVersion;
                 menuitems[2].Animation.PauseAtEndOfAnimation = false;
                 menuitems[2].Effects.Add(new ImageEffect(menuitems[2], ImageEffectType.Acceleration, true, false, 0, -29, .15F, 10, 0, Vector2.Zero, "", Color.White));
@@ -238,7 +238,7 @@ namespace GameName
 
                 menuitems[2].Layer = -1000;
 
-                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemHighScores", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -85), 100);
+                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemHighScores", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, -85), 100);
                 menuitems[3].Animation.PauseAtEndOfAnimation = false;
                 menuitems[3].Effects.Add(new ImageEffect(menuitems[3], ImageEffectType.Acceleration, true, false, 0, -30.5F, .15F, 10, 0, Vector2.Zero, "", Color.White));
                 menuitems[3].Effects.Add(ImageEffectCreator.ChangeLayerOnce(menuitems[3], 100));
@@ -251,7 +251,7 @@ namespace GameName
                 menuitems[3].Actions[1].Add(new GameMenuItemAction(menuitems[3], GameMenuActionType.ExitToScene, false, 0, 0, Vector2.Zero, "JemboreeMainMenu"));
                 menuitems[3].Layer = -1000;
 
-                menuitems[4] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemOptions", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 0), 100);
+                menuitems[4] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemOptions", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 0), 100);
                 menuitems[4].Animation.PauseAtEndOfAnimation = false;
                 menuitems[4].Effects.Add(new ImageEffect(menuitems[4], ImageEffectType.Acceleration, true, false, 0, -32, .15F, 10, 0, Vector2.Zero, "", Color.White));
                 menuitems[4].Effects.Add(ImageEffectCreator.ChangeLayerOnce(menuitems[4], 100));
@@ -262,7 +262,7 @@ namespace GameName
 
                 menuitems[4].Layer = -1000;
 
-                menuitems[5] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemHowToPlay", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 85), 100);
+                menuitems[5] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemHowToPlay", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 85), 100);
                 menuitems[5].Animation.PauseAtEndOfAnimation = false;
                 menuitems[5].Effects.Add(new ImageEffect(menuitems[5], ImageEffectType.Acceleration, true, false, 0, -33.5F, .15F, 10, 0, Vector2.Zero, "", Color.White));
                 menuitems[5].Effects.Add(ImageEffectCreator.ChangeLayerOnce(menuitems[5], 100));
@@ -275,7 +275,7 @@ namespace GameName
                 menuitems[5].Actions[1].Add(new GameMenuItemAction(menuitems[5], GameMenuActionType.ExitToScene, false, 0, 0, Vector2.Zero, "JemboreeMainMenu"));
                 menuitems[5].Layer = -1000;
 
-                menuitems[6] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemPurchase", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 170), 100);
+                menuitems[6] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemPurchase", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 170), 100);
                 menuitems[6].Animation.PauseAtEndOfAnimation = false;
                 menuitems[6].SelectabilityType = GameMenuSelectabilityDependancyType.Trial;
                 menuitems[6].Effects.Add(new ImageEffect(menuitems[6], ImageEffectType.Acceleration, true, false, 0, -35F, .15F, 10, 0, Vector2.Zero, "", Color.White));
@@ -293,7 +293,7 @@ namespace GameName
                 menuitems[6].Layer = -1000;
 
 
-                menuitems[7] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemExit", new SVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 255), 100);
+                menuitems[7] = new GameMenuItem(scenemenu, "Images\\Jemboree\\menuItemExit", new IVector2(2, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 5, 6, 5, 4, 3, 2, 1 } }, 10, new Vector2(0, 255), 100);
                 menuitems[7].Animation.PauseAtEndOfAnimation = false;
                 menuitems[7].Effects.Add(new ImageEffect(menuitems[7], ImageEffectType.Acceleration, true, false, 0, -36.5F, .15F, 10, 0, Vector2.Zero, "", Color.White));
                 menuitems[7].Effects.Add(ImageEffectCreator.ChangeLayerOnce(menuitems[7], 100));
@@ -317,10 +317,10 @@ namespace GameName
                     optionmenu.CreateDisplayHideType(GameMenuDisplayHideType.Constant);
                     GameMenuItem[] optionmenuitems = new GameMenuItem[3];
 
-                    GameMenuPreferenceSettingsDisplay effectsvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, optionmenu, PreferenceSettingsType.SoundEffectsVolumeLevel, "Images\\Jemboree\\numbers", new SVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(400, -95), 10);
+                    GameMenuPreferenceSettingsDisplay effectsvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, optionmenu, PreferenceSettingsType.SoundEffectsVolumeLevel, "Images\\Jemboree\\numbers", new IVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(400, -95), 10);
                     effectsvolumedisplay.Visibility = 0;
 
-                    optionmenuitems[0] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemSoundEffectsVolume", new SVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, -100), 10);
+                    optionmenuitems[0] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemSoundEffectsVolume", new IVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, -100), 10);
                     optionmenuitems[0].Animation.PauseAtEndOfAnimation = false;
                     optionmenuitems[0].Visibility = 0;
                     optionmenuitems[0].Actions[0].Add(new GameMenuItemAction(optionmenuitems[0], GameMenuActionType.ChangeVisibility,true, 1, 0, Vector2.Zero, ""));
@@ -330,10 +330,10 @@ namespace GameName
                     optionmenuitems[0].Actions[3].Add(new GameMenuItemAction(optionmenuitems[0], GameMenuActionType.ChangeBaseSelection, false, -1, 0, Vector2.Zero, ""));
                     optionmenuitems[0].Actions[3].Add(new GameMenuItemAction(optionmenuitems[0], GameMenuActionType.MovePreferenceSetting, false, 0, 0, Vector2.Zero, "JemSet"));
 
-                    GameMenuPreferenceSettingsDisplay musicvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, optionmenu, PreferenceSettingsType.MusicVolumeLevel, "Images\\Jemboree\\numbers", new SVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(400, -5), 10);
+                    GameMenuPreferenceSettingsDisplay musicvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, optionmenu, PreferenceSettingsType.MusicVolumeLevel, "Images\\Jemboree\\numbers", new IVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(400, -5), 10);
                     musicvolumedisplay.Visibility = 0;
 
-                    optionmenuitems[1] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemMusicVolume", new SVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, 0), 10);
+                    optionmenuitems[1] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemMusicVolume", new IVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, 0), 10);
                     optionmenuitems[1].Animation.PauseAtEndOfAnimation = false;
                     optionmenuitems[1].Visibility = 0;
                     optionmenuitems[1].Actions[0].Add(new GameMenuItemAction(optionmenuitems[1], GameMenuActionType.ChangeVisibility,true, 1, 0, Vector2.Zero, ""));
@@ -342,7 +342,7 @@ namespace GameName
                     optionmenuitems[1].Actions[3].Add(new GameMenuItemAction(optionmenuitems[1], GameMenuActionType.ChangeMusicVolume, false, -1, 0, Vector2.Zero, ""));
 
 
-                    optionmenuitems[2] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemBack", new SVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, 100), 10);
+                    optionmenuitems[2] = new GameMenuItem(optionmenu, "Images\\Jemboree\\menuItemBack", new IVector2(1, 5), new int[2][] { new int[] { 0 }, new int[] { 1, 2, 3, 4, 3, 2, 1 } }, 10, new Vector2(-200, 100), 10);
                     optionmenuitems[2].Animation.PauseAtEndOfAnimation = false;
                     optionmenuitems[2].Visibility = 0;
                     optionmenuitems[2].Actions[0].Add(new GameMenuItemAction(optionmenuitems[2], GameMenuActionType.ChangeVisibility,true, 1, 0, Vector2.Zero, ""));
@@ -368,7 +368,7 @@ namespace GameName
                     trialmarkerimage.Visible = false;
                     purchasecheck.warningImage = trialmarkerimage;
 
-                    PressStartDirective pressstartscreen = new PressStartDirective(scene, scenemenu, purchasecheck, "Images\\Jemboree\\menuPressAnyButton", new Vector2(0, 120), 0, new Vector2(.8F), new SVector2(1), new int[][] { new int[] { 0 } }, 1, true);
+                    PressStartDirective pressstartscreen = new PressStartDirective(scene, scenemenu, purchasecheck, "Images\\Jemboree\\menuPressAnyButton", new Vector2(0, 120), 0, new Vector2(.8F), new IVector2(1), new int[][] { new int[] { 0 } }, 1, true);
                     pressstartscreen.Effects.Add(new ImageEffect(pressstartscreen, ImageEffectType.AlphaPingPong, true, true, 3, 1, .02f, 0, 0, Vector2.Zero, "", Color.White));
                     pressstartscreen.Actions.Add(new GameMenuItemAction(null, GameMenuActionType.WaitXAmountOfFrames, false, 50, 0, Vector2.Zero, ""));
 
@@ -445,7 +445,7 @@ namespace GameName
             GameMenu scenemenu = new GameMenu(scene, players, new Vector2(-120, 50));
 
             GameMenuItem[] menuitems = new GameMenuItem[5];
-            menuitems[0] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionContinueGame", new SVector2(1, 5), new int[5][] { new int[] { 0 }, new int [] {1}, new int[]{2}, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, -225), 10);
+            menuitems[0] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionContinueGame", new IVector2(1, 5), new int[5][] { new int[] { 0 }, new int [] {1}, new int[]{2}, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, -225), 10);
 
             Random rand = new Random(int.Parse(Guid.NewGuid().ToString().Substring(0, 8), System.Globalization.NumberStyles.HexNumber));
             menuitems[0].Actions[0].Add(new GameMenuItemAction(menuitems[0], GameMenuActionType.Play, false, rand.Next(1, 5), 0, Vector2.Zero, ""));
@@ -458,7 +458,7 @@ namespace GameName
             menuitems[0].Actions[1].Add(new GameMenuItemAction(menuitems[0], GameMenuActionType.ExitMenu));
             menuitems[0].Actions[1].Add(new GameMenuItemAction(menuitems[0], GameMenuActionType.WaitXAmountOfFrames, false, 100, 0, Vector2.Zero, ""));
 
-            menuitems[1] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionSoundEffectsVolume", new SVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, -75), 10);
+            menuitems[1] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionSoundEffectsVolume", new IVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, -75), 10);
  
             menuitems[1].Actions[0].Add(new GameMenuItemAction(menuitems[1], GameMenuActionType.Play, false, rand.Next(1, 5), 0, Vector2.Zero, ""));
             menuitems[1].Actions[0].Add(new GameMenuItemAction(menuitems[1], GameMenuActionType.ChangeScale, false, 0, 0, new Vector2(1.2f), ""));
@@ -471,9 +471,9 @@ namespace GameName
             menuitems[1].Actions[3].Add(new GameMenuItemAction(menuitems[1], GameMenuActionType.ChangeBaseSelection, false, -1, 0, Vector2.Zero, ""));
             menuitems[1].Actions[3].Add(new GameMenuItemAction(menuitems[1], GameMenuActionType.MovePreferenceSetting, false, 0, 0, Vector2.Zero, "JemSet"));
 
-            GameMenuPreferenceSettingsDisplay effectsvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, scenemenu, PreferenceSettingsType.SoundEffectsVolumeLevel, "Images\\Jemboree\\numbers", new SVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(740, -65), 10);
+            GameMenuPreferenceSettingsDisplay effectsvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, scenemenu, PreferenceSettingsType.SoundEffectsVolumeLevel, "Images\\Jemboree\\numbers", new IVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int[] { 7 }, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(740, -65), 10);
 
-            menuitems[2] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMusicVolume", new SVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 75), 10);
+            menuitems[2] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMusicVolume", new IVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 75), 10);
 
             menuitems[2].Actions[0].Add(new GameMenuItemAction(menuitems[2], GameMenuActionType.Play,false, rand.Next(1, 5), 0, Vector2.Zero, ""));
             menuitems[2].Actions[0].Add(new GameMenuItemAction(menuitems[2], GameMenuActionType.ChangeScale, false,0,0, new Vector2(1.2f), ""));
@@ -484,15 +484,15 @@ namespace GameName
             menuitems[2].Actions[2].Add(new GameMenuItemAction(menuitems[2], GameMenuActionType.ChangeMusicVolume, false, 1, 0, Vector2.Zero, ""));
             menuitems[2].Actions[3].Add(new GameMenuItemAction(menuitems[2], GameMenuActionType.ChangeMusicVolume, false, -1, 0, Vector2.Zero, ""));
 
-            GameMenuPreferenceSettingsDisplay musicvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, scenemenu, PreferenceSettingsType.MusicVolumeLevel, "Images\\Jemboree\\numbers", new SVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int [] {7}, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(740, 85), 10);
+            GameMenuPreferenceSettingsDisplay musicvolumedisplay = new GameMenuPreferenceSettingsDisplay(scene, scenemenu, PreferenceSettingsType.MusicVolumeLevel, "Images\\Jemboree\\numbers", new IVector2(3, 4), new int[12][] { new int[] { 9 }, new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 }, new int[] { 5 }, new int[] { 6 }, new int [] {7}, new int[] { 8 }, new int[] { 10 }, new int[] { 11 } }, 1, new Vector2(740, 85), 10);
 
             if (ActionDirectiveBool)
             {
-                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMainMenu", new SVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 225), 10);
+                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMainMenu", new IVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 225), 10);
             }
             else
             {
-                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMainMenuTimeAttack", new SVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 225), 10);
+                menuitems[3] = new GameMenuItem(scenemenu, "Images\\Jemboree\\pauseMenuOptionMainMenuTimeAttack", new IVector2(1, 5), new int[5][] { new int[] { 0 }, new int[] { 1 }, new int[] { 2 }, new int[] { 3 }, new int[] { 4 } }, 1, new Vector2(0, 225), 10);
 
             }
             menuitems[3].Actions[0].Add(new GameMenuItemAction(menuitems[3], GameMenuActionType.Play,false, rand.Next(1, 5), 0, Vector2.Zero, ""));
@@ -542,7 +542,7 @@ namespace GameName
             Image Background01 = new Image(scene, "Images\\Jemboree\\background01", Vector2.Zero);
             Background01.Layer = -100;
 
-            JemboreeController jemboree = new JemboreeController(scene, JemboreeGameType.Zen, new SVector2(8), JemboreeBoardType.Normal, new Vector2(290, 28));
+            JemboreeController jemboree = new JemboreeController(scene, JemboreeGameType.Zen, new IVector2(8), JemboreeBoardType.Normal, new Vector2(290, 28));
 
 
 
@@ -566,10 +566,10 @@ namespace GameName
             Image Background01 = new Image(scene, "Images\\Jemboree\\background01", Vector2.Zero);
             Background01.Layer = -100;
 
-            JemboreeController jemboree = new JemboreeController(scene, JemboreeGameType.TimeAttack, new SVector2(8), JemboreeBoardType.Normal, new Vector2(290, 28));
+            JemboreeController jemboree = new JemboreeController(scene, JemboreeGameType.TimeAttack, new IVector2(8), JemboreeBoardType.Normal, new Vector2(290, 28));
 
             int[][] gaugeFrames = new int[1][];
-            TimerBarGauge timer = new TimerBarGauge(scene, "Images\\Jemboree\\gaugeOutline", new Vector2(-410, 138), "Images\\Jemboree\\gauge", new SVector2(1), gaugeFrames, 1, false, new List<string>{"Images\\Jemboree\\gaugeFill", "Images\\Jemboree\\gaugeFill2", "Images\\Jemboree\\gaugeFill3" }, new SVector2(1), gaugeFrames, 1, true, new List<int>{70, 30, 0}, true, 20, 580, 50, 4, 1, 1);
+            TimerBarGauge timer = new TimerBarGauge(scene, "Images\\Jemboree\\gaugeOutline", new Vector2(-410, 138), "Images\\Jemboree\\gauge", new IVector2(1), gaugeFrames, 1, false, new List<string>{"Images\\Jemboree\\gaugeFill", "Images\\Jemboree\\gaugeFill2", "Images\\Jemboree\\gaugeFill3" }, new IVector2(1), gaugeFrames, 1, true, new List<int>{70, 30, 0}, true, 20, 580, 50, 4, 1, 1);
             timer.Scale = new Vector2(.920F, 1);
             jemboree.Timer = timer;
 

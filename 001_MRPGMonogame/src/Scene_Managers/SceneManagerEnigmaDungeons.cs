@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using RolePlaying;
-using RolePlaying.GUI;
+using MRPG;
+using MRPG.GUI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;

@@ -14,6 +14,11 @@ namespace MRPG
         List<int> location;
         bool p;
 
+        public SceneToLoad(string sceneCode)
+            : this(sceneCode, new List<Player> { PlayerManager.PlayerAlpha }, new List<int> { 0 }, true)
+        {
+        }
+
         public SceneToLoad(string sceneCode, List<Player> associatedPlayers, List<int> spawnPoints, bool adb)
         {
             SceneCode = sceneCode;

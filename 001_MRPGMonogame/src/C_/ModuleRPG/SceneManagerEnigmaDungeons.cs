@@ -7,13 +7,8 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using RolePlaying;
-using RolePlaying.UserInterface;
-using RolePlaying.Controls;
-using RolePlaying.Combat;
-using RolePlaying.InputControllers;
-using RolePlaying.Stats;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 
 namespace GameName
 {

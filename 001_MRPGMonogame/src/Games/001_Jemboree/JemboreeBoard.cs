@@ -12,10 +12,10 @@ namespace GameName
 
         public JemboreeBoardTile[,] Tile;
 
-        SVector2 TileCount;
+        IVector2 TileCount;
         Vector2 Position;
 
-        public JemboreeBoard(Scene s, JemboreeController controller, SVector2 boardSize, JemboreeBoardType type, Vector2 position, bool createStarterJems)
+        public JemboreeBoard(Scene s, JemboreeController controller, IVector2 boardSize, JemboreeBoardType type, Vector2 position, bool createStarterJems)
         {
             Owner = s;
             Controller = controller;
@@ -72,100 +72,100 @@ namespace GameName
                     case JemboreeGameType.Zen:
                     case JemboreeGameType.TimeAttack:
                         Tile[0, 0].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[0, 0].TilePosition);
-                        Tile[0, 0].JemAtLocation.BoardPosition = new SVector2(0, 0);
+                        Tile[0, 0].JemAtLocation.BoardPosition = new IVector2(0, 0);
 
                         Tile[3, 0].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[3, 0].TilePosition);
-                        Tile[3, 0].JemAtLocation.BoardPosition = new SVector2(3, 0);
+                        Tile[3, 0].JemAtLocation.BoardPosition = new IVector2(3, 0);
 
                         Tile[4, 0].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[4, 0].TilePosition);
-                        Tile[4, 0].JemAtLocation.BoardPosition = new SVector2(4, 0);
+                        Tile[4, 0].JemAtLocation.BoardPosition = new IVector2(4, 0);
 
                         Tile[7, 0].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[7, 0].TilePosition);
-                        Tile[7, 0].JemAtLocation.BoardPosition = new SVector2(7, 0);
+                        Tile[7, 0].JemAtLocation.BoardPosition = new IVector2(7, 0);
 
                         Tile[1, 1].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[1, 1].TilePosition);
-                        Tile[1, 1].JemAtLocation.BoardPosition = new SVector2(1, 1);
+                        Tile[1, 1].JemAtLocation.BoardPosition = new IVector2(1, 1);
 
                         Tile[2, 1].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[2, 1].TilePosition);
-                        Tile[2, 1].JemAtLocation.BoardPosition = new SVector2(2, 1);
+                        Tile[2, 1].JemAtLocation.BoardPosition = new IVector2(2, 1);
 
                         Tile[5, 1].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[5, 1].TilePosition);
-                        Tile[5, 1].JemAtLocation.BoardPosition = new SVector2(5, 1);
+                        Tile[5, 1].JemAtLocation.BoardPosition = new IVector2(5, 1);
 
                         Tile[6, 1].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[6, 1].TilePosition);
-                        Tile[6, 1].JemAtLocation.BoardPosition = new SVector2(6, 1);
+                        Tile[6, 1].JemAtLocation.BoardPosition = new IVector2(6, 1);
 
                         Tile[1, 2].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[1, 2].TilePosition);
-                        Tile[1, 2].JemAtLocation.BoardPosition = new SVector2(1, 2);
+                        Tile[1, 2].JemAtLocation.BoardPosition = new IVector2(1, 2);
 
                         Tile[3, 2].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[3, 2].TilePosition);
-                        Tile[3, 2].JemAtLocation.BoardPosition = new SVector2(3, 2);
+                        Tile[3, 2].JemAtLocation.BoardPosition = new IVector2(3, 2);
 
                         Tile[4, 2].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[4, 2].TilePosition);
-                        Tile[4, 2].JemAtLocation.BoardPosition = new SVector2(4, 2);
+                        Tile[4, 2].JemAtLocation.BoardPosition = new IVector2(4, 2);
 
                         Tile[6, 2].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[6, 2].TilePosition);
-                        Tile[6, 2].JemAtLocation.BoardPosition = new SVector2(6, 2);
+                        Tile[6, 2].JemAtLocation.BoardPosition = new IVector2(6, 2);
 
                         Tile[0, 3].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[0, 3].TilePosition);
-                        Tile[0, 3].JemAtLocation.BoardPosition = new SVector2(0, 3);
+                        Tile[0, 3].JemAtLocation.BoardPosition = new IVector2(0, 3);
 
                         Tile[2, 3].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[2, 3].TilePosition);
-                        Tile[2, 3].JemAtLocation.BoardPosition = new SVector2(2, 3);
+                        Tile[2, 3].JemAtLocation.BoardPosition = new IVector2(2, 3);
 
                         Tile[5, 3].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[5, 3].TilePosition);
-                        Tile[5, 3].JemAtLocation.BoardPosition = new SVector2(5, 3);
+                        Tile[5, 3].JemAtLocation.BoardPosition = new IVector2(5, 3);
 
                         Tile[7, 3].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[7, 3].TilePosition);
-                        Tile[7, 3].JemAtLocation.BoardPosition = new SVector2(7, 3);
+                        Tile[7, 3].JemAtLocation.BoardPosition = new IVector2(7, 3);
 
                         Tile[0, 4].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[0, 4].TilePosition);
-                        Tile[0, 4].JemAtLocation.BoardPosition = new SVector2(0, 4);
+                        Tile[0, 4].JemAtLocation.BoardPosition = new IVector2(0, 4);
 
                         Tile[2, 4].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[2, 4].TilePosition);
-                        Tile[2, 4].JemAtLocation.BoardPosition = new SVector2(2, 4);
+                        Tile[2, 4].JemAtLocation.BoardPosition = new IVector2(2, 4);
 
                         Tile[5, 4].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[5, 4].TilePosition);
-                        Tile[5, 4].JemAtLocation.BoardPosition = new SVector2(5, 4);
+                        Tile[5, 4].JemAtLocation.BoardPosition = new IVector2(5, 4);
 
                         Tile[7, 4].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[7, 4].TilePosition);
-                        Tile[7, 4].JemAtLocation.BoardPosition = new SVector2(7, 4);
+                        Tile[7, 4].JemAtLocation.BoardPosition = new IVector2(7, 4);
 
                         Tile[1, 5].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[1, 5].TilePosition);
-                        Tile[1, 5].JemAtLocation.BoardPosition = new SVector2(1, 5);
+                        Tile[1, 5].JemAtLocation.BoardPosition = new IVector2(1, 5);
 
                         Tile[3, 5].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[3, 5].TilePosition);
-                        Tile[3, 5].JemAtLocation.BoardPosition = new SVector2(3, 5);
+                        Tile[3, 5].JemAtLocation.BoardPosition = new IVector2(3, 5);
 
                         Tile[4, 5].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[4, 5].TilePosition);
-                        Tile[4, 5].JemAtLocation.BoardPosition = new SVector2(4, 5);
+                        Tile[4, 5].JemAtLocation.BoardPosition = new IVector2(4, 5);
 
                         Tile[6, 5].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[6, 5].TilePosition);
-                        Tile[6, 5].JemAtLocation.BoardPosition = new SVector2(6, 5);
+                        Tile[6, 5].JemAtLocation.BoardPosition = new IVector2(6, 5);
 
                         Tile[1, 6].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[1, 6].TilePosition);
-                        Tile[1, 6].JemAtLocation.BoardPosition = new SVector2(1, 6);
+                        Tile[1, 6].JemAtLocation.BoardPosition = new IVector2(1, 6);
 
                         Tile[2, 6].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[2, 6].TilePosition);
-                        Tile[2, 6].JemAtLocation.BoardPosition = new SVector2(2, 6);
+                        Tile[2, 6].JemAtLocation.BoardPosition = new IVector2(2, 6);
 
                         Tile[5, 6].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[5, 6].TilePosition);
-                        Tile[5, 6].JemAtLocation.BoardPosition = new SVector2(5, 6);
+                        Tile[5, 6].JemAtLocation.BoardPosition = new IVector2(5, 6);
 
                         Tile[6, 6].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[6, 6].TilePosition);
-                        Tile[6, 6].JemAtLocation.BoardPosition = new SVector2(6, 6);
+                        Tile[6, 6].JemAtLocation.BoardPosition = new IVector2(6, 6);
 
                         Tile[0, 7].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[0, 7].TilePosition);
-                        Tile[0, 7].JemAtLocation.BoardPosition = new SVector2(0, 7);
+                        Tile[0, 7].JemAtLocation.BoardPosition = new IVector2(0, 7);
 
                         Tile[3, 7].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[3, 7].TilePosition);
-                        Tile[3, 7].JemAtLocation.BoardPosition = new SVector2(3, 7);
+                        Tile[3, 7].JemAtLocation.BoardPosition = new IVector2(3, 7);
 
                         Tile[4, 7].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[4, 7].TilePosition);
-                        Tile[4, 7].JemAtLocation.BoardPosition = new SVector2(4, 7);
+                        Tile[4, 7].JemAtLocation.BoardPosition = new IVector2(4, 7);
 
                         Tile[7, 7].JemAtLocation = new Jem(s, Controller.StarterJemType(), Tile[7, 7].TilePosition);
-                        Tile[7, 7].JemAtLocation.BoardPosition = new SVector2(7, 7);
+                        Tile[7, 7].JemAtLocation.BoardPosition = new IVector2(7, 7);
 
                         break;
                 }
@@ -229,7 +229,7 @@ namespace GameName
             if (image != "")
             {
                 Microsoft.Xna.Framework.Graphics.Texture2D tileIMG = Owner.LoadTexture(image);
-                sprite = new SpriteSheet(tileIMG, new SVector2(1, 1));
+                sprite = new SpriteSheet(tileIMG, new IVector2(1, 1));
                 visible = true;
             }
             else
@@ -296,7 +296,7 @@ namespace GameName
         public JemType Type;
         public Animate Animation;
         public Vector2 moveToPosition;
-        public SVector2 BoardPosition;
+        public IVector2 BoardPosition;
         public Vector2 BoardPhysicalPosition;
 
         public int CountToBlackHole = 25;
@@ -312,7 +312,7 @@ namespace GameName
 
         public bool Swap = false;
 
-        public Jem(Scene s, JemType type, Vector2 pos, SVector2 bPos)
+        public Jem(Scene s, JemType type, Vector2 pos, IVector2 bPos)
         {
             Owner = s;
             Type = type;
@@ -323,7 +323,7 @@ namespace GameName
             {
                 case JemType.BlueSquare:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem01 = Owner.LoadTexture("Images\\Jemboree\\jem01BlueSquare");
-                    sprite = new SpriteSheet(jem01, new SVector2(4, 3));
+                    sprite = new SpriteSheet(jem01, new IVector2(4, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 0 };
@@ -332,7 +332,7 @@ namespace GameName
 
                 case JemType.GreenCircle:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem02 = Owner.LoadTexture("Images\\Jemboree\\jem02GreenCircle");
-                    sprite = new SpriteSheet(jem02, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem02, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -341,7 +341,7 @@ namespace GameName
 
                 case JemType.RedDiamond:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem03 = Owner.LoadTexture("Images\\Jemboree\\jem03RedDiamond");
-                    sprite = new SpriteSheet(jem03, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem03, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 0 };
@@ -350,7 +350,7 @@ namespace GameName
 
                 case JemType.PurpleHexagon:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem04 = Owner.LoadTexture("Images\\Jemboree\\jem04PurpleHexagon");
-                    sprite = new SpriteSheet(jem04, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem04, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -359,7 +359,7 @@ namespace GameName
 
                 case JemType.TealTriangle:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem05 = Owner.LoadTexture("Images\\Jemboree\\jem05TealTriangle");
-                    sprite = new SpriteSheet(jem05, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem05, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -368,7 +368,7 @@ namespace GameName
 
                 case JemType.OrangeOctagon:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem06 = Owner.LoadTexture("Images\\Jemboree\\jem06OrangeOctagon");
-                    sprite = new SpriteSheet(jem06, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem06, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -377,7 +377,7 @@ namespace GameName
 
                 case JemType.GoldStar:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem07 = Owner.LoadTexture("Images\\Jemboree\\jem07GoldStar");
-                    sprite = new SpriteSheet(jem07, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem07, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -386,7 +386,7 @@ namespace GameName
 
                 case JemType.SilverMoon:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem08 = Owner.LoadTexture("Images\\Jemboree\\jem08SilverMoon");
-                    sprite = new SpriteSheet(jem08, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem08, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -395,7 +395,7 @@ namespace GameName
 
                 case JemType.MultiCompass:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem09 = Owner.LoadTexture("Images\\Jemboree\\jem09MultiCompass");
-                    sprite = new SpriteSheet(jem09, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem09, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames[0] = new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 0 };
@@ -404,7 +404,7 @@ namespace GameName
 
                 case JemType.BlackHole:
                     Microsoft.Xna.Framework.Graphics.Texture2D jem10 = Owner.LoadTexture("Images\\Jemboree\\jem10BlackHole");
-                    sprite = new SpriteSheet(jem10, new SVector2(3, 3));
+                    sprite = new SpriteSheet(jem10, new IVector2(3, 3));
 
                     //set up animation(s)
                     animationFrames = new int[1][];
@@ -438,7 +438,7 @@ namespace GameName
         }
 
         public Jem(Scene s, JemType type, Vector2 pos)
-            : this(s, type, pos, new SVector2(-1, -1))
+            : this(s, type, pos, new IVector2(-1, -1))
         {
         }
 

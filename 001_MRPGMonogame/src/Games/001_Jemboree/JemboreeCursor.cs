@@ -7,7 +7,7 @@ namespace GameName
     {
         public int CursorValidPosition;
 
-        public SVector2 BoardPosition = new SVector2(3, 3);
+        public IVector2 BoardPosition = new IVector2(3, 3);
 
         public Vector2 moveToPosition = new Vector2(0.0f);
 
@@ -17,7 +17,7 @@ namespace GameName
             Owner = s;
 
             Microsoft.Xna.Framework.Graphics.Texture2D jem01 = Owner.LoadTexture("Images\\Jemboree\\cursor");
-            sprite = new SpriteSheet(jem01, new SVector2(2, 1));
+            sprite = new SpriteSheet(jem01, new IVector2(2, 1));
 
             position = new Vector2(startPosition.X, startPosition.Y);
             moveToPosition = new Vector2(startPosition.X, startPosition.Y);
@@ -32,7 +32,7 @@ namespace GameName
             InitializeDraw();
         }
 
-        public void ChangePosition(SVector2 change, Vector2 pTMT)
+        public void ChangePosition(IVector2 change, Vector2 pTMT)
         {
             BoardPosition.X += change.X;
             BoardPosition.Y += change.Y;

@@ -61,7 +61,7 @@ namespace GameName
         public void CreateBoardStartJems()
         {
             Jems[0] = new Jem(Owner, controller.StarterJemType(), new Vector2(Position.X - 50, Position.Y - 50));
-            Jems[0].BoardPosition = new SVector2(3);
+            Jems[0].BoardPosition = new IVector2(3);
             Jems[0].Layer = 10;
             Jems[1] = null;
             Jems[2] = null;

@@ -240,7 +240,7 @@ namespace MRPG.RoguePuzzle
 						// Checks if all the Button & Switch Toggles are on.
 						foreach (RoguePuzzleMapTileData t in map.Tile)
 						{
-							if (t.BST != ButtonSwitchToggleType.None)
+							if (t.BST != ButtonSwitchToggle.None)
 							{
 								if (t.BSTS == ButtonSwitchToggleState.OffRight)
 								{
@@ -276,7 +276,7 @@ namespace MRPG.RoguePuzzle
 						// Checks if all the Button & Switch Toggles are on.
 						foreach (RoguePuzzleMapTileData t in map.Tile)
 						{
-							if (t.BST != ButtonSwitchToggleType.None)
+							if (t.BST != ButtonSwitchToggle.None)
 							{
 								if (t.BSTS == ButtonSwitchToggleState.OffRight)
 								{

@@ -1,8 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using MRPG.Effect.Image;
-using MRPG.Gameplay.Camera;
 
 namespace MRPG.GUI
 {

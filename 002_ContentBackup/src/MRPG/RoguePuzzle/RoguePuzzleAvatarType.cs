@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Utility;
 
 namespace MRPG.RoguePuzzle
 {
@@ -15,9 +14,15 @@ namespace MRPG.RoguePuzzle
         MonsterCW,
         MonsterCC,
         MonsterChaseWait,
+        None = 9,
         Arrow = 10,
         Bolt = 11,
         Snake = 12,
         Echsaeheveyiiar = 13,
+
+        // Hero: the player's avatar
+        Player = Hero,
+        // Bolt: flies left until it leaves the map
+        BeamSparkle = Bolt,
     }
 }

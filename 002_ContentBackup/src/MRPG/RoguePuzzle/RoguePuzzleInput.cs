@@ -11,5 +11,8 @@ namespace MRPG.RoguePuzzle
         Down,
         Left,
         Right,
+
+        // None: no input this turn
+        Nothing = None,
     }
 }

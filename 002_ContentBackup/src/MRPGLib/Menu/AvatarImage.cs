@@ -23,9 +23,9 @@ namespace MRPG.Dialogue
             Owner = s;
             Texture2D spriteTexture = Owner.LoadTexture(image);
             sprite = new SpriteSheet(spriteTexture, new IVector2(1, 1));
-            ac = pos;
+            position = pos;
             rotation = 0;
-            ad = new Vector2(1, 1);
+            scale = new Vector2(1, 1);
             color = Color.White;
             visibility = 1;
             visible = false;
@@ -70,7 +70,7 @@ namespace MRPG.Dialogue
         public override void Draw(SpriteBatch spriteBatch)
         {
             if(visible == true)
-                sprite.Draw(spriteBatch, 0, ac + moveToPosition + PositionAdjust, color * visibility, 0, ad);
+                sprite.Draw(spriteBatch, 0, position + moveToPosition + PositionAdjust, color * visibility, 0, scale);
         }
 
         public override void PreRender()

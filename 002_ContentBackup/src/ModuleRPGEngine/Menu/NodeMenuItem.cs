@@ -215,7 +215,7 @@ namespace MRPG.GUI {
         /// </summary>
         /// <param name="p"></param>
         public void Highlight(Player p) {
-            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuActionType.StateHighlight]) {
+            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuItemActionCategory.StateHighlight]) {
                 act.Act(p);
             }
         }
@@ -225,7 +225,7 @@ namespace MRPG.GUI {
         /// </summary>
         /// <param name="p"></param>
         public void Unhighlight(Player p) {
-            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuActionType.StateUnhighlight]) {
+            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuItemActionCategory.StateUnhighlight]) {
                 act.Act(p);
             }
         }
@@ -235,7 +235,7 @@ namespace MRPG.GUI {
         /// </summary>
         /// <param name="p"></param>
         public void Select(Player p) {
-            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuActionType.StateSelect]) {
+            foreach (NodeMenuItemAction act in Actions[(int)NodeMenuItemActionCategory.StateSelect]) {
                 act.Act(p);
             }
         }

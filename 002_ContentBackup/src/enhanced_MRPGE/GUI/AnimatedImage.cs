@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using MRPG.MapUtilities;
 
 namespace MRPG
 {
@@ -20,8 +19,8 @@ namespace MRPG
 
         public Vector2 Position
         {
-            get { return ac; }
-            set { ac = value; }
+            get { return position; }
+            set { position = value; }
         }
 
         public float Speed
@@ -38,8 +37,8 @@ namespace MRPG
 
         public Vector2 Scale
         {
-            get { return ad; }
-            set { ad = value; }
+            get { return scale; }
+            set { scale = value; }
         }
 
         public Color ImageColor
@@ -62,14 +61,14 @@ namespace MRPG
 
             sprite = new SpriteSheet(tex, framesOnSheet);
 
-            ac = pos;
+            position = pos;
             rotation = rot;
-            ad = size;
+            scale = size;
 
             visibility = 1f;
             visible = true;
             color = Color.White;
-            positionToMoveTo = ac;
+            positionToMoveTo = position;
             speed = 0;
 
             Animation = new Animate(animations, fps, false);
@@ -90,15 +89,15 @@ namespace MRPG
             Texture2D tex = Owner.LoadTexture(image);
             sprite = new SpriteSheet(tex, framesOnSheet);
 
-            ac = pos;
+            position = pos;
             rotation = rot;
-            ad = size;
+            scale = size;
 
             visibility = 1f;
             visible = true;
             color = Color.White;
             layer = lay;
-            positionToMoveTo = ac;
+            positionToMoveTo = position;
             speed = 0;
 
             Animation = new Animate(animations, fps, false);
@@ -116,43 +115,43 @@ namespace MRPG
 
         public override void Process()
         {
-            if (ac != positionToMoveTo)
+            if (position != positionToMoveTo)
             {
-                if (ac.X < positionToMoveTo.X)
+                if (position.X < positionToMoveTo.X)
                 {
-                    ac.X += speed;
+                    position.X += speed;
 
-                    if (ac.X >= positionToMoveTo.X)
+                    if (position.X >= positionToMoveTo.X)
                     {
-                        ac.X = positionToMoveTo.X;
+                        position.X = positionToMoveTo.X;
                     }
                 }
-                else if (ac.X > positionToMoveTo.X)
+                else if (position.X > positionToMoveTo.X)
                 {
-                    ac.X -= speed;
+                    position.X -= speed;
 
-                    if (ac.X <= positionToMoveTo.X)
+                    if (position.X <= positionToMoveTo.X)
                     {
-                        ac.X = positionToMoveTo.X;
+                        position.X = positionToMoveTo.X;
                     }
                 }
 
-                if (ac.Y < positionToMoveTo.Y)
+                if (position.Y < positionToMoveTo.Y)
                 {
-                    ac.Y += speed;
+                    position.Y += speed;
 
-                    if (ac.Y >= positionToMoveTo.Y)
+                    if (position.Y >= positionToMoveTo.Y)
                     {
-                        ac.Y = positionToMoveTo.Y;
+                        position.Y = positionToMoveTo.Y;
                     }
                 }
-                else if (ac.Y > positionToMoveTo.Y)
+                else if (position.Y > positionToMoveTo.Y)
                 {
-                    ac.Y -= speed;
+                    position.Y -= speed;
 
-                    if (ac.Y <= positionToMoveTo.Y)
+                    if (position.Y <= positionToMoveTo.Y)
                     {
-                        ac.Y = positionToMoveTo.Y;
+                        position.Y = positionToMoveTo.Y;
                     }
                 }
             }
@@ -169,8 +168,8 @@ namespace MRPG
         {
             if (visible)
             {
-                sprite.Draw(spriteBatch, frameToDraw, ac + PositionAdjust, color * visibility,
-                    rotation, ad);
+                sprite.Draw(spriteBatch, frameToDraw, position + PositionAdjust, color * visibility,
+                    rotation, scale);
             }
         }
 

@@ -22,9 +22,9 @@ namespace MRPG
             Texture2D tex = Owner.LoadTexture(image);
             sprite = new SpriteSheet(tex, new IVector2(1, 1));
 
-            ac = pos;
+            position = pos;
             rotation = rot;
-            ad = size;
+            scale = size;
             color = Color.White;
 
             visibility = 1f;
@@ -41,9 +41,9 @@ namespace MRPG
             Texture2D tex = Owner.LoadTexture(image);
             sprite = new SpriteSheet(tex, new IVector2(1, 1));
 
-            ac = pos;
+            position = pos;
             rotation = rot;
-            ad = size;
+            scale = size;
             color = Color.White;
 
             visibility = 1f;
@@ -69,8 +69,8 @@ namespace MRPG
         {
             if (visible)
             {
-                sprite.Draw(spriteBatch, 0, ac + PositionAdjust, color * visibility,
-                    rotation, ad);
+                sprite.Draw(spriteBatch, 0, position + PositionAdjust, color * visibility,
+                    rotation, scale);
             }
         }
 

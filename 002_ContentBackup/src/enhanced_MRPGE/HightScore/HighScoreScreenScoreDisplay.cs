@@ -61,9 +61,9 @@ namespace MRPG.HighScore
             
             TitleImagePosition = titlePosition;
 
-            ac = pos;
+            position = pos;
             rotation = 0;
-            ad = Vector2.One;
+            scale = Vector2.One;
             visibility = 1;
             visible = true;
             color = Color.White;

@@ -54,5 +54,15 @@ namespace MRPG
         /// Can be in a battle at the same time.
         /// </summary>
         public static readonly int MaxPartySize = 4;
+
+        /// <summary>
+        /// The animations of a flame wall's flames
+        /// </summary>
+        public enum FllameWallAnimationKeys { Extinguished = 0, Erupting = 1, Burning = 2, FinishBurning = 3 }
+
+        /// <summary>
+        /// The animations of a flame pillar
+        /// </summary>
+        public enum FllamePillarAnimationKeys { Erupting = 0, Burning = 1, FinishExtinguishing = 2 }
     }
 }

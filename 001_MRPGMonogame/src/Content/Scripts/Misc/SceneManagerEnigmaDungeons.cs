@@ -2,19 +2,16 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.Storage;
-using RolePlaying;
-using RolePlaying.GUI;
+using MRPG;
+using MRPG.GUI;
 using System.Collections.Generic;
-using RolePlaying.Maps;
 using Microsoft.Xna.Framework.GamerServices;
-using RolePlaying.Parallax;
 using System.Linq;
-using RolePlaying.RoguePuzzle;
+using MRPG.RoguePuzzle;
 
 namespace GameName
 {
-    public class SceneManagerEnigmaDungeons
+    public partial class SceneManagerEnigmaDungeons
     {
         #region Describe Scenes
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using RolePlaying;
-using RolePlaying.Dialogue;
-using Dialogue = RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
+using Dialogue = MRPG.Dialogue;
 
 namespace GameName
 {

@@ -4,8 +4,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using GameName;
-using RolePlaying;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 
 namespace GameName
 {

@@ -1,10 +1,9 @@
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using RolePlaying;
-using RolePlaying.GUI;
+using MRPG;
+using MRPG.GUI;
 using GameName;
-using MRRoguePuzzle;
 namespace GameName
 {
     public partial class SceneManagerEnigmaDungeons
@@ -16,8 +15,8 @@ namespace GameName
 
         public void EnigmaDungeonsPurchaseScreen()
         {
-            RolePlaying.Scene scene178 = new Scene(ScenePlacementType.OnCamera);
-            RolePlaying.Camera2D camera178 = new RolePlaying.Camera2D(scene178, CameraScreenPosition.FillScreen);
+            MRPG.Scene scene178 = new Scene(ScenePlacementType.OnCamera);
+            MRPG.Camera2D camera178 = new MRPG.Camera2D(scene178, CameraScreenPosition.FillScreen);
             scene178.Cameras.Add(camera178);
             scene178.Name = "EnigmaDungeonsPurchaseScreen";
             new PurchaseTeaserButtonPressDirective(scene178, "EnigmaDungeonsPurchaseScreen", "EnigmaDungeonsMainMenu", "EnigmaDungeonsMainMenu", true, Buttons.A, Buttons.B, Buttons.X, "Images\\Enigma Dungeons\\purchaseScreen", Vector2.Zero, 0f, Vector2.One);

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using RolePlaying;
-using RolePlaying.Dialogue;
-using RolePlaying.GUI;
-using RolePlaying.RoguePuzzle;
+using MRPG;
+using MRPG.Dialogue;
+using MRPG.GUI;
+using MRPG.RoguePuzzle;
 
 namespace GameName
 {
@@ -275,7 +275,7 @@ namespace GameName
             gameScene0.Cameras.Add(camera0);
             gameScene0.Name = "EnigmaDungeonsDeath";
 
-            Image titleImage = new RolePlaying.Image(gameScene0, "Images\\\\Enigma Dungeons\\\\died", new Vector2(0, 0), 0, Vector2.One);
+            Image titleImage = new MRPG.Image(gameScene0, "Images\\\\Enigma Dungeons\\\\died", new Vector2(0, 0), 0, Vector2.One);
             titleImage.Layer = 100;
 
             ExitScreenDirective exitColliderDirective = new ExitScreenDirective(gameScene0, gameScene0.Name, ((RoguePuzzleController)GameManager.SearchForFirstObjectName("RoguePuzzleController")).Owner.Name, true, Buttons.A, "Images\\\\Enigma Dungeons\\\\diedPressA", new Vector2(0, 150), 0, Vector2.One);

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
-using RolePlaying;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 using Microsoft.Xna.Framework;
 
 namespace GameName
 {
-        public class SceneManagerEnigmaDungeons
+        public partial class SceneManagerEnigmaDungeons
         {
             public void EnigmaDungeonsLevel0510()
             {

@@ -14,4 +14,16 @@ namespace MRPG.GUI
         LoadScene,
         UnloadScene
     }
+
+    /// <summary>
+    /// The slots of NodeMenuItem.Actions
+    /// </summary>
+    public enum NodeMenuItemActionCategory
+    {
+        StateHighlight = 0,
+        Movement = StateHighlight,
+        StateUnhighlight = 1,
+        StateSelect = 2,
+        Impact = StateSelect,
+    }
 }

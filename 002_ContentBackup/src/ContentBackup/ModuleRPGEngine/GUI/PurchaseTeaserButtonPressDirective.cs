@@ -37,9 +37,9 @@ namespace MRPG.GUI
             Texture2D i = Owner.LoadTexture(image);
             sprite = new SpriteSheet(i, new IVector2(1));
 
-            ac = pos;
+            position = pos;
             rotation = rot;
-            ad = size;
+            scale = size;
             layer = 0;
             color = Color.White;
             visibility = 1.0f;
@@ -146,7 +146,7 @@ namespace MRPG.GUI
         {
             if (visible)
             {
-                sprite.Draw(spriteBatch, 0, ac, color * visibility, rotation, ad);
+                sprite.Draw(spriteBatch, 0, position, color * visibility, rotation, scale);
             }
         }
         public override void PreRender()

@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Utility;
-using Sequence;
 
 namespace MRPG.RoguePuzzle
 {

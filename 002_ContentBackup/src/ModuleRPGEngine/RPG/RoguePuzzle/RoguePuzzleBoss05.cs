@@ -43,10 +43,10 @@ namespace MRPG.RoguePuzzle
             }, 10, false);
 
             //POSITION
-            ac = new Vector2(384, 0);
+            position = new Vector2(384, 0);
             positionToMoveTo = new Vector2(384, 0);
             rotation = 0;
-            ad = new Vector2(1, 1);
+            scale = new Vector2(1, 1);
             visibility = 1;
             visible = true;
             color = Color.White;
@@ -87,23 +87,23 @@ namespace MRPG.RoguePuzzle
                             case 10: speedMultiply = 64; break;
                             default: speedMultiply = 4; break;
                         }
-                        if (positionToMoveTo.Y <= ac.Y)
+                        if (positionToMoveTo.Y <= position.Y)
                         {
-                            if ((ac.Y - positionToMoveTo.Y) >= speedMultiply)
-                                ac.Y -= movementSpeed * speedMultiply;
+                            if ((position.Y - positionToMoveTo.Y) >= speedMultiply)
+                                position.Y -= movementSpeed * speedMultiply;
                             else
                             {
-                                ac.Y = 0 + positionToMoveTo.Y;
+                                position.Y = 0 + positionToMoveTo.Y;
                                 moving = false;
                             }
                         }
                         else
                         {
-                            if ((positionToMoveTo.Y - ac.Y) >= speedMultiply)
-                                ac.Y += movementSpeed * speedMultiply;
+                            if ((positionToMoveTo.Y - position.Y) >= speedMultiply)
+                                position.Y += movementSpeed * speedMultiply;
                             else
                             {
-                                ac.Y = 0 + positionToMoveTo.Y;
+                                position.Y = 0 + positionToMoveTo.Y;
                                 moving = false;
                             }
                         }
@@ -264,7 +264,7 @@ namespace MRPG.RoguePuzzle
         {
             if (visible == true)
                 sprite.Draw(spriteBatch, animation.AnimateSprite(),
-                    ac + PositionAdjust, color * visibility, rotation, ad);
+                    position + PositionAdjust, color * visibility, rotation, scale);
         }
 
         public override void PreRender()

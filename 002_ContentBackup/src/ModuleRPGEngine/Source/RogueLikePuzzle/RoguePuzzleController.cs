@@ -406,5 +406,25 @@ namespace MRPG.RoguePuzzle
       }
       return viableMovement;
     }
+    private void MonsterSetInitialPotentialPosition()
+    {
+      // monsters caught in a vine stay where they are; the others take their
+      // own step, which the tile rules correct
+      foreach (RoguePuzzleAvatar o in this.occupants)
+      {
+        if (o.Alive && !this.map.Tile[o.MapPosition.X, o.MapPosition.Y].VineTripped)
+        {
+          if (o.Type == RoguePuzzleAvatarType.MonsterUD || o.Type == RoguePuzzleAvatarType.MonsterLR)
+          {
+            CorrectSpecificMonsterPotentialMovement(o);
+          }
+          else if (o.Type == RoguePuzzleAvatarType.Bolt)
+          {
+            // bolts fly left one tile a turn
+            o.MapPositionPotential = new IVector2((o.MapPosition.X - 1), o.MapPosition.Y);
+          }
+        }
+      }
+    }
   }
 }

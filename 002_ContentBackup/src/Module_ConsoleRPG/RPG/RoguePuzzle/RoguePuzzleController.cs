@@ -379,7 +379,7 @@ namespace MRPG.RoguePuzzle
                                     if (IVector2.Equals(avatar.MapPosition, new IVector2(x, y)))
                                     {
                                         buttonpress = true;
-                                        if (map.Tile[x, y].TileColor == ButtonSwitchToggleColor.NoColor)
+                                        if (map.Tile[x, y].TileColor == RoguePuzzleColor.Normal)
                                         {
                                             if (map.Tile[x, y].BSTS == ButtonSwitchToggleState.OffRight)
                                             {
@@ -424,7 +424,7 @@ namespace MRPG.RoguePuzzle
                                 {
                                     if (IVector2.Equals(avatar.MapPosition, new IVector2(x, y)))
                                     {
-                                        if (map.Tile[x, y].TileColor == ButtonSwitchToggleColor.NoColor)
+                                        if (map.Tile[x, y].TileColor == RoguePuzzleColor.Normal)
                                         {
                                             if (map.Tile[x, y].BSTS == ButtonSwitchToggleState.OffRight)
                                             {
@@ -459,7 +459,7 @@ namespace MRPG.RoguePuzzle
                                         if (map.Tile[x, y].occupant != avatar.ID)
                                         {
                                             map.Tile[x, y].occupant = avatar.ID;
-                                            if (map.Tile[x, y].TileColor == ButtonSwitchToggleColor.NoColor)
+                                            if (map.Tile[x, y].TileColor == RoguePuzzleColor.Normal)
                                             {
                                                 if (map.Tile[x, y].BSTS == ButtonSwitchToggleState.OffRight) { map.Tile[x, y].BSTS = ButtonSwitchToggleState.OnLeft; map.Tile[x, y].Sprite1.Animation.ChangeCurrentFrame(1); }
                                                 else { map.Tile[x, y].BSTS = ButtonSwitchToggleState.OffRight; map.Tile[x, y].Sprite1.Animation.ChangeCurrentFrame(0); }

@@ -8,8 +8,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using RolePlaying;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 
 namespace GameName
 {

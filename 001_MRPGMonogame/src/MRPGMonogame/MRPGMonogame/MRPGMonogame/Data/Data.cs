@@ -1,4 +1,4 @@
-using RolePlaying;
+using MRPG;
 
 namespace GameName
 {

@@ -9,8 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using RolePlaying;
-using RolePlaying.Input;
+using MRPG;
+using MRPG.Input;
 
 namespace GameName
 {

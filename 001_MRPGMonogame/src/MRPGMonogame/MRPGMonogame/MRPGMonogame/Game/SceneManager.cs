@@ -1,12 +1,5 @@
-using RolePlaying;
-using RolePlaying.Animation;
-using RolePlaying.Effect;
-using RolePlaying.Entity;
-using RolePlaying.ExchangeObject;
-using RolePlaying.Input;
-using RolePlaying.MasterObject;
-using RolePlaying.Resource;
-using RolePlaying.Universal;
+using MRPG;
+using MRPG.Input;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
 

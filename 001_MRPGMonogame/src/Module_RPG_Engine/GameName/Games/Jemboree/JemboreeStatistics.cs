@@ -105,7 +105,7 @@ namespace GameName
 
             int xPositionOfNumbers = 680;
 
-            NumberOfTurnsImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -365), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfTurnsImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -365), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -119,7 +119,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            NumberOfJemsPlacedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -295), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfJemsPlacedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -295), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -133,7 +133,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            NumberOfJemsDestroyedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -225), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfJemsDestroyedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -225), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -147,7 +147,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            GreatestNumberOfJemsDestroyedInASingleTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -155), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            GreatestNumberOfJemsDestroyedInASingleTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -155), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -161,7 +161,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            NumberOfCombosCreatedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -85), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfCombosCreatedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -85), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -175,7 +175,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            NumberOfBlackHolesDestroyedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -15), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfBlackHolesDestroyedImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, -15), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -189,7 +189,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            NumberOfLostLocationsRestoredImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 55), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            NumberOfLostLocationsRestoredImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 55), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -203,7 +203,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            GreatestAmountOfPointsEarnedInASingleTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 125), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            GreatestAmountOfPointsEarnedInASingleTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 125), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -217,7 +217,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            AverageScorePerTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 195), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            AverageScorePerTurnImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 195), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -231,7 +231,7 @@ namespace GameName
                 new int[1]{8},
             }, 1, false));
 
-            ScoreImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 265), 0, Vector2.One, new SVector2(3, 4), new int[10][]
+            ScoreImage.Add(new AnimatedImage(Owner, "Images\\Jemboree\\numbers", new Vector2(xPositionOfNumbers, 265), 0, Vector2.One, new IVector2(3, 4), new int[10][]
             {
                 new int[1]{9},
                 new int[1]{0},
@@ -275,7 +275,7 @@ namespace GameName
 
         public void CreateNewNumber(List<AnimatedImage> imageList)
         {
-            imageList.Add(new AnimatedImage(imageList[0].Owner, "Images\\Jemboree\\numbers", new Vector2(imageList[imageList.Count - 1].Position.X - 48, imageList[imageList.Count - 1].Position.Y), 0f, Vector2.One, new SVector2(3, 4), imageList[0].Animation.AnimationSetsReference, 1, false));
+            imageList.Add(new AnimatedImage(imageList[0].Owner, "Images\\Jemboree\\numbers", new Vector2(imageList[imageList.Count - 1].Position.X - 48, imageList[imageList.Count - 1].Position.Y), 0f, Vector2.One, new IVector2(3, 4), imageList[0].Animation.AnimationSetsReference, 1, false));
             foreach (AnimatedImage i in imageList)
             {
                 i.Layer = 100;

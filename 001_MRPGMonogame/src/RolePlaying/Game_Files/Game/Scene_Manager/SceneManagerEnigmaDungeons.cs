@@ -8,12 +8,12 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using RolePlaying;
-using RolePlaying.GUI;
+using MRPG;
+using MRPG.GUI;
 
 namespace GameName
 {
-    public class SceneManagerEnigmaDungeons
+    public partial class SceneManagerEnigmaDungeons
     {
         public void EnigmaDungeonsDungeon06RoomSelect()
         {

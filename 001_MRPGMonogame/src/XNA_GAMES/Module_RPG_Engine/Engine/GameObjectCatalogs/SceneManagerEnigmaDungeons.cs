@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RolePlaying;
-using RolePlaying.StructureGeometry;
-using RolePlaying.StructureGeometry.GridGeometry;
-using RolePlaying.Solids;
-using RolePlaying.Dialogue;
+using MRPG;
+using MRPG.Dialogue;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using RolePlaying.Particles;
-using RolePlaying.Combat;
-using RolePlaying.Combat.Attacks;
-using BattleEffectBundle;
 
 namespace GameName
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
 
-using MRPG.ImageEffects;
 
 namespace MRPG.GUI
 {
@@ -12,6 +11,11 @@ namespace MRPG.GUI
     /// </summary>
     public partial class GameMenuItem : MRPGDrawableObject
     {
+        /// <summary>
+        /// The slots of Actions, in the order of GMIA; None is the unhighlight of a selectable item
+        /// </summary>
+        public enum ActionTypes { Highlight, Select, Increment, Decrement, None, NotSelectable, Count }
+
         /// <summary>
         /// Denotes whate GameMenu owns the GameMenuItem
         /// </summary>
@@ -81,9 +85,9 @@ namespace MRPG.GUI
 
             RelativePosition = relPos;
 
-            ac = menuOwner.Position + RelativePosition;
+            position = menuOwner.Position + RelativePosition;
             rotation = 0f;
-            ad = Vector2.One;
+            scale = Vector2.One;
             layer = lay;
             color = Color.White;
             visibility = 1f;
@@ -156,7 +160,7 @@ namespace MRPG.GUI
             if (MenuOwner.Active)
             {
                 frameToDraw = Animation.AnimateSprite();
-                this.ac = this.MenuOwner.Position + this.RelativePosition + this.PositionAdjust;
+                this.position = this.MenuOwner.Position + this.RelativePosition + this.PositionAdjust;
 
                 foreach (ImageEffect ie in this.Effects)
                 {
@@ -172,8 +176,8 @@ namespace MRPG.GUI
         {
             if (visible)
             {
-                this.sprite.Draw(spriteBatch, this.frameToDraw, this.ac, this.color * this.visibility, 
-                    this.rotation, this.ad);
+                this.sprite.Draw(spriteBatch, this.frameToDraw, this.position, this.color * this.visibility, 
+                    this.rotation, this.scale);
             }
         }
 

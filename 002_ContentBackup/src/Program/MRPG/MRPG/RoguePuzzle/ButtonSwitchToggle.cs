@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Utility;
-using People;
-using Sequence;
 
 namespace MRPG.RoguePuzzle
 {
@@ -12,5 +9,9 @@ namespace MRPG.RoguePuzzle
         Button,
         Switch,
         Toggle,
+
+        // None: no button, switch or toggle on the tile
+        NotUsed = None,
+        NA = None,
     }
 }

@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Utility;
-using People;
-using Sequence;
 
 namespace MRPG.RoguePuzzle
 {
@@ -10,5 +7,11 @@ namespace MRPG.RoguePuzzle
     {
         OnLeft,
         OffRight,
+
+        // OnLeft: pressed
+        OnDown = OnLeft,
+        On = OnLeft,
+        // OffRight: released
+        Off = OffRight,
     }
 }

@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Utility;
-using People;
-using Sequence;
 
 namespace MRPG.RoguePuzzle
 {

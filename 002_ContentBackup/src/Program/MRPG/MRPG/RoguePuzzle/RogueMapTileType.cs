@@ -1,8 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using People;
-using Sequence;
-using Utility;
 
 namespace MRPG.RoguePuzzle
 {

@@ -2,9 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using People;
-using Sequence;
-using Utility;
 using Microsoft.Xna.Framework.Media;
 
 namespace MRPG.GUI

@@ -5,7 +5,6 @@ using EasyStorage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using MRPG.Manager;
 
 namespace MRPG.RoguePuzzle
 {

@@ -1,16 +1,6 @@
 #region Using Statements
 using System;
-using MRPG.Animation;
-using MRPG.Audio;
-using MRPG.Collision;
-using MRPG.Command;
-using MRPG.Core;
-using MRPG.Data;
-using MRPG.Graphics;
 using MRPG.Input;
-using MRPG.Map;
-using MRPG.UI;
-using MRPG.Universe;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
