@@ -25,8 +25,9 @@ namespace MRPG
         /// <summary>
         /// The present resolution of the game. Used in scale
         /// </summary>
-        public static readonly int ScreenWidth = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width;
-        public static readonly int ScreenHeight = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height;
+        /// (the display mode cannot be read before the game has started SDL, so the design resolution is used)
+        public static readonly int ScreenWidth = DesignScreenWidth;
+        public static readonly int ScreenHeight = DesignScreenHeight;
 
         public static int GameSpeed = 3;
         public static int GameSpeedMinimum = 1;
