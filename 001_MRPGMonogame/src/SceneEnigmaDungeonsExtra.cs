@@ -55,13 +55,13 @@ namespace GameName
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.ShowDialogueWindow));
+                DialogueActionType.DialogueBoxFullVisible));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.ShowAvatars));
+                DialogueActionType.DialogueTextFullVisible));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueEffectReset, 0));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 0
             diaController.DialogueActionsExit[0].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 1));
@@ -78,7 +78,7 @@ namespace GameName
             diaController.DialogueActionsEnter[1].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[1].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 1
             diaController.DialogueActionsExit[1].Add(new DialogueAction(diaController,
                 DialogueActionType.SwapInputControl));
@@ -224,13 +224,13 @@ namespace GameName
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.ShowDialogueWindow));
+                DialogueActionType.DialogueBoxFullVisible));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.ShowAvatars));
+                DialogueActionType.DialogueTextFullVisible));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueEffectReset, 0));
             diaController.DialogueActionsEnter[0].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 0
             diaController.DialogueActionsExit[0].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 1));
@@ -243,7 +243,7 @@ namespace GameName
             diaController.DialogueActionsEnter[1].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[1].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 1
             diaController.DialogueActionsExit[1].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 2));
@@ -256,7 +256,7 @@ namespace GameName
             diaController.DialogueActionsEnter[2].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[2].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 2
             diaController.DialogueActionsExit[2].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 3));
@@ -269,7 +269,7 @@ namespace GameName
             diaController.DialogueActionsEnter[3].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[3].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 3
             diaController.DialogueActionsExit[3].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 4));
@@ -289,7 +289,7 @@ namespace GameName
             diaController.DialogueActionsEnter[5].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[5].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 5
             diaController.DialogueActionsExit[5].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 6));
@@ -302,7 +302,7 @@ namespace GameName
             diaController.DialogueActionsEnter[6].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[6].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 6
             diaController.DialogueActionsExit[6].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 7));
@@ -315,7 +315,7 @@ namespace GameName
             diaController.DialogueActionsEnter[7].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[7].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 7
             diaController.DialogueActionsExit[7].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 8));
@@ -328,7 +328,7 @@ namespace GameName
             diaController.DialogueActionsEnter[8].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[8].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 8
             diaController.DialogueActionsExit[8].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 9));
@@ -355,7 +355,7 @@ namespace GameName
             diaController.DialogueActionsEnter[11].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[11].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 11
             diaController.DialogueActionsExit[11].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 12));
@@ -368,7 +368,7 @@ namespace GameName
             diaController.DialogueActionsEnter[12].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[12].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 12
             diaController.DialogueActionsExit[12].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 13));
@@ -381,7 +381,7 @@ namespace GameName
             diaController.DialogueActionsEnter[13].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[13].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 13
             diaController.DialogueActionsExit[13].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 14));
@@ -394,7 +394,7 @@ namespace GameName
             diaController.DialogueActionsEnter[14].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[14].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 14
             diaController.DialogueActionsExit[14].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 15));
@@ -407,7 +407,7 @@ namespace GameName
             diaController.DialogueActionsEnter[15].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[15].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 15
             diaController.DialogueActionsExit[15].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 16));
@@ -420,7 +420,7 @@ namespace GameName
             diaController.DialogueActionsEnter[16].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[16].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 16
             diaController.DialogueActionsExit[16].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 17));
@@ -433,7 +433,7 @@ namespace GameName
             diaController.DialogueActionsEnter[17].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[17].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 1, 0.5f));
+                DialogueActionType.AvatarSetDark, 1, 0.5f));
             // Exit 17
             diaController.DialogueActionsExit[17].Add(new DialogueAction(diaController,
                 DialogueActionType.FloodDialogueScriptDisplay, 18));
@@ -446,7 +446,7 @@ namespace GameName
             diaController.DialogueActionsEnter[18].Add(new DialogueAction(diaController,
                 DialogueActionType.CloseAllWindows));
             diaController.DialogueActionsEnter[18].Add(new DialogueAction(diaController,
-                DialogueActionType.PlaySound, 0, 0.5f));
+                DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Exit 18
             diaController.DialogueActionsExit[18].Add(new DialogueAction(diaController,
                 DialogueActionType.ChangeSceneActivity, "Level05-01Dialogue"));

@@ -420,7 +420,7 @@ namespace GameName
             dialogue.DialogueActionsEnter[0].Add(new DialogueAction(dialogue, DialogueActionType.HideAllAvatars));
             dialogue.DialogueActionsEnter[0].Add(new DialogueAction(dialogue, DialogueActionType.HideAllScenery));
             dialogue.DialogueActionsEnter[0].Add(new DialogueAction(dialogue, DialogueActionType.ShowScenery, 0));
-            dialogue.DialogueActionsEnter[0].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 0, 0.5f));
+            dialogue.DialogueActionsEnter[0].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 0, 0.5f));
             // Each line gets a collection of actions that are performed
             // when this dialogue script ends, just before the next script
             // is displayed
@@ -437,7 +437,7 @@ namespace GameName
 
             // Script 2
             dialogue.DialogueActionsEnter[1].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[1].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 1, 0.5f));
+            dialogue.DialogueActionsEnter[1].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 1, 0.5f));
             dialogue.DialogueActionsExit[1].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 2));
 
             // Script 3
@@ -448,18 +448,18 @@ namespace GameName
 
             // Script 4
             dialogue.DialogueActionsEnter[3].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[3].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 0, 0.5f));
+            dialogue.DialogueActionsEnter[3].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 0, 0.5f));
             dialogue.DialogueActionsExit[3].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 4));
             dialogue.DialogueActionsExit[3].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 0));
             dialogue.DialogueActionsExit[3].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 1));
             // Script 5.
             dialogue.DialogueActionsEnter[4].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[4].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 1, 0.5f));
+            dialogue.DialogueActionsEnter[4].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 1, 0.5f));
             dialogue.DialogueActionsExit[4].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 5));
             dialogue.DialogueActionsExit[4].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 0));
             dialogue.DialogueActionsExit[4].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 1));
             dialogue.DialogueActionsEnter[5].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[5].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 0, 0.5f));
+            dialogue.DialogueActionsEnter[5].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 0, 0.5f));
             dialogue.DialogueActionsExit[5].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 6));
             dialogue.DialogueActionsEnter[6].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
             dialogue.DialogueActionsExit[6].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 7));
@@ -470,14 +470,14 @@ namespace GameName
 
             // Script 9
             dialogue.DialogueActionsEnter[8].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[8].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 1, 0.5f));
+            dialogue.DialogueActionsEnter[8].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 1, 0.5f));
             dialogue.DialogueActionsExit[8].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 9));
             dialogue.DialogueActionsExit[8].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 0));
             dialogue.DialogueActionsExit[8].Add(new DialogueAction(dialogue, DialogueActionType.HideAvatars, 1));
 
             // Script 10
             dialogue.DialogueActionsEnter[9].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[9].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 0, 0.5f));
+            dialogue.DialogueActionsEnter[9].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 0, 0.5f));
 
             dialogue.DialogueActionsExit[9].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 10));
 
@@ -493,7 +493,7 @@ namespace GameName
 
             // Script 13
             dialogue.DialogueActionsEnter[12].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[12].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 1, 0.5f));
+            dialogue.DialogueActionsEnter[12].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 1, 0.5f));
 
             dialogue.DialogueActionsExit[12].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 13));
 
@@ -505,7 +505,7 @@ namespace GameName
 
             // Script 15
             dialogue.DialogueActionsEnter[14].Add(new DialogueAction(dialogue, DialogueActionType.ClearText));
-            dialogue.DialogueActionsEnter[14].Add(new DialogueAction(dialogue, DialogueActionType.ShowAvatars, 0, 0.5f));
+            dialogue.DialogueActionsEnter[14].Add(new DialogueAction(dialogue, DialogueActionType.AvatarSetDark, 0, 0.5f));
 
             dialogue.DialogueActionsExit[14].Add(new DialogueAction(dialogue, DialogueActionType.TriggerScriptBranch, 15));
 

@@ -84,7 +84,7 @@ namespace GameName
                     // create dialogue actions
                     dialogueController.CreateBlankActionSets();
 
-                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.OpenWindow));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.ShowPortraits));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.HighlightPortrait, 0));
@@ -93,14 +93,14 @@ namespace GameName
 
                     dialogueController.DialogueActionsExit[0].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 1));
 
-                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
 
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 2));
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 0));
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
 
 
-                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 1, 0.5f));
 
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 3));
@@ -108,7 +108,7 @@ namespace GameName
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 0, 0.5f));
                     
                     dialogueController.DialogueActionsExit[3].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 4));
@@ -116,7 +116,7 @@ namespace GameName
                     dialogueController.DialogueActionsExit[3].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 1, 0.5f));
 
                     dialogueController.DialogueActionsExit[4].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 5));
@@ -124,20 +124,20 @@ namespace GameName
                     dialogueController.DialogueActionsExit[4].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 0, 0.5f));
 
                     dialogueController.DialogueActionsExit[5].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 6));
 
 
-                    dialogueController.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
 
                     dialogueController.DialogueActionsExit[6].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 7));
                     dialogueController.DialogueActionsExit[6].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 0));
                     dialogueController.DialogueActionsExit[6].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 1, 0.5f));
 
                     dialogueController.DialogueActionsExit[7].Add(new DialogueAction(dialogueController, DialogueActionType.CursorVisible, true));
@@ -211,7 +211,7 @@ namespace GameName
                     // create dialogue actions
                     dialogueController.CreateBlankActionSets();
 
-                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.OpenWindow));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.ShowPortraits));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.HighlightPortrait, 0));
@@ -221,7 +221,7 @@ namespace GameName
                     dialogueController.DialogueActionsExit[0].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 0));
                     dialogueController.DialogueActionsExit[0].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
 
-                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 1, 0.5f));
 
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 2));
@@ -229,7 +229,7 @@ namespace GameName
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 0, 0.5f));
 
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.ApplySettings, "Level01-01Dialogue"));
@@ -310,7 +310,7 @@ namespace GameName
                     // create dialogue actions
                     dialogueController.CreateBlankActionSets();
 
-                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.OpenWindow));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.ShowPortraits));
                     dialogueController.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController, DialogueActionType.HighlightPortrait, 0));
@@ -321,20 +321,20 @@ namespace GameName
                     dialogueController.DialogueActionsExit[0].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 0));
                     dialogueController.DialogueActionsExit[0].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
 
-                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 0, 0.5f));
 
                     dialogueController.DialogueActionsExit[1].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 2));
 
 
-                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
 
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.GoToScript, 3));
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 0));
                     dialogueController.DialogueActionsExit[2].Add(new DialogueAction(dialogueController, DialogueActionType.MimicTalking, 1));
                     
                     
-                    dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.PlaySound));
+                    dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.WriteText));
                     dialogueController.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController, DialogueActionType.Typewrite, 1, 0.5f));
                     
                     dialogueController.DialogueActionsExit[3].Add(new DialogueAction(dialogueController, DialogueActionType.CursorVisible, true));

@@ -100,7 +100,7 @@ namespace GameName
                 new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.ShowWindow));
 
             DialogueSceneDialogueController.DialogueActionsEnter[0].Add(
-                new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.ShowAvatars));
+                new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.DialogueBoxFullVisible));
 
             DialogueSceneDialogueController.DialogueActionsEnter[0].Add(
                 new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.SetVoice));
@@ -343,7 +343,7 @@ namespace GameName
                 new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.ShowWindow));
 
             DialogueSceneDialogueController.DialogueActionsEnter[0].Add(
-                new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.ShowAvatars));
+                new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.DialogueBoxFullVisible));
 
             DialogueSceneDialogueController.DialogueActionsEnter[0].Add(
                 new Dialogue.DialogueAction(DialogueSceneDialogueController, Dialogue.DialogueActionType.SetVoice));

@@ -70,7 +70,7 @@ namespace GameName
 
             dialogueController4.CreateBlankActionSets();
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.TriggerDialogue, false));
-            dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueAvatar));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ClearDialogueWindow));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteScript, 0));
@@ -82,7 +82,7 @@ namespace GameName
             dialogueController4.DialogueActionsExit[0].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 1));
             dialogueController4.DialogueActionsExit[0].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 2));
 
-            dialogueController4.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 2));
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.HideDialogueAvatar, 0));
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.HideDialogueAvatar, 1));
@@ -90,7 +90,7 @@ namespace GameName
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 1));
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 2));
 
-            dialogueController4.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 1, .5f));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 3));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.HideDialogueAvatar, 0));
@@ -99,7 +99,7 @@ namespace GameName
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 1));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 2));
 
-            dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             ParticleEmitter staminaBarParticles3 = new ParticleEmitter(gameScene4, "Images\\\\Enigma Dungeons\\\\witchMagic", new IVector2(1), new Vector2(-576, -320), 100, new Vector2(.5f), 0, 100, 400, 0, 10, 20, 4, new Vector2(32), 0, 0, new List<ImageEffect>());
             staminaBarParticles3.Active = false;
             staminaBarParticles3.Name = "WitchMagic";
@@ -113,7 +113,7 @@ namespace GameName
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 1));
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 2));
 
-            dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.MoveParticleEmitterOrigin, "BoL", new Vector2(-576, -320)));
             dialogueController4.DialogueActionsExit[4].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 5));
@@ -123,14 +123,14 @@ namespace GameName
             dialogueController4.DialogueActionsExit[4].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 1));
             dialogueController4.DialogueActionsExit[4].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 2));
 
-            dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.MoveParticleEmitterByName, "WitchMagic", false));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 6));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 0));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 1));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 2));
 
-            dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsExit[6].Add(new DialogueAction(dialogueController4, DialogueActionType.TriggerDialogue, true));
             dialogueController4.DialogueActionsExit[6].Add(new DialogueAction(dialogueController4, DialogueActionType.RemoveScene, "Level06-10Dialogue"));
@@ -202,7 +202,7 @@ namespace GameName
             dialogueController4.DialogueAvatars[3].Effects.Add(ImageEffectCreator.PositionYWave(dialogueController4.DialogueAvatars[3], 0, .02f, 15));
 
             dialogueController4.CreateBlankActionSets();
-            dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueAvatar));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.ClearDialogueWindow));
             dialogueController4.DialogueActionsEnter[0].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteScript, 0));
@@ -211,44 +211,44 @@ namespace GameName
             dialogueController4.DialogueActionsExit[0].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
             dialogueController4.DialogueActionsExit[0].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, false, 2));
 
-            dialogueController4.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[1].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 0));
             dialogueController4.DialogueActionsExit[1].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 2));
 
-            dialogueController4.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[2].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 3));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 1));
 
-            dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 4));
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
 
-            dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[4].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 1, .5f));
             dialogueController4.DialogueActionsExit[4].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 5));
             dialogueController4.DialogueActionsExit[4].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
 
-            dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[5].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 6));
             dialogueController4.DialogueActionsExit[5].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
 
-            dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 1, .5f));
             dialogueController4.DialogueActionsEnter[6].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 3));
             dialogueController4.DialogueActionsExit[6].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 7));
             dialogueController4.DialogueActionsExit[6].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
 
-            dialogueController4.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 1, .5f));
             dialogueController4.DialogueActionsEnter[7].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 3, .5f));
             dialogueController4.DialogueActionsExit[7].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 8));
             dialogueController4.DialogueActionsExit[7].Add(new DialogueAction(dialogueController4, DialogueActionType.UpdateDialogueAvatar));
 
-            dialogueController4.DialogueActionsEnter[8].Add(new DialogueAction(dialogueController4, DialogueActionType.ShowDialogueWindow));
+            dialogueController4.DialogueActionsEnter[8].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
             dialogueController4.DialogueActionsEnter[8].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 0, .5f));
             dialogueController4.DialogueActionsEnter[8].Add(new DialogueAction(dialogueController4, DialogueActionType.PlaySoundCue, 3, .5f));
             dialogueController4.DialogueActionsExit[8].Add(new DialogueAction(dialogueController4, DialogueActionType.RemoveScene, "Level06-10Dialogue"));
