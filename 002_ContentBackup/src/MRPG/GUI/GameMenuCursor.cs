@@ -8,6 +8,11 @@ namespace MRPG.GUI
     /// </summary>
     public class GameMenuCursor : MRPGDrawableObject
     {
+        /// <summary>
+        /// The GameMenuItem.Actions slot a button runs: A selects, Right increments, Left decrements, Down is the not-selectable slot
+        /// </summary>
+        public enum ButtonType { A = 1, Right = 2, Left = 3, Down = 5 }
+
         public GameMenu MenuOwner;
         public Animate Animation;
         private int frameToDraw;

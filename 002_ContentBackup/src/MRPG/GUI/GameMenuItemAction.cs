@@ -49,6 +49,16 @@ namespace MRPG.GUI
             ActionDirectiveString = ads;
         }
 
+        public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, bool adb, int adi, float adf, Vector2 adv2)
+            : this(owner, type, adb, adi, adf, adv2, "")
+        {
+        }
+
+        public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, bool adb, int adi)
+            : this(owner, type, adb, adi, 0f, Vector2.Zero, "")
+        {
+        }
+
         public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type)
             : this(owner, type, false, 0, 0f, Vector2.Zero, "")
         {
@@ -60,6 +70,11 @@ namespace MRPG.GUI
             ActionDirectiveGameMenu = menu;
         }
 
+        public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, GameMenu menu, bool adb)
+            : this(owner, type, menu, adb, 0, 0f, Vector2.Zero, "")
+        {
+        }
+
         public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, Scene scene)
             : this(owner, type, false, 0, 0f, Vector2.Zero, "")
         {
@@ -67,9 +82,14 @@ namespace MRPG.GUI
         }
 
         public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, MRPGDrawableObject drawObject, bool adb, int adi, float adf, Vector2 adv2, string ads)
-            : this(owner, type, false, 0, 0f, Vector2.Zero, "")
+            : this(owner, type, adb, adi, adf, adv2, ads)
         {
             ActionDirectiveMRPGDrawableObject = drawObject;
+        }
+
+        public GameMenuItemAction(GameMenuItem owner, GameMenuActionType type, MRPGDrawableObject drawObject, bool adb, int adi)
+            : this(owner, type, drawObject, adb, adi, 0f, Vector2.Zero, "")
+        {
         }
 
         public void Act(Player initiator)
@@ -297,6 +317,11 @@ namespace MRPG.GUI
                      {
                          Owner.MenuOwner.MoveToPosition(ActionDirectiveVector2);
                          break;
+                    }
+                case GameMenuActionType.ToggleMenuActive:
+                    {
+                        Owner.MenuOwner.Active = !Owner.MenuOwner.Active;
+                        break;
                     }
                 
                 case GameMenuActionType.PlayAnimation:

@@ -38,6 +38,11 @@ namespace MRPG
         public ContentManager SceneContent { get { return sceneContent; } }
 
         //constructor
+        public Scene()
+            : this(ScenePlacementType.Game)
+        {
+        }
+
         public Scene(ScenePlacementType sceneType)
         {
             GameManager.Scenes.Add(this);

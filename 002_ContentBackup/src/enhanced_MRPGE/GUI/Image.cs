@@ -33,6 +33,16 @@ namespace MRPG
             InitializeDraw();
         }
 
+        public Image(Scene s, string image, Vector2 pos)
+            : this(s, image, pos, 0f, Vector2.One)
+        {
+        }
+
+        public Image(Scene s, string image)
+            : this(s, image, Vector2.Zero, 0f, Vector2.One)
+        {
+        }
+
 
         public Image(Scene s, string image, Vector2 pos, float rot, Vector2 size, int lay)
         {

@@ -41,6 +41,9 @@ namespace GameName
     }
     public enum JemboreeGameType : int { 
         Zen =0,
-        TimeAttack
+        TimeAttack,
+
+        // Zen: the game without a time limit
+        Normal = Zen,
     }
 }

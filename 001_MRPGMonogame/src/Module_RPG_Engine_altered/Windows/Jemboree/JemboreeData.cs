@@ -124,13 +124,13 @@ namespace GameName
                         {
                             using (StreamWriter writer = new StreamWriter(stream))
                             {
-                                if (gameData.GameStyle == Jemboree.GAME_STYLE_ZEN)
+                                if (gameData.GameStyle == JemboreeGameType.Zen)
                                 { writer.WriteLine("Zen"); }
                                 writer.WriteLine(gameData.BoardPosition.X.ToString());
                                 writer.WriteLine(gameData.BoardPosition.Y.ToString());
                                 writer.WriteLine(gameData.BoardSize.X.ToString());
                                 writer.WriteLine(gameData.BoardSize.Y.ToString());
-                                if (gameData.Type == BoardType.NORMAL_BOARD)
+                                if (gameData.Type == JemboreeBoardType.Normal)
                                 { writer.WriteLine("Normal"); }
 
                                 writer.WriteLine(gameData.NumberOfTurns.ToString());

@@ -4,6 +4,10 @@ namespace MRPG.GUI
 {
     public enum GameMenuDisplayHideType
     {
-        Fade
+        Fade,
+
+        // Fade: the menu fades in and out
+        Opacity = Fade,
+        Constant = Fade,
     }
 }

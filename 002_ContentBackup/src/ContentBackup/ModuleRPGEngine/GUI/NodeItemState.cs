@@ -8,6 +8,9 @@ namespace MRPG.GUI
         Selected,
         Activated,
         Unselectable,
-        Hidden
+        Hidden,
+
+        // Unselectable: the cursor cannot reach the node
+        Locked = Unselectable,
     }
 }

@@ -12,7 +12,14 @@ namespace MRPG.GUI
         ChangeVisible,
         ChangeVisibility,
         LoadScene,
-        UnloadScene
+        UnloadScene,
+
+        // MoveCursor: the cursor moves to the node
+        ModifyMenuCursorPosition = MoveCursor,
+        // LoadScene: load the scene of code ActionDirectiveString
+        SceneChange = LoadScene,
+        // UnloadScene: unload the scene named ActionDirectiveString
+        SceneClose = UnloadScene,
     }
 
     /// <summary>

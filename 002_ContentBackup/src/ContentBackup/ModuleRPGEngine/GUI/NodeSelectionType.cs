@@ -6,6 +6,9 @@ namespace MRPG.GUI
     {
         Animate,
         CursorSelect,
-        AnimateAndCursorSelect
+        AnimateAndCursorSelect,
+
+        // CursorSelect: the cursor selects the nodes
+        MoveCursorAtResetPosition = CursorSelect,
     }
 }

@@ -901,7 +901,7 @@ namespace GameName
 
                         if (!Guide.IsTrialMode)
                         {
-                            LocalHighScore.SetHighScore(PlayerManager.PlayerAlpha, (LocalHighScore.BoardAssignment)num, StatList);
+                            LocalHighScore.SetHighScore(PlayerManager.PlayerAlpha, num, StatList);
 
                             DataManager.SaveHighScores();
                             DataManager.EraseAllGameSaves();

@@ -115,47 +115,47 @@ namespace GameName
             Dungeon06Level10Node.Actions[(int)NodeMenuItemActionCategory.Impact].Add(new NodeMenuItemAction(Dungeon06Level10Node, NodeMenuActionType.SceneChange, true, 0, 0, Vector2.Zero, "EnigmaDungeonsLevel06-10"));
             Dungeon06Level10Node.Actions[(int)NodeMenuItemActionCategory.Impact].Add(new NodeMenuItemAction(Dungeon06Level10Node, NodeMenuActionType.SceneClose, true, 0, 0, Vector2.Zero, "Dungeon06"));
 
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 01").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 01")).Is())
             {
                 Dungeon06Level02Node.Visibility = .50f;
                 Dungeon06Level02Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 02").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 02")).Is())
             {
                 Dungeon06Level03Node.Visibility = .50f;
                 Dungeon06Level03Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 03").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 03")).Is())
             {
                 Dungeon06Level04Node.Visibility = .50f;
                 Dungeon06Level04Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 04").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 04")).Is())
             {
                 Dungeon06Level05Node.Visibility = .50f;
                 Dungeon06Level05Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 05").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 05")).Is())
             {
                 Dungeon06Level06Node.Visibility = .50f;
                 Dungeon06Level06Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 06").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 06")).Is())
             {
                 Dungeon06Level07Node.Visibility = .50f;
                 Dungeon06Level07Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 07").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 07")).Is())
             {
                 Dungeon06Level08Node.Visibility = .50f;
                 Dungeon06Level08Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 08").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 08")).Is())
             {
                 Dungeon06Level09Node.Visibility = .50f;
                 Dungeon06Level09Node.State = NodeItemState.Locked;
             }
-            if (!GameManager.SearchDataByName("Dungeon 06 - Level 09").Is())
+            if (!((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 09")).Is())
             {
                 Dungeon06Level10Node.Visibility = .50f;
                 Dungeon06Level10Node.State = NodeItemState.Locked;

@@ -10,6 +10,27 @@ namespace MRPG
         Battle,
         BattleGUI,
         GUI,
-        Front
+        Front,
+
+        // Game: a screen of the game
+        Full = Game,
+        FullScreen = Game,
+        WorldCenter = Game,
+        World = Game,
+        Custom = Game,
+        ScreenConstant = Game,
+        FullScreenCentreCameraBounds = Game,
+        Block = Game,
+        CenterCenter = Game,
+        PlaceInTopLeftCorner = Game,
+        None = Game,
+        Level = Game,
+        SecondInControllerActiveList = Game,
+        Relative = Game,
+        // GUI: an overlay drawn over the game
+        Isolated = GUI,
+        Foreground = GUI,
+        OnCamera = GUI,
+        Top = GUI,
     }
 }

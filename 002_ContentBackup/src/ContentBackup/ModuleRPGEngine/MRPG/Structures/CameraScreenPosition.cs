@@ -12,6 +12,15 @@ namespace MRPG
         TopLeft,
         TopRight,
         BottomLeft,
-        BottomRight
+        BottomRight,
+
+        // Full: the whole screen
+        Fullscreen = Full,
+        Center = Full,
+        FillScreen = Full,
+        UpperLeft = Full,
+        Upperleft = Full,
+        LeftTop = Full,
+        LowerLeftMain = Full,
     }
 }

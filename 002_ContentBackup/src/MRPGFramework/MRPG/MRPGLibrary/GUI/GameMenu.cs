@@ -232,6 +232,9 @@ namespace MRPG.GUI
                     if (InputManager.KeyPressed(Keys.Right))
                     {
                         Increment = true;
+
+                        IncrementDecrementCountFrom = 200;
+                        IncrementDecrementCount = 0;
                     }
 
                     foreach (Player p in PlayerManager.Players)
@@ -258,7 +261,7 @@ namespace MRPG.GUI
 
                         if (InputManager.KeyDown(Keys.Right))
                         {
-                            Increment = true;
+                            allNotIncrement.Add(true);
                         }
 
                         foreach (Player p in PlayerManager.Players)
@@ -320,6 +323,9 @@ namespace MRPG.GUI
                     if (InputManager.KeyPressed(Keys.Left))
                     {
                         Decrement = true;
+
+                        IncrementDecrementCountFrom = 200;
+                        IncrementDecrementCount = 0;
                     }
 
                     foreach (Player p in PlayerManager.Players)
@@ -345,7 +351,7 @@ namespace MRPG.GUI
 
                         if (InputManager.KeyDown(Keys.Left))
                         {
-                            Increment = true;
+                            allNotDecrement.Add(true);
                         }
 
                         foreach (Player p in PlayerManager.Players)

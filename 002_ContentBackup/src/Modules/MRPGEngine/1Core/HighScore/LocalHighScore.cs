@@ -8,6 +8,11 @@ namespace MRPG.HighScore
 {
     public static class LocalHighScore
     {
+        /// <summary>
+        /// The high score list of each game type
+        /// </summary>
+        public enum BoardAssignment { Normal, TimeAttack }
+
         public static int MaxHighScores = 10;
 
         private static int highScoreParameters = 0;

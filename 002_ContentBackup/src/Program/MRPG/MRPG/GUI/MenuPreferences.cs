@@ -17,5 +17,19 @@ namespace MRPG.GUI
         WindowSizePerent,
         GameDifficulty,
         GameSpeedTabs,
+
+        // SoundEffectsVolumePercent: sound effects volume in digits
+        SoundEffectsVolumeLevel = SoundEffectsVolumePercent,
+        // SoundEffectVolumeTabs: sound effects volume in tabs
+        SoundEffectsVolume = SoundEffectVolumeTabs,
+        Volume = SoundEffectVolumeTabs,
+        // MusicVolumePercent: music volume in digits
+        MusicVolumeLevel = MusicVolumePercent,
+        // MusicVolumeTabs: music volume in tabs
+        MusicVolume = MusicVolumeTabs,
+        Difficulty = MusicVolumeTabs,
+        // GameSpeedTabs: game speed in tabs
+        BrightnessLevel = GameSpeedTabs,
+        Brightness = GameSpeedTabs,
     }
 }

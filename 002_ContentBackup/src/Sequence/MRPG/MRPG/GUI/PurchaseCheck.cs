@@ -13,5 +13,10 @@ namespace MRPG.GUI
         PurchaseUnselectableImageDisplay,
         ImageDisplay,
         ThankYouScene,
+
+        // PurchaseUnselectable: on purchase the menu's selectability is reset
+        IsEnigmaDungeonsUnlocked = PurchaseUnselectable,
+        // PurchaseUnselectableImageDisplay: the same, for the menu with the trial warning image
+        AwardPurchase = PurchaseUnselectableImageDisplay,
     }
 }
