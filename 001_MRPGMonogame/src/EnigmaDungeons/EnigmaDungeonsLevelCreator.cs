@@ -5,7 +5,7 @@ using MRPG.RoguePuzzle;
 
 namespace GameName
 {
-    public static class EnigmaDungeonsLevelCreator
+    public static partial class EnigmaDungeonsLevelCreator
     {
         #region agents and tiledata
 

@@ -53,7 +53,7 @@ namespace MRPG
         #region Constructors
 
         public AnimatedImage(Scene s, string image, Vector2 pos, float rot,
-            Vector2 size, IVector2 framesOnSheet, int[][] animations, int fps, bool startOnCreation)
+            Vector2 size, IVector2 framesOnSheet, int[][] animations, int fps, bool startOnCreation = false)
         {
             Owner = s;
 

@@ -12,5 +12,9 @@ namespace MRPG.RoguePuzzle
         Yellow,
         Orange,
         Purple,
+
+        // None: no colour change
+        NA = None,
+        Red_To_Blue = None,
     }
 }

@@ -9,5 +9,10 @@ namespace MRPG.RoguePuzzle
         AlwaysOn,
         OnAfterLit,
         OnOnlyWhenLit,
+
+        // the level creator's pillars A (always lit), B and C, in order
+        GotoThird = AlwaysOn,
+        GotoThird2 = OnAfterLit,
+        NextLevel = OnOnlyWhenLit,
     }
 }

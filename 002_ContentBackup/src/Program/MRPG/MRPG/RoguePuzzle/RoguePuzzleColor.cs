@@ -10,6 +10,10 @@ namespace MRPG.RoguePuzzle
         Blue,
         Green,
         Yellow,
-        Purple
+        Purple,
+        Orange,
+
+        // Normal: any avatar
+        Color_Attractor = Normal,
     }
 }
