@@ -76,12 +76,12 @@ namespace GameName
 
             NodeMenu DungeonNodeMenu = new NodeMenu(DungeonScene, Players, Vector2.Zero, NodeSelectionType.CursorSelect);
 
-            // The rooms wind up the left, across the top, down the right and into the middle.
             Vector2[] nodePositions = { new Vector2(-192, 128), new Vector2(-192, 0), new Vector2(-192, -128), new Vector2(-64, -128), new Vector2(64, -128),
                                         new Vector2(192, -128), new Vector2(192, 0), new Vector2(192, 128), new Vector2(64, 128), new Vector2(64, 0) };
             int[] nodeFrames = { 0, 13, 7, 12, 12, 6, 13, 5, 4, 1 };
-            Direction[] toNextNode = { Direction.Up, Direction.Up, Direction.Right, Direction.Right, Direction.Right, Direction.Down, Direction.Down, Direction.Left, Direction.Up };
-            Direction[] toPreviousNode = { Direction.Down, Direction.Down, Direction.Left, Direction.Left, Direction.Left, Direction.Up, Direction.Up, Direction.Right, Direction.Down };
+            // The links turn as the ones of dungeon 06 do.
+            Direction[] toNextNode = { Direction.Left, Direction.Left, Direction.Down, Direction.Down, Direction.Down, Direction.Right, Direction.Right, Direction.Up, Direction.Left };
+            Direction[] toPreviousNode = { Direction.Right, Direction.Right, Direction.Up, Direction.Up, Direction.Up, Direction.Left, Direction.Left, Direction.Down, Direction.Right };
 
             NodeMenuItem DungeonLevel01Node = null;
             for (int level = 1; level <= 10; level++)

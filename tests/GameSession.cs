@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace EnigmaDungeons.Tests
+{
+    // Test helper: the real game in a process of its own (GameHost), with its own save folder,
+    // driven through the virtual pad and the keyboard of the X display, as a player drives it.
+    public sealed class GameSession : IDisposable
+    {
+        readonly Process process;
+        readonly BlockingCollection<string> replies = new BlockingCollection<string>();
+        public readonly List<string> Output = new List<string>();
+        public readonly string SaveFolder;
+
+        public GameSession(string saveFolder = null, bool purchased = false)
+        {
+            SaveFolder = saveFolder ?? NewSaveFolder();
+            ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + typeof(GameHost).Assembly.Location + "\" host" + (purchased ? " purchased" : ""))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+                WorkingDirectory = AppContext.BaseDirectory,
+            };
+            start.Environment["ENIGMA_DUNGEONS_SAVE_DIR"] = SaveFolder;
+            start.Environment["ALSOFT_DRIVERS"] = "null";
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) start.Environment["DISPLAY"] = ":99";
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data == null) return;
+                if (e.Data.StartsWith("> ")) replies.Add(e.Data.Substring(2));
+                else lock (Output) Output.Add(e.Data);
+            };
+            process.BeginOutputReadLine();
+        }
+
+        public static string NewSaveFolder()
+        {
+            return Path.Combine(Path.GetTempPath(), "ed-game-" + Guid.NewGuid().ToString("N"));
+        }
+
+        // A save folder whose game save has the first `levelsDone` of the 60 levels done, in the game's order.
+        public static string SavedGame(int levelsDone)
+        {
+            string folder = NewSaveFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "EnigmaDungeonsSaveData"));
+            string[] lines = new string[60];
+            for (int i = 0; i < 60; i++) lines[i] = (i < levelsDone).ToString();
+            File.WriteAllLines(Path.Combine(folder, "EnigmaDungeonsSaveData", "EnigmaDungeonsGame"), lines);
+            return folder;
+        }
+
+        // From the title screen to the main menu.
+        public void PressStart()
+        {
+            WaitForActive("EnigmaDungeonsMainMenu");
+            Press("A");
+            WaitFor("menu EnigmaDungeonsMainMenu", m => !m.StartsWith("error"));
+        }
+
+        public string Send(string command)
+        {
+            process.StandardInput.WriteLine(command);
+            process.StandardInput.Flush();
+            string reply;
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!replies.TryTake(out reply, 100))
+            {
+                if (process.HasExited) return "exited";
+                Assert.True(clock.Elapsed.TotalSeconds < 30, "no answer to " + command);
+            }
+            return reply;
+        }
+
+        public void Press(params string[] buttons)
+        {
+            foreach (string button in buttons) Assert.Equal("ok", Send(button));
+        }
+
+        // Polls a query until its answer satisfies the condition; returns the last answer.
+        public string WaitFor(string query, Func<string, bool> condition, int seconds = 30)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            string answer = Send(query);
+            while (!condition(answer) && clock.Elapsed.TotalSeconds < seconds)
+            {
+                Thread.Sleep(100);
+                answer = Send(query);
+            }
+            Assert.True(condition(answer), query + " answered " + answer);
+            return answer;
+        }
+
+        public void WaitForActive(string scene)
+        {
+            WaitFor("active", a => Array.IndexOf(a.Split('|'), scene) >= 0);
+        }
+
+        // A key of the X display's keyboard, through the X test extension (xdotool).
+        public void Key(string key)
+        {
+            foreach (string action in new[] { "keydown", "keyup" })
+            {
+                Process.Start("xdotool", action + " " + key).WaitForExit();
+                Thread.Sleep(100);
+            }
+        }
+
+        public bool HasExited(int seconds)
+        {
+            return process.WaitForExit(seconds * 1000);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                process.StandardInput.WriteLine("exit");
+                process.StandardInput.Flush();
+            }
+            catch (IOException) { }
+            if (!process.WaitForExit(10000)) process.Kill(true);
+            process.Dispose();
+        }
+    }
+}
