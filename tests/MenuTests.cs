@@ -152,6 +152,29 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
+        public void RoomSelectMovesAlongTheOpenRoomsEntersOneAndGoesBackToTheWorldMap()
+        {
+            using (GameSession game = new GameSession(GameSession.SavedGame(3), purchased: true))
+            {
+                game.PressStart();
+                game.Press("A");
+                game.WaitForActive("Dungeon01");
+                game.Press("B");
+                game.WaitForActive("WorldMap");
+                game.Press("A");
+                game.WaitForActive("Dungeon01");
+                Assert.Equal("-192,128", game.Send("nodecursor Dungeon01"));
+                game.Press("Left", "Left", "Down");
+                game.WaitFor("nodecursor Dungeon01", c => c == "-64,-128");
+                game.Press("Down");
+                Thread.Sleep(500);
+                Assert.Equal("-64,-128", game.Send("nodecursor Dungeon01"));
+                game.Press("A");
+                game.WaitForActive("EnigmaDungeonsLevel01-04");
+            }
+        }
+
+        [Fact]
         public void DebugOverlayTogglesWithTheBackquoteKey()
         {
             using (GameSession game = new GameSession())
