@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using MRPG;
@@ -102,6 +103,19 @@ namespace EnigmaDungeons.Tests
                         return "ok";
                     case "debug":
                         return GameManager.DebugReference.DisplayDebugInformation.ToString();
+                    case "load":
+                        GameManager.ScenesToLoad.Add(new SceneToLoad(arg));
+                        return "ok";
+                    case "object":
+                        // object <name> [member.path]: an object of the active game, found by name as the game finds it
+                        string[] parts = arg.Split(' ');
+                        object found = GameManager.SearchForFirstObjectName(parts[0]);
+                        return Describe(parts.Length > 1 ? Read(found, parts[1]) : found);
+                    case "static":
+                        // static <type> <member.path>
+                        string[] words = arg.Split(' ');
+                        Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(words[0])).First(t => t != null);
+                        return Describe(Read(type, words[1]));
                     case "settings":
                         return AudioManager.UserSoundEffectVolume + "," + AudioManager.UserMusicVolume + ","
                             + GameProperties.GameSpeed + "," + GameProperties.GameHelp;
@@ -115,6 +129,29 @@ namespace EnigmaDungeons.Tests
                     default:
                         return "error unknown command " + command;
                 }
+            }
+
+            const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+            // Follows a path of fields and properties from an object, or from a type's static members.
+            static object Read(object from, string path)
+            {
+                foreach (string name in path.Split('.'))
+                {
+                    Type type = from as Type ?? from.GetType();
+                    object target = from is Type ? null : from;
+                    FieldInfo field = type.GetField(name, Members);
+                    from = field != null ? field.GetValue(target) : type.GetProperty(name, Members).GetValue(target);
+                }
+                return from;
+            }
+
+            static string Describe(object value)
+            {
+                if (value == null) return "null";
+                if (value is IVector2) return ((IVector2)value).X + "," + ((IVector2)value).Y;
+                if (value is Vector2) return ((Vector2)value).X + "," + ((Vector2)value).Y;
+                return value.ToString();
             }
         }
     }
