@@ -138,6 +138,13 @@ namespace EnigmaDungeons.Tests
             {
                 foreach (string name in path.Split('.'))
                 {
+                    // a number, or numbers joined by commas, indexes a list or an array
+                    if (char.IsDigit(name[0]))
+                    {
+                        int[] index = name.Split(',').Select(int.Parse).ToArray();
+                        from = from is Array ? ((Array)from).GetValue(index) : ((System.Collections.IList)from)[index[0]];
+                        continue;
+                    }
                     Type type = from as Type ?? from.GetType();
                     object target = from is Type ? null : from;
                     FieldInfo field = type.GetField(name, Members);

@@ -120,12 +120,14 @@ namespace GameName
                     break;
                 case 2:
                     CreateVine(s, data, elementX, elementY, TilePosition(elementX, elementY, width, height), false);
+                    CreateCrumblingFloor(s, data, elementX, elementY + 1, TilePosition(elementX, elementY + 1, width, height), 2);
                     break;
                 case 3:
                     data[elementX, row] = CreateIce();
                     break;
                 case 4:
                     CreateStaticFlamePillar(s, data, elementX, elementY, TilePosition(elementX, elementY, width, height), FlamePillarType.GotoThird, true);
+                    CreateFlameWall(s, data, elementX, elementY + 1, TilePosition(elementX, elementY + 1, width, height), FlameType.FlameToUp);
                     break;
                 case 5:
                     CreateColorChangeTile(s, data, elementX, elementY, 40);
