@@ -266,6 +266,7 @@ namespace GameName
             }
             PlayerManager.PlayerAlpha.AddActiveScene(gameScene4);
             ((Contingent)GameManager.SearchDataByName("Dungeon 06 - Level 10")).cBool = true;
+            DataManager.SaveGameNow = true;
         }
 
         public void EnigmaDungeonsDeath()
