@@ -135,6 +135,17 @@ namespace GameName
                     break;
                 case 6:
                     occupants.Add(CreateBlock(s, elementX, elementY, TilePosition(elementX, elementY, width, height), RoguePuzzleColor.Blue));
+                    if (level < 10)
+                    {
+                        //the last dungeon holds the elements of all the others
+                        CreateVine(s, data, 2, row + 1, TilePosition(2, row + 1, width, height), false);
+                        CreateCrumblingFloor(s, data, 2, row + 2, TilePosition(2, row + 2, width, height), 2);
+                        data[elementX, row] = CreateIce();
+                        CreateStaticFlamePillar(s, data, width - 3, row - 2, TilePosition(width - 3, row - 2, width, height), FlamePillarType.GotoThird, true);
+                        CreateFlameWall(s, data, width - 3, row - 1, TilePosition(width - 3, row - 1, width, height), FlameType.FlameToUp);
+                        CreateColorChangeTileTower(s, data, width - 3, row + 2, 56);
+                        sprites[width - 3, row + 2] = 56;
+                    }
                     break;
             }
 
@@ -194,7 +205,7 @@ namespace GameName
             controller.SetPlayerAvatar(player);
             controller.SetOccupants(occupants);
             controller.RealignRoguePuzzleOccupantLayer();
-            if (dungeon == 4)
+            if (dungeon == 4 || dungeon == 6)
                 controller.RaiseFlameInitial();
 
             PlayerManager.PlayerAlpha.AddActiveScene(s);
