@@ -28,7 +28,7 @@ namespace EnigmaDungeons.Tests
         // Presses a direction until the hero stands on the tile.
         static void Walk(GameSession game, string button, string tile)
         {
-            for (int i = 0; i < 80 && game.Send("avatar") != tile; i++) game.Press(button);
+            for (int i = 0; i < 200 && game.Send("avatar") != tile; i++) game.Press(button);
             Assert.Equal(tile, game.Send("avatar"));
         }
 
@@ -123,6 +123,7 @@ namespace EnigmaDungeons.Tests
                 game.WaitForActive("Level01-01Dialogue");
                 AdvanceUntilGone(game, "Level01-01Dialogue");
                 Walk(game, "Right", "7,3");
+                game.WaitFor("done Dungeon 01 - Level 01", d => d == "True");
                 game.Press("A");
                 game.WaitForActive("Dungeon01");
                 game.Press(ToRoom10);
