@@ -103,19 +103,11 @@ namespace EnigmaDungeons.Tests
                         return "ok";
                     case "debug":
                         return GameManager.DebugReference.DisplayDebugInformation.ToString();
-                    case "load":
-                        GameManager.ScenesToLoad.Add(new SceneToLoad(arg));
-                        return "ok";
                     case "object":
                         // object <name> [member.path]: an object of the active game, found by name as the game finds it
                         string[] parts = arg.Split(' ');
                         object found = GameManager.SearchForFirstObjectName(parts[0]);
                         return Describe(parts.Length > 1 ? Read(found, parts[1]) : found);
-                    case "static":
-                        // static <type> <member.path>
-                        string[] words = arg.Split(' ');
-                        Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(words[0])).First(t => t != null);
-                        return Describe(Read(type, words[1]));
                     case "settings":
                         return AudioManager.UserSoundEffectVolume + "," + AudioManager.UserMusicVolume + ","
                             + GameProperties.GameSpeed + "," + GameProperties.GameHelp;
@@ -131,9 +123,9 @@ namespace EnigmaDungeons.Tests
                 }
             }
 
-            const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-            // Follows a path of fields and properties from an object, or from a type's static members.
+            // Follows a path of fields and properties from an object.
             static object Read(object from, string path)
             {
                 foreach (string name in path.Split('.'))
@@ -145,10 +137,8 @@ namespace EnigmaDungeons.Tests
                         from = from is Array ? ((Array)from).GetValue(index) : ((System.Collections.IList)from)[index[0]];
                         continue;
                     }
-                    Type type = from as Type ?? from.GetType();
-                    object target = from is Type ? null : from;
-                    FieldInfo field = type.GetField(name, Members);
-                    from = field != null ? field.GetValue(target) : type.GetProperty(name, Members).GetValue(target);
+                    FieldInfo field = from.GetType().GetField(name, Members);
+                    from = field != null ? field.GetValue(from) : from.GetType().GetProperty(name, Members).GetValue(from);
                 }
                 return from;
             }
