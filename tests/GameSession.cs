@@ -102,6 +102,66 @@ namespace EnigmaDungeons.Tests
             WaitFor("active", a => Array.IndexOf(a.Split('|'), scene) >= 0);
         }
 
+        const string Controller = "object RoguePuzzleController ";
+
+        public bool IsActive(string scene)
+        {
+            return Array.IndexOf(Send("active").Split('|'), scene) >= 0;
+        }
+
+        // Trial: the main menu's Start, the intro, then room 01-01 past its opening dialogue.
+        public static GameSession TrialFirstRoom()
+        {
+            GameSession game = new GameSession();
+            game.PressStart();
+            game.Press("A");
+            game.WaitForActive("IntroductionDialogue");
+            for (int i = 0; i < 80 && !game.IsActive("Level01-01Dialogue"); i++) game.Press("A");
+            game.PassTheDialogue("01-01");
+            return game;
+        }
+
+        // Purchased, dungeons 1-5 and rooms 1-9 of dungeon 6 done: Continue, the world map, the dungeon's room select,
+        // then its room 1 to 5 or 10 past the opening dialogue (the room select's links turn as dungeon 06's do).
+        public static GameSession Room(int dungeon, int level)
+        {
+            GameSession game = new GameSession(SavedGame(59), purchased: true);
+            game.PressStart();
+            game.Press("A");
+            game.WaitForActive("WorldMap");
+            for (int i = 1; i < dungeon; i++) game.Press("Down");
+            game.Press("A");
+            game.WaitForActive("Dungeon0" + dungeon);
+            game.Press(level == 10 ? new[] { "Left", "Left", "Down", "Down", "Down", "Right", "Right", "Up", "Left" }
+                : new[] { "Left", "Left", "Down", "Down" }[..(level - 1)]);
+            game.Press("A");
+            game.PassTheDialogue("0" + dungeon + "-" + level.ToString("00"), dungeon == 3 && level == 10 ? "Level03-01Dialogue" : null);
+            return game;
+        }
+
+        public void PassTheDialogue(string level, string dialogue = null)
+        {
+            dialogue = dialogue ?? "Level" + level + "Dialogue";
+            WaitForActive(dialogue);
+            for (int i = 0; i < 80 && IsActive(dialogue); i++) Press("A");
+            WaitForActive("EnigmaDungeonsLevel" + level);
+            Assert.Equal("0", Send(Controller + "currentProcess"));
+        }
+
+        // Waits for the turn to be played out: input allowed again, and no turn forced (as a vine forces one).
+        public void TurnEnds()
+        {
+            WaitFor(Controller + "inputAllowed", a => a == "True");
+            WaitFor(Controller + "input", a => a != "Stationary");
+        }
+
+        public void Step(string button, string avatar)
+        {
+            Press(button);
+            TurnEnds();
+            Assert.Equal(avatar, Send("avatar"));
+        }
+
         // A key of the X display's keyboard, through the X test extension (xdotool).
         public void Key(string key)
         {

@@ -110,9 +110,10 @@ namespace GameName
             player.Name = "PlayerAvatar";
             var occupants = new List<RoguePuzzleAvatar> { player };
 
-            //The dungeon's element, beside the way or on it
+            //The dungeon's element, beside the way or on it, unless the room is laid on the engine's gate table
             int elementX = width / 2;
             int elementY = row + 1;
+            if (!LayRoom(s, controller, dungeon, level, data, sprites, player, occupants, width, height))
             switch (dungeon)
             {
                 case 1:

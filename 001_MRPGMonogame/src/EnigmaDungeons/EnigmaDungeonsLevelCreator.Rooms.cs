@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using MRPG;
+using MRPG.RoguePuzzle;
+
+namespace GameName
+{
+    public static partial class EnigmaDungeonsLevelCreator
+    {
+        #region rooms
+
+        //The rooms whose opening dialogues name what they hold, laid on the engine's gate table where it lists them
+        //(SetGameDungeonLevel(1, ...)): each lays its tiles over the room CreateLevel made, and may move the hero
+
+        static bool LayRoom(Scene s, RoguePuzzleController controller, int dungeon, int level, RoguePuzzleMapTileData[,] data,
+            int[,] sprites, RoguePuzzleAvatar player, List<RoguePuzzleAvatar> occupants, int width, int height)
+        {
+            switch (dungeon * 100 + level)
+            {
+                default:
+                    return false;
+            }
+        }
+
+        //Moves the hero to the tile (x, y)
+
+        static void PlaceAvatar(RoguePuzzleAvatar avatar, int x, int y, int width, int height)
+        {
+            avatar.MapPosition = new IVector2(x, y);
+            avatar.MapPositionPotential = new IVector2(x, y);
+            avatar.Position = TilePosition(x, y, width, height);
+        }
+
+        #endregion
+    }
+}
