@@ -179,14 +179,13 @@ namespace EnigmaDungeons.Tests
             }
         }
 
-        // Every room's opening dialogue, then the way out: the exit for rooms 1-9, the boss room's closing
-        // dialogue to the world map for room 10 (06-10 is the test above). The rooms played are not done yet.
+        // The opening dialogue of each room that CreateLevel leaves as it is, then the way out: the exit for rooms 1-9,
+        // the boss room's closing dialogue to the world map for room 10 (06-10 is the test above; the rooms laid on the
+        // gate table have tests of their own). The rooms played are not done yet.
         [Theory]
-        [InlineData(1, new[] { 1, 2, 3, 4, 5, 10 })]
+        [InlineData(1, new[] { 1 })]
         [InlineData(2, new[] { 1, 10 })]
-        [InlineData(3, new[] { 1, 10 })]
-        [InlineData(4, new[] { 1, 10 })]
-        [InlineData(5, new[] { 1, 10 })]
+        [InlineData(3, new[] { 1 })]
         [InlineData(6, new[] { 1 })]
         public void EveryOpeningDialogueAndBossRoomEndRunsThrough(int dungeon, int[] rooms)
         {
@@ -200,23 +199,19 @@ namespace EnigmaDungeons.Tests
             {
                 game.PressStart();
                 game.Press("A");
-                if (dungeon > 1)
-                {
-                    game.WaitForActive("WorldMap");
-                    for (int i = 1; i < dungeon; i++) game.Press("Down");
-                    game.Press("A");
-                }
+                game.WaitForActive("WorldMap");
+                for (int i = 1; i < dungeon; i++) game.Press("Down");
+                game.Press("A");
                 game.WaitForActive(room);
                 foreach (int level in rooms)
                 {
                     string name = "EnigmaDungeonsLevel0" + dungeon + "-" + level.ToString("00");
                     string dialogue = "Level0" + dungeon + "-" + level.ToString("00") + "Dialogue";
-                    string opening = dungeon == 3 && level == 10 ? "Level03-01Dialogue" : dialogue;
                     string done = "done Dungeon 0" + dungeon + " - Level " + level.ToString("00");
-                    game.Press(level == 10 ? ToRoom10 : new[] { "Left", "Left", "Down", "Down" }[..(level - 1)]);
+                    if (level == 10) game.Press(ToRoom10);
                     game.Press("A");
-                    game.WaitForActive(opening);
-                    AdvanceUntilGone(game, opening);
+                    game.WaitForActive(dialogue);
+                    AdvanceUntilGone(game, dialogue);
                     game.WaitForActive(name);
                     if (level < 10)
                     {
@@ -230,9 +225,8 @@ namespace EnigmaDungeons.Tests
                         game.WaitForActive(room);
                         continue;
                     }
-                    if (dungeon == 2) Assert.Equal(name, game.Send("object Boss02 Owner.Name"));
-                    if (dungeon == 3) Assert.Equal(name, game.Send("object BossBodyMain Owner.Name"));
-                    Walk(game, "Right", dungeon == 1 ? "11,6" : dungeon == 2 ? "21,1" : "7,3");
+                    Assert.Equal(name, game.Send("object Boss02 Owner.Name"));
+                    Walk(game, "Right", "21,1");
                     game.WaitForActive(dialogue);
                     AdvanceUntilGone(game, dialogue);
                     game.WaitForActive("WorldMap");
