@@ -188,18 +188,20 @@ namespace EnigmaDungeons.Tests
         {
             using (GameSession game = GameSession.Room(4, 1))
             {
-                game.Step("Down", "1,4");
-                game.Step("Right", "2,4");
+                // the x pillar pushed onto the ignition point lights the disc below it
+                game.Step("Down", "4,2");
+                game.Step("Left", "3,2");
+                game.Step("Left", "2,2");
+                game.Step("Down", "2,3");
+                game.Step("Down", "2,4");
                 game.Step("Right", "3,4");
-                game.Step("Right", "3,4");
-                game.Step("Down", "3,5");
                 game.Press("Right");
                 game.WaitForActive("EnigmaDungeonsDeath");
                 Assert.False(game.IsActive("EnigmaDungeonsLevel04-01"));
                 game.Press("A");
                 game.PassTheDialogue("04-01");
-                Assert.Equal("1,3", game.Send("avatar"));
-                game.Step("Right", "2,3");
+                Assert.Equal("4,1", game.Send("avatar"));
+                game.Step("Right", "5,1");
             }
         }
     }

@@ -36,6 +36,14 @@ namespace GameName
                         row = 1;
                         lastFloorRow = 11;
                         break;
+                    case 3:
+                    case 4:
+                        //the gate tables read the large switch up to (10, 7) and the way out at (11, 7)
+                        width = dungeon == 3 ? 12 : 13;
+                        height = 9;
+                        row = 4;
+                        lastFloorRow = 7;
+                        break;
                     case 6:
                         //the moving floors are placed for this size and rows 3 to 10 turn to pits
                         width = 23;
@@ -162,11 +170,10 @@ namespace GameName
                         new RoguePuzzleBoss02(s);
                         break;
                     case 3:
-                        //the naga follows a block parked on the wall, which never moves
-                        var mover = CreateBlock(s, width - 1, 1, TilePosition(width - 1, 1, width, height), RoguePuzzleColor.Blue);
-                        mover.Visible = false;
-                        mover.StayThisTurn = true;
-                        new RoguePuzzleBoss03Main(s, mover, map);
+                        //the naga lies on the large switch, her head on (10, 6): what walks into her she eats
+                        var naga = CreateNaga(s, 10, 6, TilePosition(10, 6, width, height));
+                        occupants.Add(naga);
+                        new RoguePuzzleBoss03Main(s, naga, map);
                         break;
                     case 6:
                         var ballOfLight = new AnimatedImage(s, "Images\\Enigma Dungeons\\ballOfLight", TilePosition(playerX, row + 1, width, height), 0,

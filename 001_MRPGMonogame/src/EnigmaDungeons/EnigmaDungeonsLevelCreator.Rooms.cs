@@ -16,6 +16,15 @@ namespace GameName
         {
             switch (dungeon * 100 + level)
             {
+                case 310:
+                    LayRoom0310(s, controller, data, player, occupants, width, height);
+                    return true;
+                case 401:
+                    LayRoom0401(s, controller, data, player, occupants, width, height);
+                    return true;
+                case 410:
+                    LayRoom0410(s, controller, data, sprites, player, occupants, width, height);
+                    return true;
                 default:
                     return false;
             }
