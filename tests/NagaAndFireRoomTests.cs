@@ -16,7 +16,7 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
-        public void NagaEatsTheMonsterAndGrowsAndTheSwitchUnderHerAndTheStatuesOpensTheWayOut()
+        public void NagaEatsTheMonsterAndGrowsASegmentAndTheCoveredLargeSwitchOpensTheWayOut()
         {
             using (GameSession game = GameSession.Room(3, 10))
             {
