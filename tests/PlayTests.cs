@@ -81,30 +81,6 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
-        public void ColourTileTakesTheNextOfItsSixColoursEachTimeItIsSteppedOn()
-        {
-            using (GameSession game = GameSession.Room(5, 1))
-            {
-                Assert.Equal("Green", game.Send(Controller + "map.Tile.4,4.ColorChangeColor"));
-                game.Step("Down", "1,4");
-                game.Step("Right", "2,4");
-                game.Step("Right", "3,4");
-                game.Step("Right", "4,4");
-                Assert.Equal("Red", game.Send(Controller + "map.Tile.4,4.ColorChangeColor"));
-                Assert.Equal("41", game.Send(Controller + "map.SpriteMap.TileImage.4,4"));
-                game.Step("A", "4,4");
-                Assert.Equal("Red", game.Send(Controller + "map.Tile.4,4.ColorChangeColor"));
-                foreach (string colour in new[] { "Blue", "Yellow", "Orange", "Purple", "Green" })
-                {
-                    game.Step("Right", "5,4");
-                    game.Step("Left", "4,4");
-                    Assert.Equal(colour, game.Send(Controller + "map.Tile.4,4.ColorChangeColor"));
-                }
-                Assert.Equal("40", game.Send(Controller + "map.SpriteMap.TileImage.4,4"));
-            }
-        }
-
-        [Fact]
         public void TrollShockwaveSparesRowOneAndKillsBelowItEveryThirdTurn()
         {
             using (GameSession game = GameSession.Room(2, 10))

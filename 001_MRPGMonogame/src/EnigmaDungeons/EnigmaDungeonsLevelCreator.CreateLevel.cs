@@ -36,6 +36,13 @@ namespace GameName
                         row = 1;
                         lastFloorRow = 11;
                         break;
+                    case 5:
+                        //the djinn's bolts are placed for this size and fly on rows 1 to 9
+                        width = 23;
+                        height = 11;
+                        row = 5;
+                        lastFloorRow = 9;
+                        break;
                     case 6:
                         //the moving floors are placed for this size and rows 3 to 10 turn to pits
                         width = 23;
@@ -44,6 +51,14 @@ namespace GameName
                         lastFloorRow = 2;
                         break;
                 }
+            }
+
+            if (dungeon == 5 && level == 1)
+            {
+                //a way over the sky: the colour tile, the hidden floor and the exit on row 3
+                width = 7;
+                height = 5;
+                lastFloorRow = 3;
             }
 
             int playerX = 1;
@@ -154,6 +169,10 @@ namespace GameName
             tiles.Layer = -100;
             var map = new RoguePuzzleMap(s, new IVector2(width, height), data, tiles);
 
+            //The floor that fades in when the colour tile of 05-01 is purple
+            if (dungeon == 5 && level == 1)
+                CreateFalseFadeFloor(s, data, tiles, 3, 3, false);
+
             if (level == 10)
             {
                 switch (dungeon)
@@ -167,6 +186,11 @@ namespace GameName
                         mover.Visible = false;
                         mover.StayThisTurn = true;
                         new RoguePuzzleBoss03Main(s, mover, map);
+                        break;
+                    case 5:
+                        new RoguePuzzleBoss05(s, controller);
+                        //the crystal's tile, hidden until every switch is on
+                        tiles.FadeTile(new IVector2(20, 5), 0, 1);
                         break;
                     case 6:
                         var ballOfLight = new AnimatedImage(s, "Images\\Enigma Dungeons\\ballOfLight", TilePosition(playerX, row + 1, width, height), 0,

@@ -16,6 +16,12 @@ namespace GameName
         {
             switch (dungeon * 100 + level)
             {
+                case 501:
+                    LayRoom0501(s, controller, data, sprites, player, width, height);
+                    return true;
+                case 510:
+                    LayRoom0510(s, controller, data, sprites, player, occupants, width, height);
+                    return true;
                 default:
                     return false;
             }
