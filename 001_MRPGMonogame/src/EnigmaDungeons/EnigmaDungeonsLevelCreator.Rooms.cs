@@ -25,6 +25,12 @@ namespace GameName
                 case 410:
                     LayRoom0410(s, controller, data, sprites, player, occupants, width, height);
                     return true;
+                case 501:
+                    LayRoom0501(s, controller, data, sprites, player, width, height);
+                    return true;
+                case 510:
+                    LayRoom0510(s, controller, data, sprites, player, occupants, width, height);
+                    return true;
                 default:
                     return false;
             }
