@@ -16,6 +16,9 @@ namespace GameName
         {
             switch (dungeon * 100 + level)
             {
+                case 110:
+                    LayRoom0110(s, controller, dungeon, data, occupants, width, height);
+                    return true;
                 default:
                     return false;
             }
