@@ -131,7 +131,9 @@ namespace EnigmaDungeons.Tests
                 game.Press("A");
                 game.WaitForActive("Level01-10Dialogue");
                 AdvanceUntilGone(game, "Level01-10Dialogue");
-                Walk(game, "Right", "11,6");
+                // the hydra's room: the eight switches, then the gate at (6,2)
+                HydraRoomTests.Walk(game, HydraRoomTests.Solution + HydraRoomTests.ToTheGate, 1, 6);
+                game.Press("Right");
                 game.WaitForActive("Level01-10Dialogue");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-10", Active(game));
                 AdvanceUntilGone(game, "Level01-10Dialogue");
