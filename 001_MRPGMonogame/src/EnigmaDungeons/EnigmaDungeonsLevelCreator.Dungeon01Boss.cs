@@ -37,7 +37,6 @@ namespace GameName
             //the hydra reaches over the top wall; its head eats the hero who walks into it
             var head = new RoguePuzzleAvatar(s, RoguePuzzleAvatarType.None, "Images\\Enigma Dungeons\\portraitHydra", new IVector2(1, 1),
                 TilePosition(8, 1, width, height), new IVector2(8, 1), .75f, 1f, new int[][] { new int[] { 0 } });
-            head.Name = "HydraHead";
             occupants.Add(head);
             new RoguePuzzleAvatarBoss01Neck(4, .5f, TilePosition(8, -1, width, height), head, Vector2.Zero);
         }
