@@ -16,6 +16,9 @@ namespace GameName
         {
             switch (dungeon * 100 + level)
             {
+                case 110:
+                    LayRoom0110(s, controller, dungeon, data, occupants, width, height);
+                    return true;
                 case 310:
                     LayRoom0310(s, controller, data, player, occupants, width, height);
                     return true;
