@@ -45,6 +45,40 @@ namespace GameName
                         break;
                 }
             }
+            else if (dungeon == 1)
+            {
+                switch (level)
+                {
+                    case 2:
+                        //a corridor and a niche below it
+                        width = 7;
+                        height = 4;
+                        row = 1;
+                        lastFloorRow = 1;
+                        break;
+                    case 3:
+                        //the engine's gate reads the buttons up to tile (5, 3) and opens tile (9, 2)
+                        width = 11;
+                        height = 5;
+                        row = 2;
+                        lastFloorRow = 3;
+                        break;
+                    case 4:
+                        //the engine's gate reads the switches up to tile (9, 6) and opens tile (10, 8)
+                        width = 12;
+                        height = 10;
+                        row = 8;
+                        lastFloorRow = 8;
+                        break;
+                    case 5:
+                        //the engine's gate reads the button at tile (5, 2) and opens tile (4, 8)
+                        width = 7;
+                        height = 10;
+                        row = 2;
+                        lastFloorRow = 8;
+                        break;
+                }
+            }
 
             int playerX = 1;
             int exitX = width - 2;

@@ -16,6 +16,18 @@ namespace GameName
         {
             switch (dungeon * 100 + level)
             {
+                case 102:
+                    LayRoom0102(s, data, sprites, player, occupants, width, height);
+                    return true;
+                case 103:
+                    LayRoom0103(s, controller, data, occupants, width, height);
+                    return true;
+                case 104:
+                    LayRoom0104(s, controller, data, sprites, player, occupants, width, height);
+                    return true;
+                case 105:
+                    LayRoom0105(s, controller, data, sprites, player, occupants, width, height);
+                    return true;
                 default:
                     return false;
             }
