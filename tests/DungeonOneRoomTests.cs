@@ -45,6 +45,51 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
+        public void ButtonPopsUpWhenItsStatueLeavesAndTheExitOpensOnlyWithAllFourDown()
+        {
+            using (GameSession game = GameSession.Room(1, 3))
+            {
+                // the red statue goes down on the red button, and on over the yellow one, which it cannot press
+                string up = Tile(game, 4, 2, "BSTS");
+                game.Step("Right", "2,2");
+                game.Step("Right", "3,2");
+                string down = Tile(game, 4, 2, "BSTS");
+                Assert.NotEqual(up, down);
+                game.Step("Right", "4,2");
+                Assert.Equal(up, Tile(game, 4, 2, "BSTS"));
+                Assert.Equal(up, Tile(game, 5, 2, "BSTS"));
+
+                // the room again, from the pause menu
+                game.Press("Start");
+                game.WaitForActive("EnigmaDungeonsPauseMenu");
+                game.Press("Down", "Down", "Down", "Down", "Down", "A");
+                game.PassTheDialogue("01-03");
+                Assert.Equal("1,2", game.Send("avatar"));
+
+                // red and blue from the left, yellow and green from the right: the exit opens with the fourth
+                foreach (string[] step in new[] { new[] { "Right", "2,2" }, new[] { "Right", "3,2" }, new[] { "Left", "2,2" },
+                    new[] { "Down", "2,3" }, new[] { "Right", "3,3" }, new[] { "Up", "3,2" }, new[] { "Up", "3,1" },
+                    new[] { "Right", "4,1" }, new[] { "Right", "5,1" }, new[] { "Right", "6,1" }, new[] { "Right", "7,1" },
+                    new[] { "Down", "7,2" }, new[] { "Left", "6,2" } })
+                    game.Step(step[0], step[1]);
+                Assert.Equal(down, Tile(game, 4, 2, "BSTS"));
+                Assert.Equal(down, Tile(game, 4, 3, "BSTS"));
+                Assert.Equal(down, Tile(game, 5, 2, "BSTS"));
+                Assert.Equal("Pit", Tile(game, 9, 2, "Type"));
+                game.Step("Right", "7,2");
+                game.Step("Down", "7,3");
+                game.Step("Left", "6,3");
+                Assert.Equal(down, Tile(game, 5, 3, "BSTS"));
+                Assert.Equal("Exit", Tile(game, 9, 2, "Type"));
+                game.Step("Right", "7,3");
+                game.Step("Right", "8,3");
+                game.Step("Up", "8,2");
+                game.Press("Right");
+                game.WaitFor("done Dungeon 01 - Level 03", d => d == "True");
+            }
+        }
+
+        [Fact]
         public void SwitchStaysDownWhenItsStatueIsPushedOnAndTheThirdOpensTheExit()
         {
             using (GameSession game = GameSession.Room(1, 4))
