@@ -84,7 +84,7 @@ namespace EnigmaDungeons.Tests
                 Assert.DoesNotContain("15,", Bolts(game));
                 game.Press("Right");
                 game.WaitForActive("Level05-10Dialogue");
-                for (int i = 0; i < 80 && game.IsActive("Level05-10Dialogue"); i++) game.Press("A");
+                game.AdvanceUntilGone("Level05-10Dialogue");
                 game.WaitForActive("WorldMap");
                 Assert.Equal("True", game.Send("done Dungeon 05 - Level 10"));
             }

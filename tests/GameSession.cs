@@ -116,7 +116,7 @@ namespace EnigmaDungeons.Tests
             game.PressStart();
             game.Press("A");
             game.WaitForActive("IntroductionDialogue");
-            for (int i = 0; i < 80 && !game.IsActive("Level01-01Dialogue"); i++) game.Press("A");
+            game.AdvanceUntilGone("IntroductionDialogue");
             game.PassTheDialogue("01-01");
             return game;
         }
@@ -139,11 +139,21 @@ namespace EnigmaDungeons.Tests
             return game;
         }
 
+        // Presses A, line after line, until the dialogue's scene is gone; returns the presses. A loaded machine writes
+        // the lines slowly, and takes more presses.
+        public int AdvanceUntilGone(string dialogue)
+        {
+            int presses = 0;
+            for (; presses < 400 && IsActive(dialogue); presses++) Press("A");
+            Assert.False(IsActive(dialogue), dialogue + " is still shown");
+            return presses;
+        }
+
         public void PassTheDialogue(string level, string dialogue = null)
         {
             dialogue = dialogue ?? "Level" + level + "Dialogue";
             WaitForActive(dialogue);
-            for (int i = 0; i < 80 && IsActive(dialogue); i++) Press("A");
+            AdvanceUntilGone(dialogue);
             WaitForActive("EnigmaDungeonsLevel" + level);
             Assert.Equal("0", Send(Controller + "currentProcess"));
         }

@@ -60,7 +60,7 @@ namespace EnigmaDungeons.Tests
                 game.Press("Right");
                 game.WaitForActive("Level01-10Dialogue");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-10", game.Send("active").Split('|'));
-                for (int i = 0; i < 80 && game.IsActive("Level01-10Dialogue"); i++) game.Press("A");
+                game.AdvanceUntilGone("Level01-10Dialogue");
                 game.WaitForActive("WorldMap");
                 Assert.Equal("True", game.Send("done Dungeon 01 - Level 10"));
             }

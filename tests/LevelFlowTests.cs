@@ -16,15 +16,6 @@ namespace EnigmaDungeons.Tests
             return game.Send("active").Split('|');
         }
 
-        // Presses A, line after line, until the dialogue's scene is gone; returns the presses.
-        static int AdvanceUntilGone(GameSession game, string dialogue)
-        {
-            int presses = 0;
-            for (; presses < 80 && Array.IndexOf(Active(game), dialogue) >= 0; presses++) game.Press("A");
-            Assert.DoesNotContain(dialogue, Active(game));
-            return presses;
-        }
-
         // Presses a direction until the hero stands on the tile.
         static void Walk(GameSession game, string button, string tile)
         {
@@ -46,7 +37,7 @@ namespace EnigmaDungeons.Tests
                 game.Press("A");
                 game.WaitForActive("IntroductionDialogue");
                 // sixteen lines, none skipped
-                Assert.True(AdvanceUntilGone(game, "IntroductionDialogue") >= 16);
+                Assert.True(game.AdvanceUntilGone("IntroductionDialogue") >= 16);
                 game.WaitForActive("EnigmaDungeonsLevel01-01");
                 game.WaitForActive("Level01-01Dialogue");
                 Assert.DoesNotContain("Introduction", game.Send("scenes").Split('|'));
@@ -66,12 +57,12 @@ namespace EnigmaDungeons.Tests
                 game.WaitForActive("Level01-01Dialogue");
                 game.Press("Right");
                 Assert.Equal("1,3", game.Send("avatar"));
-                AdvanceUntilGone(game, "Level01-01Dialogue");
+                game.AdvanceUntilGone("Level01-01Dialogue");
                 Assert.Contains("EnigmaDungeonsLevel01-01", Active(game));
                 Walk(game, "Right", "3,3");
                 game.WaitForActive("Level01-01Dialogue");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-01", Active(game));
-                AdvanceUntilGone(game, "Level01-01Dialogue");
+                game.AdvanceUntilGone("Level01-01Dialogue");
                 game.WaitForActive("EnigmaDungeonsLevel01-01");
                 game.Press("Right");
                 game.WaitFor("avatar", a => a == "4,3");
@@ -114,14 +105,14 @@ namespace EnigmaDungeons.Tests
                 game.PressStart();
                 game.Press("A");
                 game.WaitForActive("IntroductionDialogue");
-                AdvanceUntilGone(game, "IntroductionDialogue");
+                game.AdvanceUntilGone("IntroductionDialogue");
                 game.WaitForActive("Level01-01Dialogue");
-                AdvanceUntilGone(game, "Level01-01Dialogue");
+                game.AdvanceUntilGone("Level01-01Dialogue");
                 // the trial loads no save: rooms 2 to 9 are marked done here rather than played
                 for (int level = 2; level <= 9; level++) Assert.Equal("ok", game.Send("setdone Dungeon 01 - Level 0" + level));
                 Walk(game, "Right", "3,3");
                 game.WaitForActive("Level01-01Dialogue");
-                AdvanceUntilGone(game, "Level01-01Dialogue");
+                game.AdvanceUntilGone("Level01-01Dialogue");
                 Walk(game, "Right", "7,3");
                 game.WaitFor("done Dungeon 01 - Level 01", d => d == "True");
                 game.Press("A");
@@ -130,13 +121,13 @@ namespace EnigmaDungeons.Tests
                 game.WaitFor("nodecursor Dungeon01", c => c == "64,0");
                 game.Press("A");
                 game.WaitForActive("Level01-10Dialogue");
-                AdvanceUntilGone(game, "Level01-10Dialogue");
+                game.AdvanceUntilGone("Level01-10Dialogue");
                 // the hydra's room: the eight switches, then the gate at (6,2)
                 HydraRoomTests.Walk(game, HydraRoomTests.Solution + HydraRoomTests.ToTheGate, 1, 6);
                 game.Press("Right");
                 game.WaitForActive("Level01-10Dialogue");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-10", Active(game));
-                AdvanceUntilGone(game, "Level01-10Dialogue");
+                game.AdvanceUntilGone("Level01-10Dialogue");
                 game.WaitForActive("EnigmaDungeonsPurchaseScreen");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-10", game.Send("scenes").Split('|'));
                 Assert.Equal("True", game.Send("done Dungeon 01 - Level 10"));
@@ -165,11 +156,11 @@ namespace EnigmaDungeons.Tests
                 Assert.Equal("EnigmaDungeonsLevel06-10", game.Send("object BoLP Owner.Name"));
                 Assert.Equal("False", game.Send("object crystal05 Visible"));
                 Assert.Equal("150", game.Send("object RoguePuzzleController MovingFloor.Count"));
-                AdvanceUntilGone(game, "Level06-10Dialogue");
+                game.AdvanceUntilGone("Level06-10Dialogue");
                 Walk(game, "Left", "2,1");
                 Walk(game, "Down", "2,3");
                 game.WaitForActive("Level06-10Dialogue");
-                AdvanceUntilGone(game, "Level06-10Dialogue");
+                game.AdvanceUntilGone("Level06-10Dialogue");
                 game.WaitForActive("WorldMap");
             }
             using (GameSession game = new GameSession(folder, purchased: true))
@@ -213,14 +204,14 @@ namespace EnigmaDungeons.Tests
                     if (level == 10) game.Press(ToRoom10);
                     game.Press("A");
                     game.WaitForActive(dialogue);
-                    AdvanceUntilGone(game, dialogue);
+                    game.AdvanceUntilGone(dialogue);
                     game.WaitForActive(name);
                     if (level < 10)
                     {
                         for (int i = 0; i < 20 && game.Send("avatar") != "7,3"; i++)
                         {
                             game.Press("Right");
-                            AdvanceUntilGone(game, dialogue);
+                            game.AdvanceUntilGone(dialogue);
                         }
                         game.WaitFor(done, d => d == "True");
                         game.Press("A");
@@ -230,7 +221,7 @@ namespace EnigmaDungeons.Tests
                     Assert.Equal(name, game.Send("object Boss02 Owner.Name"));
                     Walk(game, "Right", "21,1");
                     game.WaitForActive(dialogue);
-                    AdvanceUntilGone(game, dialogue);
+                    game.AdvanceUntilGone(dialogue);
                     game.WaitForActive("WorldMap");
                     Assert.DoesNotContain(name, game.Send("scenes").Split('|'));
                     Assert.Equal("True", game.Send(done));

@@ -11,7 +11,7 @@ namespace EnigmaDungeons.Tests
         static void PassTheEnding(GameSession game, string dialogue)
         {
             game.WaitForActive(dialogue);
-            for (int i = 0; i < 80 && game.IsActive(dialogue); i++) game.Press("A");
+            game.AdvanceUntilGone(dialogue);
             game.WaitForActive("WorldMap");
         }
 

@@ -81,6 +81,27 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
+        public void ColourTileOfTheTowerGoesRoundItsSixColoursBackToGreen()
+        {
+            using (GameSession game = GameSession.Room(6, 1))
+            {
+                Assert.Equal("Green", game.Send(Controller + "map.Tile.6,5.ColorChangeColor"));
+                game.Step("Down", "1,4");
+                game.Step("Down", "1,5");
+                for (int x = 2; x <= 6; x++) game.Step("Right", x + ",5");
+                Assert.Equal("Red", game.Send(Controller + "map.Tile.6,5.ColorChangeColor"));
+                Assert.Equal("57", game.Send(Controller + "map.SpriteMap.TileImage.6,5"));
+                foreach (string colour in new[] { "Blue", "Yellow", "Orange", "Purple", "Green" })
+                {
+                    game.Step("Right", "7,5");
+                    game.Step("Left", "6,5");
+                    Assert.Equal(colour, game.Send(Controller + "map.Tile.6,5.ColorChangeColor"));
+                }
+                Assert.Equal("56", game.Send(Controller + "map.SpriteMap.TileImage.6,5"));
+            }
+        }
+
+        [Fact]
         public void TrollShockwaveSparesRowOneAndKillsBelowItEveryThirdTurn()
         {
             using (GameSession game = GameSession.Room(2, 10))

@@ -16,7 +16,16 @@ namespace GameName
             RoguePuzzleAvatar player, int width, int height)
         {
             controller.SetGameDungeonLevel(1, 5, 1);
-            LayTiles(data, sprites, 1, 1, width - 2, 2, false);
+            var exit = data[5, 3];
+            LayTiles(data, sprites, new string[]
+            {
+                "#######",
+                "#######",
+                "#######",
+                "#.....#",
+                "#######",
+            });
+            data[5, 3] = exit;
             sprites[3, 1] = 45;
 
             CreateColorChangeTile(s, data, 1, 3, 43);
@@ -35,10 +44,20 @@ namespace GameName
             RoguePuzzleAvatar player, List<RoguePuzzleAvatar> occupants, int width, int height)
         {
             controller.SetGameDungeonLevel(1, 5, 10);
-            LayTiles(data, sprites, 1, 1, width - 2, height - 2, false);
-            LayTiles(data, sprites, 13, 4, 16, 6, true);
-            LayTiles(data, sprites, 17, 5, 19, 5, true);
-            LayTiles(data, sprites, 19, 3, 19, 7, true);
+            LayTiles(data, sprites, new string[]
+            {
+                "#######################",
+                "#######################",
+                "#######################",
+                "###################.###",
+                "#############....##.###",
+                "#############.......###",
+                "#############....##.###",
+                "###################.###",
+                "#######################",
+                "#######################",
+                "#######################",
+            });
 
             CreateButtonSwitchToggle(s, data, 19, 3, TilePosition(19, 3, width, height), ButtonSwitchToggle.Switch, RoguePuzzleColor.Blue, false);
             CreateButtonSwitchToggle(s, data, 19, 7, TilePosition(19, 7, width, height), ButtonSwitchToggle.Switch, RoguePuzzleColor.Blue, false);
@@ -48,19 +67,6 @@ namespace GameName
             data[20, 5].Type = RogueMapTileType.Pit;
             sprites[20, 5] = 9;
             PlaceAvatar(player, 13, 5, width, height);
-        }
-
-        //Lays floor, or wall over the sky, on the tiles from (x0, y0) to (x1, y1)
-
-        static void LayTiles(RoguePuzzleMapTileData[,] data, int[,] sprites, int x0, int y0, int x1, int y1, bool floor)
-        {
-            var wall = CreateBlankTileMapData(1, 1)[0, 0];
-            for (int x = x0; x <= x1; x++)
-                for (int y = y0; y <= y1; y++)
-                {
-                    data[x, y] = floor ? CreateFloor() : wall;
-                    sprites[x, y] = floor ? 9 : 63;
-                }
         }
 
         #endregion

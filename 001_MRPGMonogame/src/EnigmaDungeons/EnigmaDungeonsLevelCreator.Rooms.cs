@@ -29,7 +29,7 @@ namespace GameName
                     LayRoom0105(s, controller, data, sprites, player, occupants, width, height);
                     return true;
                 case 110:
-                    LayRoom0110(s, controller, dungeon, data, occupants, width, height);
+                    LayRoom0110(s, controller, data, occupants, width, height);
                     return true;
                 case 310:
                     LayRoom0310(s, controller, data, player, occupants, width, height);
@@ -58,6 +58,25 @@ namespace GameName
             avatar.MapPosition = new IVector2(x, y);
             avatar.MapPositionPotential = new IVector2(x, y);
             avatar.Position = TilePosition(x, y, width, height);
+        }
+
+        //Lays a room's floor and walls from its picture, one string for each row of tiles: '.' floor, '#' wall
+
+        static void LayTiles(RoguePuzzleMapTileData[,] data, int[,] sprites, string[] picture)
+        {
+            var walls = CreateBlankTileMapData(picture[0].Length, picture.Length);
+            for (int y = 0; y < picture.Length; y++)
+                for (int x = 0; x < picture[y].Length; x++)
+                    if (picture[y][x] == '.')
+                    {
+                        data[x, y] = CreateFloor();
+                        sprites[x, y] = 9;
+                    }
+                    else
+                    {
+                        data[x, y] = walls[x, y];
+                        sprites[x, y] = 63;
+                    }
         }
 
         #endregion
