@@ -83,9 +83,7 @@ namespace EnigmaDungeons.Tests
                 // the djinn shoots no more
                 Assert.DoesNotContain("15,", Bolts(game));
                 game.Press("Right");
-                game.WaitForActive("Level05-10Dialogue");
-                game.AdvanceUntilGone("Level05-10Dialogue");
-                game.WaitForActive("WorldMap");
+                game.PassTheEnding("Level05-10Dialogue");
                 Assert.Equal("True", game.Send("done Dungeon 05 - Level 10"));
             }
         }

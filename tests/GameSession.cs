@@ -149,6 +149,14 @@ namespace EnigmaDungeons.Tests
             return presses;
         }
 
+        // The ending dialogue of a dungeon's last room, passed with A, closes the dungeon onto the world map.
+        public void PassTheEnding(string dialogue)
+        {
+            WaitForActive(dialogue);
+            AdvanceUntilGone(dialogue);
+            WaitForActive("WorldMap");
+        }
+
         public void PassTheDialogue(string level, string dialogue = null)
         {
             dialogue = dialogue ?? "Level" + level + "Dialogue";

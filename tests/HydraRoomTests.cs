@@ -60,8 +60,7 @@ namespace EnigmaDungeons.Tests
                 game.Press("Right");
                 game.WaitForActive("Level01-10Dialogue");
                 Assert.DoesNotContain("EnigmaDungeonsLevel01-10", game.Send("active").Split('|'));
-                game.AdvanceUntilGone("Level01-10Dialogue");
-                game.WaitForActive("WorldMap");
+                game.PassTheEnding("Level01-10Dialogue");
                 Assert.Equal("True", game.Send("done Dungeon 01 - Level 10"));
             }
         }

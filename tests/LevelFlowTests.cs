@@ -159,9 +159,7 @@ namespace EnigmaDungeons.Tests
                 game.AdvanceUntilGone("Level06-10Dialogue");
                 Walk(game, "Left", "2,1");
                 Walk(game, "Down", "2,3");
-                game.WaitForActive("Level06-10Dialogue");
-                game.AdvanceUntilGone("Level06-10Dialogue");
-                game.WaitForActive("WorldMap");
+                game.PassTheEnding("Level06-10Dialogue");
             }
             using (GameSession game = new GameSession(folder, purchased: true))
             {
@@ -220,9 +218,7 @@ namespace EnigmaDungeons.Tests
                     }
                     Assert.Equal(name, game.Send("object Boss02 Owner.Name"));
                     Walk(game, "Right", "21,1");
-                    game.WaitForActive(dialogue);
-                    game.AdvanceUntilGone(dialogue);
-                    game.WaitForActive("WorldMap");
+                    game.PassTheEnding(dialogue);
                     Assert.DoesNotContain(name, game.Send("scenes").Split('|'));
                     Assert.Equal("True", game.Send(done));
                 }

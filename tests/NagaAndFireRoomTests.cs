@@ -7,14 +7,6 @@ namespace EnigmaDungeons.Tests
     {
         const string Controller = "object RoguePuzzleController ";
 
-        // The ending dialogue of a dungeon's last room, passed with A, closes the dungeon onto the world map.
-        static void PassTheEnding(GameSession game, string dialogue)
-        {
-            game.WaitForActive(dialogue);
-            game.AdvanceUntilGone(dialogue);
-            game.WaitForActive("WorldMap");
-        }
-
         [Fact]
         public void NagaEatsTheMonsterAndGrowsASegmentAndTheCoveredLargeSwitchOpensTheWayOut()
         {
@@ -35,7 +27,7 @@ namespace EnigmaDungeons.Tests
                 for (int x = 9; x >= 2; x--) game.Step("Left", x + ",4");
                 game.Step("Down", "2,5");
                 game.Press("Down");
-                PassTheEnding(game, "Level03-10Dialogue");
+                game.PassTheEnding("Level03-10Dialogue");
             }
         }
 
@@ -79,7 +71,7 @@ namespace EnigmaDungeons.Tests
                 game.Step("Right", "10,7");
                 game.Step("Right", "11,7");
                 game.Press("Up");
-                PassTheEnding(game, "Level04-10Dialogue");
+                game.PassTheEnding("Level04-10Dialogue");
             }
         }
     }

@@ -94,8 +94,7 @@ namespace GameName
                         break;
                 }
             }
-
-            if (dungeon == 5 && level == 1)
+            else if (dungeon == 5 && level == 1)
             {
                 //a way over the sky: the colour tile, the hidden floor and the exit on row 3
                 width = 7;
