@@ -117,21 +117,14 @@ namespace EnigmaDungeons.Tests
         }
 
         [Fact]
-        public void MovingFloorsOfTheLastRoomOfDungeonSixDriftRightATileATurn()
+        public void StepIntoTheChasmOfTheWitchsRoomWhereNoFloorIsKills()
         {
             using (GameSession game = GameSession.Room(6, 10))
             {
-                string tile = Controller + "map.Tile.{0},6.Type";
-                game.Step("Left", "20,1");
-                game.Step("Left", "19,1");
-                Assert.Equal("Floor", game.Send(string.Format(tile, 1)));
-                game.Step("Left", "18,1");
-                Assert.Equal("Pit", game.Send(string.Format(tile, 1)));
-                Assert.Equal("Floor", game.Send(string.Format(tile, 2)));
-                game.Step("Left", "17,1");
-                Assert.Equal("Floor", game.Send(string.Format(tile, 1)));
-                Assert.Equal("Pit", game.Send(string.Format(tile, 2)));
-                Assert.Equal("Floor", game.Send(string.Format(tile, 3)));
+                game.Step("Down", "18,2");
+                game.Press("Down");
+                game.WaitForActive("EnigmaDungeonsDeath");
+                Assert.Equal("18,3", game.Send("avatar"));
             }
         }
 

@@ -105,13 +105,9 @@ namespace GameName
             int playerX = 1;
             int exitX = width - 2;
             int exitY = row;
+            //the hero of 06-10 starts between the crystal slots, the ball of light below him
             if (dungeon == 6 && level == 10)
-            {
-                //the witch waits at the top left, the way to her is the tile below her
-                playerX = width - 2;
-                exitX = 2;
-                exitY = 3;
-            }
+                playerX = width - 5;
 
             var s = new Scene(ScenePlacementType.Game);
             s.Cameras.Add(new Camera2D(s, CameraScreenPosition.Full));
@@ -141,13 +137,6 @@ namespace GameName
                 {
                     data[x, y] = CreateFloor();
                     sprites[x, y] = 9;
-                }
-
-            if (dungeon == 6 && level == 10)
-                for (int x = 1; x <= 3; x++)
-                {
-                    data[x, 3] = CreateFloor();
-                    sprites[x, 3] = 9;
                 }
 
             data[exitX, exitY] = CreateExit();
@@ -255,13 +244,14 @@ namespace GameName
                             crystal.Visible = false;
                         }
 
-                        //the floors drift right through the chasm, one every other turn
+                        //the floors drift right through the chasm, one every other turn on each row, between those of the next row
                         controller.MovingFloor = new List<RoguePuzzleMovingFloor>();
                         for (int i = 0; i < 150; i++)
                             controller.MovingFloor.Add(new RoguePuzzleMovingFloor(s));
                         controller.MovingFloorGenerator = new List<RoguePuzzleMovingFloorGenerator>();
-                        controller.MovingFloorGenerator.Add(new RoguePuzzleMovingFloorGenerator(controller, new bool[] { true, false }, 0,
-                            TilePosition(0, 6, width, height), TilePosition(1, 6, width, height), Direction.Right));
+                        for (int y = 4; y <= 10; y++)
+                            controller.MovingFloorGenerator.Add(new RoguePuzzleMovingFloorGenerator(controller, new bool[] { true, false }, y % 2,
+                                TilePosition(0, y, width, height), TilePosition(1, y, width, height), Direction.Right));
                         break;
                 }
             }

@@ -46,6 +46,9 @@ namespace GameName
                 case 510:
                     LayRoom0510(s, controller, data, sprites, player, occupants, width, height);
                     return true;
+                case 610:
+                    LayRoom0610(controller, data, sprites);
+                    return true;
                 default:
                     return false;
             }
@@ -60,7 +63,7 @@ namespace GameName
             avatar.Position = TilePosition(x, y, width, height);
         }
 
-        //Lays a room's floor and walls from its picture, one string for each row of tiles: '.' floor, '#' wall
+        //Lays a room's floor and walls from its picture, one string for each row of tiles: '.' floor, '#' wall, ' ' pit
 
         static void LayTiles(RoguePuzzleMapTileData[,] data, int[,] sprites, string[] picture)
         {
@@ -71,6 +74,12 @@ namespace GameName
                     {
                         data[x, y] = CreateFloor();
                         sprites[x, y] = 9;
+                    }
+                    else if (picture[y][x] == ' ')
+                    {
+                        data[x, y] = CreateFloor();
+                        data[x, y].Type = RogueMapTileType.Pit;
+                        sprites[x, y] = 63;
                     }
                     else
                     {

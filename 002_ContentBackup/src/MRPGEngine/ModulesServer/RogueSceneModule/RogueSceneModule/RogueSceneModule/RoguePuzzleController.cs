@@ -1159,7 +1159,7 @@ namespace MRPG.RoguePuzzle
                             ((MRPGDrawableObject)GameManager.SearchForFirstObjectName("crystal02")).Visible &&
                             ((MRPGDrawableObject)GameManager.SearchForFirstObjectName("crystal03")).Visible &&
                             ((MRPGDrawableObject)GameManager.SearchForFirstObjectName("crystal04")).Visible &&
-                            ((MRPGDrawableObject)GameManager.SearchForFirstObjectName("crystal05")).Visible)
+                            ((MRPGDrawableObject)GameManager.SearchForFirstObjectName("crystal05")).Visible && map.Tile[2, 3].Event == null)
                         {
                             RoguePuzzleEvent Event = new RoguePuzzleEvent(this, RoguePuzzleEventType.Dialogue, "EnigmaDungeonsLevel06-10DialogueB");
                             map.Tile[2, 3].Event = Event;
