@@ -23,17 +23,6 @@ namespace EnigmaDungeons.Tests
             Assert.Equal(tile, game.Send("avatar"));
         }
 
-        // Steps a direction, a turn at a time, until the hero stands on the tile: over the chasm a step too many kills.
-        static void StepTo(GameSession game, string button, string tile)
-        {
-            for (int i = 0; i < 30 && game.Send("avatar") != tile; i++)
-            {
-                game.Press(button);
-                game.TurnEnds();
-            }
-            Assert.Equal(tile, game.Send("avatar"));
-        }
-
         static string[] SavedLevels(GameSession game)
         {
             return File.ReadAllLines(Path.Combine(game.SaveFolder, "EnigmaDungeonsSaveData", "EnigmaDungeonsGame"));
@@ -170,25 +159,19 @@ namespace EnigmaDungeons.Tests
                 game.AdvanceUntilGone("Level06-10Dialogue");
 
                 // a crystal shows when the hero stands beside its slot: the three above the chasm from row 2
-                StepTo(game, "Down", "18,2");
-                StepTo(game, "Right", "20,2");
+                HydraRoomTests.Walk(game, "DRR", 18, 1);
                 Assert.Equal("True", game.Send("object crystal01 Visible"));
-                StepTo(game, "Left", "3,2");
+                HydraRoomTests.Walk(game, new string('L', 17) + "D", 20, 2);
 
                 // down through the chasm, onto each row's floor as it drifts under the hero, to the two slots below;
                 // the way to the witch holds no ending while four crystals show
-                StepTo(game, "Down", "3,3");
                 Assert.Equal("Floor", game.Send("object RoguePuzzleController map.Tile.2,4.Type"));
-                StepTo(game, "Down", "3,11");
-                StepTo(game, "Right", "5,11");
+                HydraRoomTests.Walk(game, new string('D', 8) + "RR", 3, 3);
                 Assert.Equal("True", game.Send("object crystal04 Visible"));
                 Assert.Equal("null", game.Send("object RoguePuzzleController map.Tile.2,3.Event"));
-                StepTo(game, "Right", "11,11");
 
-                // back up the chasm to the witch
-                StepTo(game, "Left", "3,11");
-                StepTo(game, "Up", "3,3");
-                StepTo(game, "Left", "2,3");
+                // on to the fifth, then back up the chasm to the witch
+                HydraRoomTests.Walk(game, new string('R', 6) + new string('L', 8) + new string('U', 8) + "L", 5, 11);
                 game.PassTheEnding("Level06-10Dialogue");
             }
             using (GameSession game = new GameSession(folder, purchased: true))
