@@ -174,7 +174,12 @@ namespace GameName
                 {
                     for (int y = 0; y < boardSize.Y; y++)
                     {
-                        if (Tile[x, y].JemAtLocation != null)
+                        if (Tile[x, y].JemAtLocation != null && Tile[x, y].NonLocation)
+                        {
+                            Owner.objectsToRemove.Add(Tile[x, y].JemAtLocation);
+                            Tile[x, y].JemAtLocation = null;
+                        }
+                        else if (Tile[x, y].JemAtLocation != null)
                         {
                             Tile[x, y].JemAtLocation.BoardPhysicalPosition = new Vector2(Tile[x, y].JemAtLocation.moveToPosition.X, Tile[x, y].JemAtLocation.moveToPosition.Y);
                         }
@@ -484,7 +489,7 @@ namespace GameName
                     {
                         if (Hectic == 0 || CountToBlackHole == 0 || CountToNegative == 0)
                         {
-                            Vector2 mTMT = Vector2.Lerp(position, moveToPosition, JemSpeed * Vector2.Distance(position, moveToPosition));
+                            Vector2 mTMT = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, JemSpeed * Vector2.Distance(position, moveToPosition)));
                             position = new Vector2(mTMT.X, mTMT.Y);
                         }
                         else
