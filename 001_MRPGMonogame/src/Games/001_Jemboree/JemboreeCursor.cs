@@ -46,7 +46,7 @@ namespace GameName
             {
                 if (Vector2.Distance(position, moveToPosition) > 0.5f)
                 {
-                    Vector2 mTMT = Vector2.Lerp(position, moveToPosition, 0.007f * Vector2.Distance(position, moveToPosition));
+                    Vector2 mTMT = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, 0.007f * Vector2.Distance(position, moveToPosition)));
                     position = new Vector2(mTMT.X, mTMT.Y);
                 }
                 else
