@@ -598,6 +598,7 @@ namespace GameName
 
             JemboreeData data = new JemboreeData();
             JemboreeGameData gDataInter = null;
+            int loadAttempts = 0;
             while (gDataInter == null)
             {
                 try
@@ -606,7 +607,12 @@ namespace GameName
                 }
                 catch
                 {
-                    gDataInter = null;                }
+                    gDataInter = null;
+                    if (++loadAttempts >= 100)
+                    {
+                        throw;
+                    }
+                }
             }
 
             JemboreeController jemboree = new JemboreeController(scene, gDataInter);
