@@ -126,12 +126,16 @@ namespace GameName
                             {
                                 if (gameData.GameStyle == JemboreeGameType.Zen)
                                 { writer.WriteLine("Zen"); }
+                                else
+                                { writer.WriteLine(gameData.GameStyle.ToString()); }
                                 writer.WriteLine(gameData.BoardPosition.X.ToString());
                                 writer.WriteLine(gameData.BoardPosition.Y.ToString());
                                 writer.WriteLine(gameData.BoardSize.X.ToString());
                                 writer.WriteLine(gameData.BoardSize.Y.ToString());
                                 if (gameData.Type == JemboreeBoardType.Normal)
                                 { writer.WriteLine("Normal"); }
+                                else
+                                { writer.WriteLine(gameData.Type.ToString()); }
 
                                 writer.WriteLine(gameData.NumberOfTurns.ToString());
 
@@ -239,7 +243,7 @@ namespace GameName
 
         public override void Process()
         {
-            while (!SaveJemboreeGame(Controller))
+            if (!SaveJemboreeGame(Controller))
             {
             }
 
