@@ -40,13 +40,13 @@ namespace GameName
             DialogueScript fDialogueScript3 = new DialogueScript("Scary.");
             fDialogueScript3.ScriptID = 3;
             DialogueScript fDialogueScript4 = new DialogueScript("Maybe we can use that to our advantage to push down that large switch she's on. She's not heavy enough now, but with a few meals././.");
-            fDialogueScript3.ScriptID = 4;
+            fDialogueScript4.ScriptID = 4;
             DialogueScript fDialogueScript5 = new DialogueScript("Oh ho! What have we here? A visitor? How fun. Let's play a game. Have you ever played 'freeze tag'?");
-            fDialogueScript4.ScriptID = 5;
+            fDialogueScript5.ScriptID = 5;
             DialogueScript fDialogueScript6 = new DialogueScript("Oh yeah! That's a lot of fun! -/- Wait. When you say 'freeze tag', you mean something else, don't you?");
-            fDialogueScript5.ScriptID = 6;
+            fDialogueScript6.ScriptID = 6;
             DialogueScript fDialogueScript7 = new DialogueScript("Hee hee hee! Better run. If I catch you, you're dead, and then the fun is over!");
-            fDialogueScript4.ScriptID = 7;
+            fDialogueScript7.ScriptID = 7;
 
             fDialogueController.DialogueScripts.Add(fDialogueScript1);
             fDialogueController.DialogueScripts.Add(fDialogueScript2);
