@@ -217,6 +217,7 @@ namespace MRPG
                     if (ob.Name == objectName)
                     {
                         foundObject = ob;
+                        break;
                     }
                 }
                 return foundObject;
