@@ -23,6 +23,7 @@ namespace MRPG.GUI
         public NodeMenu(Scene s, List<Player> allowed, Vector2 position, NodeSelectionType type, List<NodeMenuItem> menuItems, NodeMenuItem currentSelection)
         {
             Owner = s;
+            Position = position;
             PlayerAllowedInput = new List<Player>();
             PlayerAllowedInput = allowed;
 
