@@ -51,7 +51,7 @@ namespace MRPG.RoguePuzzle
         public RoguePuzzleMapTileData(RogueMapTileType TileType)
         {
             Type = TileType;
-            Floor = Type == RogueMapTileType.Exit;
+            Floor = Type == RogueMapTileType.Floor;
             if (Floor) Type = RogueMapTileType.Floor;
 
             ColorChangeTile = null;
