@@ -542,6 +542,11 @@ namespace MRPG.GUI
             if (!MenuItems[CurrentSelection].Selectable)
             {
                 Next(PlayerManager.PlayerAlpha);
+
+                if (!MenuItems[CurrentSelection].Selectable)
+                {
+                    Previous(PlayerManager.PlayerAlpha);
+                }
             }
             
         }
