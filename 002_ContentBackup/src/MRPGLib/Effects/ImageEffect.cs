@@ -444,7 +444,6 @@ namespace MRPG
         public static ImageEffect AnimationSingleRandom(MRPGDrawableObject owner, 
             int minimumAnimationNumber, int maximumAnimationNumber)
         {
-            minimumAnimationNumber--;
             maximumAnimationNumber++;
             return new ImageEffect(owner, ImageEffectType.AnimationSingleRandom,
                 true, true, 0, minimumAnimationNumber, maximumAnimationNumber,
