@@ -33,9 +33,12 @@ namespace MRPG
             
 
             Animation = animation;
-            int[][] animationPattern = new int[1][];
-            animationPattern[0] = new int[9] { 0, 1, 2, 3, 4, 5, 6, 7, 8 };
-            Animation = new Animate(animationPattern, 24, false);
+            if (Animation == null)
+            {
+                int[][] animationPattern = new int[1][];
+                animationPattern[0] = new int[9] { 0, 1, 2, 3, 4, 5, 6, 7, 8 };
+                Animation = new Animate(animationPattern, 24, false);
+            }
             Animation.Play();
             Frame = startingFrame;
             ParticleColor = particleColor;
@@ -46,7 +49,7 @@ namespace MRPG
             }
         }
         public Particle(Vector2 position, Vector2 velocity, Vector2 scale, float rotation, float visibility, int life, int startingFrame, Color particleColor, List<ImageEffect> effect)
-            : this(position, velocity, scale, rotation, visibility, life, null, startingFrame, particleColor, null)
+            : this(position, velocity, scale, rotation, visibility, life, null, startingFrame, particleColor, effect)
         {
         }
         public Particle(Vector2 position, Vector2 velocity, Vector2 scale, float rotation, float visibility, int life, Animate animation, int startingFrame, Color particleColor)
