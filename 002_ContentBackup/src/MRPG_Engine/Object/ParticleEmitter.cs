@@ -63,11 +63,13 @@ namespace MRPG
             ParticleBatchCreationRotationRange = particleRotationRange;
             ParticleLifeTime = life;
             ParticleEffects = particleEffects;
+            StartingNumberOfParticles = startParticles;
             Animated = true;
             Active = true;
             ObjectMount = null;
             MountOffset = Vector2.Zero;
             InitializeDraw();
+            CreateInitialParticles();
         }
         public ParticleEmitter(Scene s, string image, IVector2 framesOnSheet, Vector2 pos, int lay, Vector2 size, float rot, int life, int maxParticles,
             int startParticles, int particleBatchMin, int particleBatchMax, int particleBatchCreationTime, Vector2 particleBatchCreationRange, float particleRotation, float particleRotationRange,
@@ -93,11 +95,13 @@ namespace MRPG
             ParticleBatchCreationRotationRange = particleRotationRange;
             ParticleLifeTime = life;
             ParticleEffects = particleEffects;
+            StartingNumberOfParticles = startParticles;
             Animated = false;
             Active = true;
             ObjectMount = null;
             MountOffset = Vector2.Zero;
             InitializeDraw();
+            CreateInitialParticles();
         }
         //methods
         private void CreateInitialParticles()
@@ -109,12 +113,13 @@ namespace MRPG
         }
         private void CreateParticles(int numberToCreate)
         {
-            for (int count = 0; count <= numberToCreate; count++)
+            for (int count = 0; count < numberToCreate; count++)
             {
                 Random rand = new Random(int.Parse(Guid.NewGuid().ToString().Substring(0, 8), System.Globalization.NumberStyles.HexNumber));
                 Vector2 finalPosition = new Vector2(rand.Next((int)(-ParticleBatchCreationRange.X) + (int)position.X, (int)ParticleBatchCreationRange.X + (int)position.X), rand.Next((int)(-ParticleBatchCreationRange.Y) + (int)position.Y, (int)ParticleBatchCreationRange.Y + (int)position.Y));
            
-                Particle emittedParticle = new Particle(finalPosition, Vector2.Zero, scale, 0f, 1f, ParticleLifeTime, 0, Color.White);
+                float startRotation = ParticleBatchCreationRotation + MathHelper.ToRadians((float)(rand.NextDouble() * 2.0 - 1.0) * ParticleBatchCreationRotationRange);
+                Particle emittedParticle = new Particle(finalPosition, Vector2.Zero, scale, startRotation, 1f, ParticleLifeTime, 0, Color.White);
 
                 if (StartParticlesAt0Visibility)
                 {
