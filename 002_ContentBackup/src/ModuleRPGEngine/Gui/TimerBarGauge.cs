@@ -109,7 +109,7 @@ namespace MRPG.GUI {
 
             layer = 10;
 
-            current = (int)((max - min) * startPercent);
+            current = (int)(min + (max - min) * startPercent);
             currentDisplay = current;
 
             displaySpeed = gaugeFillSpeed;
@@ -219,7 +219,7 @@ namespace MRPG.GUI {
             
             int i = 0;
             for (i = FillImage.Count - 1; i >= 0; i -= 1) {
-                sBatch.Draw(FillImage[i].SourceImage, new Rectangle(0, 0, GaugeFillCutoutImage.Width, GaugeFillCutoutImage.Height), sprite.SourceRectangles[0], Color.White * FillImageVisibility[i]);
+                sBatch.Draw(FillImage[i].SourceImage, new Rectangle(0, 0, GaugeFillCutoutImage.Width, GaugeFillCutoutImage.Height), FillImage[i].SourceRectangles[0], Color.White * FillImageVisibility[i]);
             }
             sBatch.Draw(GaugeFillCutoutImage, new Rectangle(0, 0, GaugeFillCutoutImage.Width, GaugeFillCutoutImage.Height), Color.White);
             sBatch.Draw(BlackImage, new Rectangle(0, 0, GaugeFillCutoutImage.Width, cutPosition), Color.Black);
