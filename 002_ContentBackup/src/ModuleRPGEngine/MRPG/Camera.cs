@@ -82,6 +82,26 @@ namespace MRPG
                     view = new Viewport(0, 0,
                                     GameProperties.ScreenWidth, GameProperties.ScreenHeight);
                     break;
+                case CameraScreenPosition.Left:
+                    cameraSize = new IVector2(GameProperties.ScreenWidth / 2, GameProperties.ScreenHeight);
+                    view = new Viewport(0, 0,
+                                    GameProperties.ScreenWidth / 2, GameProperties.ScreenHeight);
+                    break;
+                case CameraScreenPosition.Right:
+                    cameraSize = new IVector2(GameProperties.ScreenWidth / 2, GameProperties.ScreenHeight);
+                    view = new Viewport(GameProperties.ScreenWidth / 2, 0,
+                                    GameProperties.ScreenWidth / 2, GameProperties.ScreenHeight);
+                    break;
+                case CameraScreenPosition.Top:
+                    cameraSize = new IVector2(GameProperties.ScreenWidth, GameProperties.ScreenHeight / 2);
+                    view = new Viewport(0, 0,
+                                    GameProperties.ScreenWidth, GameProperties.ScreenHeight / 2);
+                    break;
+                case CameraScreenPosition.Bottom:
+                    cameraSize = new IVector2(GameProperties.ScreenWidth, GameProperties.ScreenHeight / 2);
+                    view = new Viewport(0, GameProperties.ScreenHeight / 2,
+                                    GameProperties.ScreenWidth, GameProperties.ScreenHeight / 2);
+                    break;
                 case CameraScreenPosition.TopLeft:
                     cameraSize = new IVector2(GameProperties.ScreenWidth / 2, GameProperties.ScreenHeight / 2);
                     view = new Viewport(0, 0,
@@ -117,7 +137,7 @@ namespace MRPG
             if (!staticCamera)
             {
                 Vector2 a = Vector2.Lerp(cameraPosition, positionToMoveTo,
-                    cameraFollowPower * Vector2.Distance(cameraPosition, positionToMoveTo));
+                    MathHelper.Clamp(cameraFollowPower * Vector2.Distance(cameraPosition, positionToMoveTo), 0f, 1f));
                 cameraPosition = new Vector2(a.X, a.Y);
 
                 float x = 0f;
@@ -125,6 +145,7 @@ namespace MRPG
                 x = x + (float)GameProperties.ScreenWidth;
                 y = y + (float)GameProperties.DesignScreenWidth;
                 x = x / y;
+                y = 1f;
                 switch (cameraScreenPosition)
                 {
                     case CameraScreenPosition.Full:
@@ -162,6 +183,7 @@ namespace MRPG
                 x = x + (float)GameProperties.ScreenWidth;
                 y = y + (float)GameProperties.DesignScreenWidth;
                 x = x / y;
+                y = 1f;
                 switch (cameraScreenPosition)
                 {
                     case CameraScreenPosition.Full:
