@@ -197,7 +197,7 @@ namespace MRPG.GUI
                     {
                         if (Gamer.SignedInGamers[PlayerIndex.One] != null)
                             SaveDeviceCreation(0);
-                        else
+                        else if (!Guide.IsVisible)
                             Guide.BeginShowMessageBox(accountErrorTitle,
                                 accountErrorMessage,
                                 new[] { "Ok" }, 0, MessageBoxIcon.Error,
@@ -218,7 +218,7 @@ namespace MRPG.GUI
                     {
                         if (Gamer.SignedInGamers[PlayerIndex.Two] != null)
                             SaveDeviceCreation(1);
-                        else
+                        else if (!Guide.IsVisible)
                             Guide.BeginShowMessageBox(accountErrorTitle,
                                 accountErrorMessage,
                                 new[] { "Ok" }, 0, MessageBoxIcon.Error,
@@ -239,7 +239,7 @@ namespace MRPG.GUI
                     {
                         if (Gamer.SignedInGamers[PlayerIndex.Three] != null)
                             SaveDeviceCreation(2);
-                        else
+                        else if (!Guide.IsVisible)
                             Guide.BeginShowMessageBox(accountErrorTitle,
                                 accountErrorMessage,
                                 new[] { "Ok" }, 0, MessageBoxIcon.Error,
@@ -260,7 +260,7 @@ namespace MRPG.GUI
                     {
                         if (Gamer.SignedInGamers[PlayerIndex.Four] != null)
                             SaveDeviceCreation(3);
-                        else
+                        else if (!Guide.IsVisible)
                             Guide.BeginShowMessageBox(accountErrorTitle,
                                 accountErrorMessage,
                                 new[] { "Ok" }, 0, MessageBoxIcon.Error,
