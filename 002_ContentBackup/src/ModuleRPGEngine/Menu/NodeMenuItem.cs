@@ -124,7 +124,7 @@ namespace MRPG.GUI {
         /// <param name="spriteBatch">The SpriteBatch to draw to.</param>
 	    public override void Draw(SpriteBatch spriteBatch) {
             if (visible) {
-                sprite.Draw(spriteBatch, Animation.AnimateSprite(), this.position, Color.White * this.visibility, 0f, Vector2.One);
+                sprite.Draw(spriteBatch, Animation.AnimateSprite(), this.position, this.color * this.visibility, this.rotation, this.scale);
             }
         }
 
