@@ -142,14 +142,14 @@ namespace MRPG
         {
             framesPerSecond = fps;
 
-            countTo = 100 / (int)(framesPerSecond * speed);
+            countTo = 100 / System.Math.Max(1, (int)(framesPerSecond * speed));
         }
 
         public void ChangeAnimationSpeed(float spd)
         {
             speed = spd;
 
-            countTo = 100 / (int)(framesPerSecond * speed);
+            countTo = 100 / System.Math.Max(1, (int)(framesPerSecond * speed));
         }
 
         public void ChangeAnimationFramesPerSecondSpeed(int fps, float spd)
@@ -157,7 +157,7 @@ namespace MRPG
             framesPerSecond = fps;
             speed = spd;
 
-            countTo = 100 / (int)(framesPerSecond * speed);
+            countTo = 100 / System.Math.Max(1, (int)(framesPerSecond * speed));
         }
 
         public void ChangeAnimation(int animation, bool resetAnimation)
