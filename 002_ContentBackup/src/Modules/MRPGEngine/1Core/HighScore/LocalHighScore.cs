@@ -93,11 +93,11 @@ namespace MRPG.HighScore
 
         public static void TrimHighScoreList(int numberOfHighScores)
         {
-            if (Scores.Count > numberOfHighScores)
+            foreach (List<Score> list in Scores)
             {
-                while (Scores.Count > numberOfHighScores)
+                while (list.Count > numberOfHighScores)
                 {
-                    Scores.RemoveAt(Scores.Count - 1);
+                    list.RemoveAt(list.Count - 1);
                 }
             }
         }
