@@ -19,7 +19,7 @@ namespace MRPG.Script
 
             foreach (string s in text0)
             {
-                if (s != null && s != "")
+                if (s != null && s != "" && s.IndexOf(':') >= 0)
                 {
                     type = s.Split(':')[0];
                     property = s.Split(':')[1];
