@@ -25,6 +25,7 @@ namespace MRPG
 
         public void Play()
         {
+            if (cue.IsStopped) cue = AudioManager.MusicSoundBank.GetCue(cue.Name);
             if (!cue.IsPlaying) cue.Play();
             if (cue.IsPaused) cue.Resume();
         }
