@@ -66,7 +66,7 @@ namespace MRPG.RoguePuzzle
 
                                         if (IVector2.Equals(new IVector2(occupant.MapPositionPotential.X, occupant.MapPositionPotential.Y - 1), any.MapPosition))
                                         {
-                                            if (!IVector2.Equals(any.MapPosition))
+                                            if (!IVector2.Equals(any.MapPosition, any.MapPositionPotential))
                                             {
                                                 // all snake segments end up in new location
                                                 if (!IVector2.Equals(any.MapPosition, any.MapPositionPotential))
