@@ -93,6 +93,7 @@ namespace MRPG.Input
             gamePadStates[(int)PlayerIndex.Two] = GamePad.GetState(PlayerIndex.Two);
             gamePadStates[(int)PlayerIndex.Three] = GamePad.GetState(PlayerIndex.Three);
             gamePadStates[(int)PlayerIndex.Four] = GamePad.GetState(PlayerIndex.Four);
+            lastGamePadStates = (GamePadState[])gamePadStates.Clone();
 
             leftThumbStickUpButton = new bool[4];
             leftThumbStickDownButton = new bool[4];
