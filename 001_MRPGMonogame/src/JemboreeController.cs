@@ -1060,20 +1060,20 @@ namespace GameName
             bool comboAltered = true;
             while (comboAltered)
             {
-                List<int> RemovalJem = new List<int>();
+                List<int> duplicateComboIndices = new List<int>();
                 for (int x = 0; x < this.Combos.Count; x++)
                 {
                     for (int y = x + 1; y < this.Combos.Count; y++)
                     {
                         if (this.Combos[x].All(Jem => this.Combos[y].Contains(Jem)) && Combos[x].Distinct().Count() == Combos[x].Count && Combos[x].Count == Combos[y].Count)
                         {
-                            RemovalJem.Add(y);
+                            duplicateComboIndices.Add(y);
                         }
                     }
                 }
-                if (RemovalJem.Count > 0)
+                if (duplicateComboIndices.Count > 0)
                 {
-                    this.Combos.RemoveAt(RemovalJem[0]);
+                    this.Combos.RemoveAt(duplicateComboIndices[0]);
                 }
                 else
                 {
@@ -1596,8 +1596,8 @@ namespace GameName
                     {
                         JemType typeCheck = JemType.None;
                         bool keepChecking = true;
-                        List<Jem> combover = new List<Jem>();
-                        combover.Add(this.Board.Tile[x, y].JemAtLocation);
+                        List<Jem> blackHoleJems = new List<Jem>();
+                        blackHoleJems.Add(this.Board.Tile[x, y].JemAtLocation);
                         if (keepChecking)
                         {
                             if (y - 1 >= 0)
@@ -1618,13 +1618,13 @@ namespace GameName
                                             }
                                             else
                                             {
-                                                combover.Add(this.Board.Tile[x, y - 1].JemAtLocation);
+                                                blackHoleJems.Add(this.Board.Tile[x, y - 1].JemAtLocation);
                                             }
                                         }
                                         else
                                         {
                                             typeCheck = this.Board.Tile[x, y - 1].JemAtLocation.Type;
-                                            combover.Add(this.Board.Tile[x, y - 1].JemAtLocation);
+                                            blackHoleJems.Add(this.Board.Tile[x, y - 1].JemAtLocation);
                                         }
                                     }
                                     else
@@ -1654,13 +1654,13 @@ namespace GameName
                                             }
                                             else
                                             {
-                                                combover.Add(this.Board.Tile[x, y + 1].JemAtLocation);
+                                                blackHoleJems.Add(this.Board.Tile[x, y + 1].JemAtLocation);
                                             }
                                         }
                                         else
                                         {
                                             typeCheck = this.Board.Tile[x, y + 1].JemAtLocation.Type;
-                                            combover.Add(this.Board.Tile[x, y + 1].JemAtLocation);
+                                            blackHoleJems.Add(this.Board.Tile[x, y + 1].JemAtLocation);
                                         }
                                     }
                                     else
@@ -1690,13 +1690,13 @@ namespace GameName
                                             }
                                             else
                                             {
-                                                combover.Add(this.Board.Tile[x - 1, y].JemAtLocation);
+                                                blackHoleJems.Add(this.Board.Tile[x - 1, y].JemAtLocation);
                                             }
                                         }
                                         else
                                         {
                                             typeCheck = this.Board.Tile[x - 1, y].JemAtLocation.Type;
-                                            combover.Add(this.Board.Tile[x - 1, y].JemAtLocation);
+                                            blackHoleJems.Add(this.Board.Tile[x - 1, y].JemAtLocation);
                                         }
                                     }
                                     else
@@ -1726,13 +1726,13 @@ namespace GameName
                                             }
                                             else
                                             {
-                                                combover.Add(this.Board.Tile[x + 1, y].JemAtLocation);
+                                                blackHoleJems.Add(this.Board.Tile[x + 1, y].JemAtLocation);
                                             }
                                         }
                                         else
                                         {
                                             typeCheck = this.Board.Tile[x + 1, y].JemAtLocation.Type;
-                                            combover.Add(this.Board.Tile[x + 1, y].JemAtLocation);
+                                            blackHoleJems.Add(this.Board.Tile[x + 1, y].JemAtLocation);
                                         }
                                     }
                                     else
@@ -1746,7 +1746,7 @@ namespace GameName
                         {
                             this.NumberOfBlackHolesDestroyed++;
                             this.Multiplyer = this.Multiplyer + this.BlackHoleMultiplyer;
-                            foreach (Jem jemToCombo in combover)
+                            foreach (Jem jemToCombo in blackHoleJems)
                             {
                                 this.BlackHoleCombo.Add(jemToCombo);
                             }
@@ -1904,9 +1904,9 @@ namespace GameName
 
         private void IncrementScore()
         {
-            int greatestScore = this.ScoreBase * this.Multiplyer * this.level;
-            if (greatestScore >= this.GreatestNumberOfPointsEarnedInASingleTurn)
-                this.GreatestNumberOfPointsEarnedInASingleTurn = greatestScore;
+            int turnScore = this.ScoreBase * this.Multiplyer * this.level;
+            if (turnScore >= this.GreatestNumberOfPointsEarnedInASingleTurn)
+                this.GreatestNumberOfPointsEarnedInASingleTurn = turnScore;
             this.Score = this.Score + (this.ScoreBase * this.Multiplyer * this.level);
         }
 
@@ -2665,16 +2665,16 @@ namespace GameName
             pauseMenuPlayer.Add(PlayerManager.PlayerAlpha);
             List<int> pauseMenuPlayerController = new List<int>();
             pauseMenuPlayerController.Add(0);
-            bool timerOn = true;
+            bool isZenGame = true;
             if (this.GameStyle == JemboreeGameType.TimeAttack)
             {
-                timerOn = false;
+                isZenGame = false;
             }
             if (this.GameStyle != JemboreeGameType.Zen)
             {
-                timerOn = false;
+                isZenGame = false;
             }
-            SceneToLoad scene = new SceneToLoad("JemboreePauseMenu", pauseMenuPlayer, pauseMenuPlayerController, timerOn);
+            SceneToLoad scene = new SceneToLoad("JemboreePauseMenu", pauseMenuPlayer, pauseMenuPlayerController, isZenGame);
             GameManager.ScenesToLoad.Add(scene);
 
             PlayerManager.PlayerAlpha.InactiveScenes.Add(this.Owner);

@@ -489,13 +489,13 @@ namespace GameName
                     {
                         if (Hectic == 0 || CountToBlackHole == 0 || CountToNegative == 0)
                         {
-                            Vector2 mTMT = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, JemSpeed * Vector2.Distance(position, moveToPosition)));
-                            position = new Vector2(mTMT.X, mTMT.Y);
+                            Vector2 nextPosition = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, JemSpeed * Vector2.Distance(position, moveToPosition)));
+                            position = new Vector2(nextPosition.X, nextPosition.Y);
                         }
                         else
                         {
-                            Vector2 mTMT = Vector2.SmoothStep(position, moveToPosition, JemSpeed);
-                            position = new Vector2(mTMT.X, mTMT.Y);
+                            Vector2 nextPosition = Vector2.SmoothStep(position, moveToPosition, JemSpeed);
+                            position = new Vector2(nextPosition.X, nextPosition.Y);
                         }
 
                     }
@@ -507,8 +507,8 @@ namespace GameName
                 else
                 {
                     JemSpeed = 0.3f;
-                    Vector2 mTMT = Vector2.SmoothStep(position, moveToPosition, JemSpeed);
-                    position = new Vector2(mTMT.X, mTMT.Y);
+                    Vector2 nextPosition = Vector2.SmoothStep(position, moveToPosition, JemSpeed);
+                    position = new Vector2(nextPosition.X, nextPosition.Y);
 
                     if (Vector2.Distance(position, moveToPosition) <= 10.0f)
                     {

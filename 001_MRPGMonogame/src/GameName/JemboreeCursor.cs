@@ -16,8 +16,8 @@ namespace GameName
         {
             Owner = s;
 
-            Microsoft.Xna.Framework.Graphics.Texture2D jem01 = Owner.LoadTexture("Images\\Jemboree\\cursor");
-            sprite = new SpriteSheet(jem01, new IVector2(2, 1));
+            Microsoft.Xna.Framework.Graphics.Texture2D cursorTexture = Owner.LoadTexture("Images\\Jemboree\\cursor");
+            sprite = new SpriteSheet(cursorTexture, new IVector2(2, 1));
 
             position = new Vector2(startPosition.X, startPosition.Y);
             moveToPosition = new Vector2(startPosition.X, startPosition.Y);
@@ -32,11 +32,11 @@ namespace GameName
             InitializeDraw();
         }
 
-        public void ChangePosition(IVector2 change, Vector2 pTMT)
+        public void ChangePosition(IVector2 change, Vector2 targetPosition)
         {
             BoardPosition.X += change.X;
             BoardPosition.Y += change.Y;
-            moveToPosition = new Vector2(pTMT.X, pTMT.Y);
+            moveToPosition = new Vector2(targetPosition.X, targetPosition.Y);
             moveToPosition += new Vector2(50.0f);
         }
 
@@ -46,8 +46,8 @@ namespace GameName
             {
                 if (Vector2.Distance(position, moveToPosition) > 0.5f)
                 {
-                    Vector2 mTMT = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, 0.007f * Vector2.Distance(position, moveToPosition)));
-                    position = new Vector2(mTMT.X, mTMT.Y);
+                    Vector2 nextPosition = Vector2.Lerp(position, moveToPosition, MathHelper.Min(1.0f, 0.007f * Vector2.Distance(position, moveToPosition)));
+                    position = new Vector2(nextPosition.X, nextPosition.Y);
                 }
                 else
                 {

@@ -50,121 +50,121 @@ namespace GameName
             //Creates the title logo
             {
 
-                AnimatedImage logotb = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-13 * 32, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 0 } }, 1, false);
-                logotb.Effects.Add(new ImageEffect(logotb, ImageEffectType.AccelerationPingPong, true, true, 0, -3.0F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoJ = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-13 * 32, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 0 } }, 1, false);
+                logoJ.Effects.Add(new ImageEffect(logoJ, ImageEffectType.AccelerationPingPong, true, true, 0, -3.0F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 
                 
                 
                 /*please don't try to figure this out */
-                List<ImageEffect> sillyPartclc = new List<ImageEffect>();
-                sillyPartclc.Add(new ImageEffect(logotb, ImageEffectType.AccelerationWithRotation, true, true, 0, 1, 2, 0, 360, Vector2.Zero, "", Color.White));
-                sillyPartclc.Add(new ImageEffect(logotb, ImageEffectType.MountedAlpha, true, true, 0, .015F, 0, 0, 0, Vector2.Zero, "", Color.White));
-                ParticleEmitter slettb = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettb.ObjectMount = logotb;
+                List<ImageEffect> sparkleEffects = new List<ImageEffect>();
+                sparkleEffects.Add(new ImageEffect(logoJ, ImageEffectType.AccelerationWithRotation, true, true, 0, 1, 2, 0, 360, Vector2.Zero, "", Color.White));
+                sparkleEffects.Add(new ImageEffect(logoJ, ImageEffectType.MountedAlpha, true, true, 0, .015F, 0, 0, 0, Vector2.Zero, "", Color.White));
+                ParticleEmitter sparklesJ = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesJ.ObjectMount = logoJ;
 
-                AnimatedImage logoj = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-318, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
-                logoj.Effects.Add(new ImageEffect(logoj, ImageEffectType.AccelerationPingPong, true, true, 0, -3.1F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoE = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-318, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                logoE.Effects.Add(new ImageEffect(logoE, ImageEffectType.AccelerationPingPong, true, true, 0, -3.1F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettj = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettj.ObjectMount = logoj;
+                ParticleEmitter sparklesE = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesE.ObjectMount = logoE;
 
-                AnimatedImage logoe1t = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-180, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 2 } }, 1, false);
-                logoe1t.Effects.Add(new ImageEffect(logoe1t, ImageEffectType.AccelerationPingPong, true, true, 0, -3.2F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoM = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-180, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 2 } }, 1, false);
+                logoM.Effects.Add(new ImageEffect(logoM, ImageEffectType.AccelerationPingPong, true, true, 0, -3.2F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slette1t = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slette1t.ObjectMount = logoe1t;
+                ParticleEmitter sparklesM = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesM.ObjectMount = logoM;
 
-                AnimatedImage logommt = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-44, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 3 } }, 1, false);
-                logommt.Effects.Add(new ImageEffect(logommt, ImageEffectType.AccelerationPingPong, true, true, 0, -3.3F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoB = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(-44, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 3 } }, 1, false);
+                logoB.Effects.Add(new ImageEffect(logoB, ImageEffectType.AccelerationPingPong, true, true, 0, -3.3F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettmt = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettmt.ObjectMount = logommt;
+                ParticleEmitter sparklesB = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesB.ObjectMount = logoB;
 
-                AnimatedImage logomaa = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(74, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 4 } }, 1, false);
-                logomaa.Effects.Add(new ImageEffect(logomaa, ImageEffectType.AccelerationPingPong, true, true, 0, -3.4F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoO = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(74, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 4 } }, 1, false);
+                logoO.Effects.Add(new ImageEffect(logoO, ImageEffectType.AccelerationPingPong, true, true, 0, -3.4F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettmaa = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettmaa.ObjectMount = logomaa;
+                ParticleEmitter sparklesO = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesO.ObjectMount = logoO;
 
-                AnimatedImage logome = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(174, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 5 } }, 1, false);
-                logome.Effects.Add(new ImageEffect(logome, ImageEffectType.AccelerationPingPong, true, true, 0, -3.5F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoR = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(174, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 5 } }, 1, false);
+                logoR.Effects.Add(new ImageEffect(logoR, ImageEffectType.AccelerationPingPong, true, true, 0, -3.5F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettme = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettme.ObjectMount = logome;
+                ParticleEmitter sparklesR = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesR.ObjectMount = logoR;
 
-                AnimatedImage logorr = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(266, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
-                logorr.Effects.Add(new ImageEffect(logorr, ImageEffectType.AccelerationPingPong, true, true, 0, -3.6F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoE2 = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(266, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                logoE2.Effects.Add(new ImageEffect(logoE2, ImageEffectType.AccelerationPingPong, true, true, 0, -3.6F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettrr = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettrr.ObjectMount = logorr;
+                ParticleEmitter sparklesE2 = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesE2.ObjectMount = logoE2;
 
-                AnimatedImage logoyy = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(374, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
-                logoyy.Effects.Add(new ImageEffect(logoyy, ImageEffectType.AccelerationPingPong, true, true, 0, -3.7F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
+                AnimatedImage logoE3 = new AnimatedImage(scene, "Images\\Jemboree\\logoSheet", new Vector2(374, -390), 0f, Vector2.One, new IVector2(3, 2), new int[][] { new int[] { 1 } }, 1, false);
+                logoE3.Effects.Add(new ImageEffect(logoE3, ImageEffectType.AccelerationPingPong, true, true, 0, -3.7F, .015F, 4 * 40, 0, Vector2.Zero, "", Color.White));
                 /*please don't try to figure this out */
-                ParticleEmitter slettyy = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sillyPartclc);
-                slettyy.ObjectMount = logoyy;
+                ParticleEmitter sparklesE3 = new ParticleEmitter(scene, "Images\\Jemboree\\sparkle", new IVector2(1, 1), new Vector2(0, -390), -20, new Vector2(.5F), 0F, 60, 60, 10, 1, 2, 1, new Vector2(20, 40), 0, 0, sparkleEffects);
+                sparklesE3.ObjectMount = logoE3;
 
 
 
-                logotb.Animation.AnimateSprite();
-                logoj.Animation.AnimateSprite();
-                logoe1t.Animation.AnimateSprite();
-                logommt.Animation.AnimateSprite();
-                logomaa.Animation.AnimateSprite();
-                logome.Animation.AnimateSprite();
-                logorr.Animation.AnimateSprite();
-                logoyy.Animation.AnimateSprite();
+                logoJ.Animation.AnimateSprite();
+                logoE.Animation.AnimateSprite();
+                logoM.Animation.AnimateSprite();
+                logoB.Animation.AnimateSprite();
+                logoO.Animation.AnimateSprite();
+                logoR.Animation.AnimateSprite();
+                logoE2.Animation.AnimateSprite();
+                logoE3.Animation.AnimateSprite();
 
-                foreach (ImageEffect effect in logotb.Effects)
+                foreach (ImageEffect effect in logoJ.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logoj.Effects)
+                foreach (ImageEffect effect in logoE.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logoe1t.Effects)
+                foreach (ImageEffect effect in logoM.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logommt.Effects)
+                foreach (ImageEffect effect in logoB.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logomaa.Effects)
+                foreach (ImageEffect effect in logoO.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logome.Effects)
+                foreach (ImageEffect effect in logoR.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logorr.Effects)
+                foreach (ImageEffect effect in logoE2.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
                         effect.Process();
                     }
                 }
-                foreach (ImageEffect effect in logoyy.Effects)
+                foreach (ImageEffect effect in logoE3.Effects)
                 {
                     for (int a = 0; a <= 10; a++)
                     {
@@ -597,17 +597,17 @@ namespace GameName
             //it works
 
             JemboreeData data = new JemboreeData();
-            JemboreeGameData gDataInter = null;
+            JemboreeGameData savedGame = null;
             int loadAttempts = 0;
-            while (gDataInter == null)
+            while (savedGame == null)
             {
                 try
                 {
-                    gDataInter = data.LoadJemboreeGame();
+                    savedGame = data.LoadJemboreeGame();
                 }
                 catch
                 {
-                    gDataInter = null;
+                    savedGame = null;
                     if (++loadAttempts >= 100)
                     {
                         throw;
@@ -615,7 +615,7 @@ namespace GameName
                 }
             }
 
-            JemboreeController jemboree = new JemboreeController(scene, gDataInter);
+            JemboreeController jemboree = new JemboreeController(scene, savedGame);
 
 
 
@@ -649,7 +649,7 @@ namespace GameName
             inputimagenames.Add("Images\\Jemboree\\highScoreTitleZen");
             inputimagenames.Add("Images\\Jemboree\\highScoreTitleTimeAttack");
 
-            MRPG.HighScore.HighScoreScreenScoreDisplay displray = new MRPG.HighScore.HighScoreScreenScoreDisplay(scene, inputimagenames, "FontImages\\Jemboree\\HighScoreFont", "FontImages\\Jemboree\\HighScoreFont", 10, 0, Vector2.Zero, new Vector2(0, -320), new Vector2(0, 60), new Vector2(-700, 0), new Vector2(700, 0));
+            MRPG.HighScore.HighScoreScreenScoreDisplay highScoreDisplay = new MRPG.HighScore.HighScoreScreenScoreDisplay(scene, inputimagenames, "FontImages\\Jemboree\\HighScoreFont", "FontImages\\Jemboree\\HighScoreFont", 10, 0, Vector2.Zero, new Vector2(0, -320), new Vector2(0, 60), new Vector2(-700, 0), new Vector2(700, 0));
 
             //change highscore display
             Image changedisplayimage = new Image(scene, "Images\\Jemboree\\changeHighScoreDisplay", new Vector2(-360, 410));

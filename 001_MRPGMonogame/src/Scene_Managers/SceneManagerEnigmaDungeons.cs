@@ -124,19 +124,19 @@ namespace GameName
                 #endregion
                 #endregion
 
-                GameMenuItem editorItem = new GameMenuItem(mainMenu, "Images\\\\Enigma Dungeons\\\\mainMenuSelections", new IVector2(1, 4), new int[][] { new int[] { 2 } }, 1, new Vector2(0, 65), 10);
+                GameMenuItem buyItem = new GameMenuItem(mainMenu, "Images\\\\Enigma Dungeons\\\\mainMenuSelections", new IVector2(1, 4), new int[][] { new int[] { 2 } }, 1, new Vector2(0, 65), 10);
                 #region actions & click action
                 #region actions
 
                 #region juice
-                editorItem.Actions[0].Add(new GameMenuItemAction(editorItem, GameMenuActionType.SetCursorPosition, true, 0, 20, new Vector2(-240, 65), ""));
-                editorItem.Actions[0].Add(new GameMenuItemAction(editorItem, GameMenuActionType.SetCursorPosition, true, 1, 20, new Vector2(240, 65), ""));
+                buyItem.Actions[0].Add(new GameMenuItemAction(buyItem, GameMenuActionType.SetCursorPosition, true, 0, 20, new Vector2(-240, 65), ""));
+                buyItem.Actions[0].Add(new GameMenuItemAction(buyItem, GameMenuActionType.SetCursorPosition, true, 1, 20, new Vector2(240, 65), ""));
                 #endregion
 
                 #endregion
                 #region click
 
-                editorItem.Actions[(int)GameMenuCursor.ButtonType.A].Add(new GameMenuItemAction(editorItem, GameMenuActionType.ShowMarketplace));
+                buyItem.Actions[(int)GameMenuCursor.ButtonType.A].Add(new GameMenuItemAction(buyItem, GameMenuActionType.ShowMarketplace));
         
                 #endregion
                 #endregion
@@ -245,19 +245,19 @@ namespace GameName
                 #endregion
                 #endregion
 
-                GameMenuItem editorItem = new GameMenuItem(mainMenu, "Images\\\\Enigma Dungeons\\\\mainMenuSelections", new IVector2(1, 4), new int[][] { new int[] { 3 } }, 1, new Vector2(0, 130), 10);
+                GameMenuItem exitItem = new GameMenuItem(mainMenu, "Images\\\\Enigma Dungeons\\\\mainMenuSelections", new IVector2(1, 4), new int[][] { new int[] { 3 } }, 1, new Vector2(0, 130), 10);
                 #region actions & click action
                 #region actions
 
                 #region juice
-                editorItem.Actions[0].Add(new GameMenuItemAction(editorItem, GameMenuActionType.SetCursorPosition, true, 0, 20, new Vector2(-240, 130), ""));
-                editorItem.Actions[0].Add(new GameMenuItemAction(editorItem, GameMenuActionType.SetCursorPosition, true, 1, 20, new Vector2(240, 130), ""));
+                exitItem.Actions[0].Add(new GameMenuItemAction(exitItem, GameMenuActionType.SetCursorPosition, true, 0, 20, new Vector2(-240, 130), ""));
+                exitItem.Actions[0].Add(new GameMenuItemAction(exitItem, GameMenuActionType.SetCursorPosition, true, 1, 20, new Vector2(240, 130), ""));
                 #endregion
 
                 #endregion
                 #region click
 
-                editorItem.Actions[(int)GameMenuCursor.ButtonType.A].Add(new GameMenuItemAction(editorItem, GameMenuActionType.ExitGame));
+                exitItem.Actions[(int)GameMenuCursor.ButtonType.A].Add(new GameMenuItemAction(exitItem, GameMenuActionType.ExitGame));
         
                 #endregion
                 #endregion

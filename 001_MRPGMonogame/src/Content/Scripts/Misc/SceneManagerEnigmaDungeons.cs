@@ -39,52 +39,52 @@ namespace GameName
             GameMenu mainMenu = new GameMenu(s, new List<Player> {PlayerManager.PlayerAlpha});
 
             GameMenuItem mainMenu_continue = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } },1, new Vector2(0, -252), 100);
-            GameMenuItem mainMenu_modifyLureConfiguration = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 0), 100);
-            GameMenuItem mainMenu_modifyPerspective = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 84), 100);
-            GameMenuItem mainMenu_toggleHelp = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1,  new Vector2(0, 168), 100);
-            GameMenuItem mainMenu_restart = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 252), 100);
-            GameMenuItem mainMenu_returnSurface = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, -168), 100);
-            GameMenuItem mainMenu_raiseFloor = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, -84), 100);
+            GameMenuItem mainMenu_musicVolume = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 0), 100);
+            GameMenuItem mainMenu_soundEffectsVolume = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 84), 100);
+            GameMenuItem mainMenu_brightness = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1,  new Vector2(0, 168), 100);
+            GameMenuItem mainMenu_toggleHelp = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, 252), 100);
+            GameMenuItem mainMenu_restartLevel = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, -168), 100);
+            GameMenuItem mainMenu_exitToRoomSelect = new GameMenuItem(mainMenu, "Images\\\\Default\\\\blankPixel", new IVector2(1), new int[][] { new int[] { 0 } }, 1, new Vector2(0, -84), 100);
             mainMenu_continue.Layer = 100;
-            mainMenu_returnSurface.Layer = 100;
-            mainMenu_raiseFloor.Layer = 100;
+            mainMenu_restartLevel.Layer = 100;
+            mainMenu_exitToRoomSelect.Layer = 100;
 
-            mainMenu_modifyLureConfiguration.Layer = 100;
-            mainMenu_modifyPerspective.Layer = 100;
+            mainMenu_musicVolume.Layer = 100;
+            mainMenu_soundEffectsVolume.Layer = 100;
+            mainMenu_brightness.Layer = 100;
             mainMenu_toggleHelp.Layer = 100;
-            mainMenu_restart.Layer = 100;
 
             GameMenuCursor cursor = new GameMenuCursor(mainMenu, "Images\\\\Enigma Dungeons\\\\mainMenuSelectionArrows", new IVector2(2, 1), new int[][] { new int[] { 0 } }, 1, true, new Vector2(-440, -252), 40);
             cursor.Layer = 100;
             cursor.Scale = new Vector2(0.8f);
             cursor.Effects.Add(ImageEffectCreator.PositionXWave(cursor, 0, 0.05f, 8));
             mainMenu_continue.Actions[0].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, -252)));
-            mainMenu_modifyLureConfiguration.Actions[0].Add(new GameMenuItemAction(mainMenu_modifyLureConfiguration, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, -168)));
-            mainMenu_modifyPerspective.Actions[0].Add(new GameMenuItemAction(mainMenu_modifyPerspective, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, -84)));
-            mainMenu_toggleHelp.Actions[0].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 0)));
-            mainMenu_restart.Actions[0].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 84)));
-            mainMenu_raiseFloor.Actions[0].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 252)));
-            mainMenu_returnSurface.Actions[0].Add(new GameMenuItemAction(mainMenu_returnSurface, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 168)));
+            mainMenu_musicVolume.Actions[0].Add(new GameMenuItemAction(mainMenu_musicVolume, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, -168)));
+            mainMenu_soundEffectsVolume.Actions[0].Add(new GameMenuItemAction(mainMenu_soundEffectsVolume, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, -84)));
+            mainMenu_brightness.Actions[0].Add(new GameMenuItemAction(mainMenu_brightness, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 0)));
+            mainMenu_toggleHelp.Actions[0].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 84)));
+            mainMenu_exitToRoomSelect.Actions[0].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 252)));
+            mainMenu_restartLevel.Actions[0].Add(new GameMenuItemAction(mainMenu_restartLevel, GameMenuActionType.MoveImageCursor, true, 0, 0, new Vector2(-440, 168)));
 
             mainMenu_continue.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.TogglePause));
             mainMenu_continue.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, "EnigmaDungeonsPauseMenu"));
             mainMenu_continue.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.ToggleMenuActive));
 
-            mainMenu_modifyLureConfiguration.Actions[2].Add(new GameMenuItemAction(mainMenu_modifyLureConfiguration, GameMenuActionType.WaveJump, true, 5));
-            mainMenu_modifyLureConfiguration.Actions[3].Add(new GameMenuItemAction(mainMenu_modifyLureConfiguration, GameMenuActionType.WaveJump, true, -5));
+            mainMenu_musicVolume.Actions[2].Add(new GameMenuItemAction(mainMenu_musicVolume, GameMenuActionType.WaveJump, true, 5));
+            mainMenu_musicVolume.Actions[3].Add(new GameMenuItemAction(mainMenu_musicVolume, GameMenuActionType.WaveJump, true, -5));
 
-            mainMenu_modifyPerspective.Actions[2].Add(new GameMenuItemAction(mainMenu_modifyPerspective, GameMenuActionType.WaveTilt, true, 5));
-            mainMenu_modifyPerspective.Actions[3].Add(new GameMenuItemAction(mainMenu_modifyPerspective, GameMenuActionType.WaveTilt, true, -5));
+            mainMenu_soundEffectsVolume.Actions[2].Add(new GameMenuItemAction(mainMenu_soundEffectsVolume, GameMenuActionType.WaveTilt, true, 5));
+            mainMenu_soundEffectsVolume.Actions[3].Add(new GameMenuItemAction(mainMenu_soundEffectsVolume, GameMenuActionType.WaveTilt, true, -5));
 
-            mainMenu_toggleHelp.Actions[2].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.ChangeBrightness, true, 1));
-            mainMenu_toggleHelp.Actions[3].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.ChangeBrightness, true, -1));
+            mainMenu_brightness.Actions[2].Add(new GameMenuItemAction(mainMenu_brightness, GameMenuActionType.ChangeBrightness, true, 1));
+            mainMenu_brightness.Actions[3].Add(new GameMenuItemAction(mainMenu_brightness, GameMenuActionType.ChangeBrightness, true, -1));
 
-            mainMenu_restart.Actions[1].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.ToggleHelp));
-            mainMenu_restart.Actions[1].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
-            mainMenu_restart.Actions[2].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.ToggleHelp));
-            mainMenu_restart.Actions[2].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
-            mainMenu_restart.Actions[3].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.ToggleHelp));
-            mainMenu_restart.Actions[3].Add(new GameMenuItemAction(mainMenu_restart, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
+            mainMenu_toggleHelp.Actions[1].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.ToggleHelp));
+            mainMenu_toggleHelp.Actions[1].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
+            mainMenu_toggleHelp.Actions[2].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.ToggleHelp));
+            mainMenu_toggleHelp.Actions[2].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
+            mainMenu_toggleHelp.Actions[3].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.ToggleHelp));
+            mainMenu_toggleHelp.Actions[3].Add(new GameMenuItemAction(mainMenu_toggleHelp, GameMenuActionType.TurnVisibleAlpha, pauseMenu, true, 0));
             RoguePuzzleController roguePuzzleController = (RoguePuzzleController)GameManager.MRPGObject.FirstOrDefault(n => n.Name == "RoguePuzzleController");
             string sceneName = "EnigmaDungeonsLevel0" + roguePuzzleController.Dungeon + "-";
             if (roguePuzzleController.Level < 10)
@@ -95,18 +95,18 @@ namespace GameName
             {
                 sceneName += "10";
             }
-            mainMenu_returnSurface.Actions[1].Add(new GameMenuItemAction(mainMenu_returnSurface, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, sceneName));
-            mainMenu_returnSurface.Actions[1].Add(new GameMenuItemAction(mainMenu_returnSurface, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, "EnigmaDungeonsPauseMenu"));
-            mainMenu_returnSurface.Actions[1].Add(new GameMenuItemAction(mainMenu_returnSurface, GameMenuActionType.AddScene, true, 0, 0, Vector2.Zero, sceneName));
-            mainMenu_returnSurface.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.ToggleMenuActive));
+            mainMenu_restartLevel.Actions[1].Add(new GameMenuItemAction(mainMenu_restartLevel, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, sceneName));
+            mainMenu_restartLevel.Actions[1].Add(new GameMenuItemAction(mainMenu_restartLevel, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, "EnigmaDungeonsPauseMenu"));
+            mainMenu_restartLevel.Actions[1].Add(new GameMenuItemAction(mainMenu_restartLevel, GameMenuActionType.AddScene, true, 0, 0, Vector2.Zero, sceneName));
+            mainMenu_restartLevel.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.ToggleMenuActive));
 
             string dungeonSceneName = "EnigmaDungeonsDungeon0" + roguePuzzleController.Dungeon;
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, sceneName));
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, "EnigmaDungeonsPauseMenu"));
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.AddScene, true, 0, 0, Vector2.Zero, dungeonSceneName));
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.NextFloor, true, 0, 0, Vector2.Zero, "Pulse"));
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_raiseFloor, GameMenuActionType.ResetLevel));
-            mainMenu_raiseFloor.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.ToggleMenuActive));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, sceneName));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.RemoveScene, true, 0, 0, Vector2.Zero, "EnigmaDungeonsPauseMenu"));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.AddScene, true, 0, 0, Vector2.Zero, dungeonSceneName));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.NextFloor, true, 0, 0, Vector2.Zero, "Pulse"));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_exitToRoomSelect, GameMenuActionType.ResetLevel));
+            mainMenu_exitToRoomSelect.Actions[1].Add(new GameMenuItemAction(mainMenu_continue, GameMenuActionType.ToggleMenuActive));
 
 
             Scene preferences = s;

@@ -113,7 +113,7 @@ namespace GameName
             return returnData;
         }
 
-        public bool SaveJemboreeGame(JemboreeController gameData)
+        public bool SaveJemboreeGame(JemboreeController controller)
         {
             try
             {
@@ -124,41 +124,41 @@ namespace GameName
                         {
                             using (StreamWriter writer = new StreamWriter(stream))
                             {
-                                if (gameData.GameStyle == JemboreeGameType.Zen)
+                                if (controller.GameStyle == JemboreeGameType.Zen)
                                 { writer.WriteLine("Zen"); }
                                 else
-                                { writer.WriteLine(gameData.GameStyle.ToString()); }
-                                writer.WriteLine(gameData.BoardPosition.X.ToString());
-                                writer.WriteLine(gameData.BoardPosition.Y.ToString());
-                                writer.WriteLine(gameData.BoardSize.X.ToString());
-                                writer.WriteLine(gameData.BoardSize.Y.ToString());
-                                if (gameData.Type == JemboreeBoardType.Normal)
+                                { writer.WriteLine(controller.GameStyle.ToString()); }
+                                writer.WriteLine(controller.BoardPosition.X.ToString());
+                                writer.WriteLine(controller.BoardPosition.Y.ToString());
+                                writer.WriteLine(controller.BoardSize.X.ToString());
+                                writer.WriteLine(controller.BoardSize.Y.ToString());
+                                if (controller.Type == JemboreeBoardType.Normal)
                                 { writer.WriteLine("Normal"); }
                                 else
-                                { writer.WriteLine(gameData.Type.ToString()); }
+                                { writer.WriteLine(controller.Type.ToString()); }
 
-                                writer.WriteLine(gameData.NumberOfTurns.ToString());
+                                writer.WriteLine(controller.NumberOfTurns.ToString());
 
-                                writer.WriteLine(gameData.NumberOfJemsPlaced.ToString());
-                                writer.WriteLine(gameData.NumberOfJemsDestroyed.ToString());
-                                writer.WriteLine(gameData.GreatestNumberOfJemsDestroyedInASingleTurn.ToString());
-                                writer.WriteLine(gameData.NumberOfCombosCreated.ToString());
-                                writer.WriteLine(gameData.NumberOfBlackHolesDestroyed.ToString());
-                                writer.WriteLine(gameData.NumberOfLostLocationsRestored.ToString());
+                                writer.WriteLine(controller.NumberOfJemsPlaced.ToString());
+                                writer.WriteLine(controller.NumberOfJemsDestroyed.ToString());
+                                writer.WriteLine(controller.GreatestNumberOfJemsDestroyedInASingleTurn.ToString());
+                                writer.WriteLine(controller.NumberOfCombosCreated.ToString());
+                                writer.WriteLine(controller.NumberOfBlackHolesDestroyed.ToString());
+                                writer.WriteLine(controller.NumberOfLostLocationsRestored.ToString());
 
-                                writer.WriteLine(gameData.GreatestNumberOfPointsEarnedInASingleTurn.ToString());
-                                writer.WriteLine(gameData.Score.ToString());
+                                writer.WriteLine(controller.GreatestNumberOfPointsEarnedInASingleTurn.ToString());
+                                writer.WriteLine(controller.Score.ToString());
 
-                                writer.WriteLine(gameData.Level.ToString());
-                                writer.WriteLine(gameData.LevelUpCount.ToString());
+                                writer.WriteLine(controller.Level.ToString());
+                                writer.WriteLine(controller.LevelUpCount.ToString());
 
                                 for (int x = 0; x <= 3; x++)
                                 {
                                     for (int y = 0; y <= 3; y++)
                                     {
-                                        if (gameData.JemPlacementGroup[x].Jems[y] != null)
+                                        if (controller.JemPlacementGroup[x].Jems[y] != null)
                                         {
-                                            switch (gameData.JemPlacementGroup[x].Jems[y].Type)
+                                            switch (controller.JemPlacementGroup[x].Jems[y].Type)
                                             {
                                                 case JemType.BlueSquare:
                                                     writer.WriteLine("BlueSquare");
@@ -198,19 +198,19 @@ namespace GameName
                                 }
 
 								
-                                for (int x = 0; x <= gameData.BoardSize.X - 1; x++)
+                                for (int x = 0; x <= controller.BoardSize.X - 1; x++)
                                 {
-                                    for (int y = 0; y <= gameData.BoardSize.Y - 1; y++)
+                                    for (int y = 0; y <= controller.BoardSize.Y - 1; y++)
                                     {
-                                        if (gameData.BoardRef.Tile[x, y].JemAtLocation != null)
+                                        if (controller.BoardRef.Tile[x, y].JemAtLocation != null)
                                         {
                                             writer.WriteLine("Jem");
-                                            writer.WriteLine(((int)gameData.BoardRef.Tile[x, y].JemAtLocation.Type).ToString());
+                                            writer.WriteLine(((int)controller.BoardRef.Tile[x, y].JemAtLocation.Type).ToString());
                                             writer.WriteLine(x.ToString());
                                             writer.WriteLine(y.ToString());
-                                            writer.WriteLine(gameData.BoardRef.Tile[x, y].JemAtLocation.Hectic.ToString());
-                                            writer.WriteLine(gameData.BoardRef.Tile[x, y].JemAtLocation.CountToBlackHole.ToString());
-                                            writer.WriteLine(gameData.BoardRef.Tile[x, y].JemAtLocation.CountToNegative.ToString());
+                                            writer.WriteLine(controller.BoardRef.Tile[x, y].JemAtLocation.Hectic.ToString());
+                                            writer.WriteLine(controller.BoardRef.Tile[x, y].JemAtLocation.CountToBlackHole.ToString());
+                                            writer.WriteLine(controller.BoardRef.Tile[x, y].JemAtLocation.CountToNegative.ToString());
                                         }
                                         else
                                         {

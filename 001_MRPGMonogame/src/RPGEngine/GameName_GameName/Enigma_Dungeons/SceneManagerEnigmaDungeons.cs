@@ -100,11 +100,11 @@ namespace GameName
             dialogueController4.DialogueActionsExit[2].Add(new DialogueAction(dialogueController4, DialogueActionType.UserInputButtonsActive, true, 2));
 
             dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.WriteText));
-            ParticleEmitter staminaBarParticles3 = new ParticleEmitter(gameScene4, "Images\\\\Enigma Dungeons\\\\witchMagic", new IVector2(1), new Vector2(-576, -320), 100, new Vector2(.5f), 0, 100, 400, 0, 10, 20, 4, new Vector2(32), 0, 0, new List<ImageEffect>());
-            staminaBarParticles3.Active = false;
-            staminaBarParticles3.Name = "WitchMagic";
-            staminaBarParticles3.ParticleEffects.Add(ImageEffectCreator.LinearFade(staminaBarParticles3, true, .02f, 0));
-            staminaBarParticles3.ParticleEffects.Add(ImageEffectCreator.PositionRandomVelocityDirection(staminaBarParticles3, 2, 6, 0, 360));
+            ParticleEmitter witchMagicEmitter = new ParticleEmitter(gameScene4, "Images\\\\Enigma Dungeons\\\\witchMagic", new IVector2(1), new Vector2(-576, -320), 100, new Vector2(.5f), 0, 100, 400, 0, 10, 20, 4, new Vector2(32), 0, 0, new List<ImageEffect>());
+            witchMagicEmitter.Active = false;
+            witchMagicEmitter.Name = "WitchMagic";
+            witchMagicEmitter.ParticleEffects.Add(ImageEffectCreator.LinearFade(witchMagicEmitter, true, .02f, 0));
+            witchMagicEmitter.ParticleEffects.Add(ImageEffectCreator.PositionRandomVelocityDirection(witchMagicEmitter, 2, 6, 0, 360));
             dialogueController4.DialogueActionsEnter[3].Add(new DialogueAction(dialogueController4, DialogueActionType.MoveParticleEmitterByName, "WitchMagic", true));
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.GoToScript, 4));
             dialogueController4.DialogueActionsExit[3].Add(new DialogueAction(dialogueController4, DialogueActionType.HideDialogueAvatar, 0));

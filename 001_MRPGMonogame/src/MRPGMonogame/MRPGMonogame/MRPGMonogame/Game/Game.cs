@@ -143,12 +143,12 @@ namespace GameName
             //Load Scene with DataManager.Players
             PlayerManager.SetPlayerActive(PlayerManager.PlayerAlpha, true);
             //Create list to add to scene
-            List<Player> str = new List<Player>();
-            str.Add(PlayerManager.PlayerAlpha);
+            List<Player> players = new List<Player>();
+            players.Add(PlayerManager.PlayerAlpha);
 
             //Create List to spawn player
-            List<int> st;
-            st = new List<int> { 0 };
+            List<int> spawnPoints;
+            spawnPoints = new List<int> { 0 };
 
             GameTime gameTime = new GameTime(TimeSpan.FromSeconds(.01), TimeSpan.FromSeconds(.01));
             gamerServices.Update(gameTime);
@@ -159,7 +159,7 @@ namespace GameName
 
             AudioManager.SetGlobalMusicVolume(15);
             AudioManager.Process();
-            SceneManager.LoadScene("EnigmaDungeonsMainMenu", str, st, true);
+            SceneManager.LoadScene("EnigmaDungeonsMainMenu", players, spawnPoints, true);
         }
         #endregion
 

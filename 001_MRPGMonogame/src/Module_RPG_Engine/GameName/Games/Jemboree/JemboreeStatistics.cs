@@ -81,7 +81,7 @@ namespace GameName
             AverageScorePerTurn = Controller.Score / Controller.NumberOfTurns;
             Score = Controller.Score;
 
-            Image NoImage = new Image(Owner, "Images\\Jemboree\\gameOverDisplayNOT", new Vector2(-60, -365), 0f, new Vector2(0.88f, 1f));
+            Image NoT = new Image(Owner, "Images\\Jemboree\\gameOverDisplayNOT", new Vector2(-60, -365), 0f, new Vector2(0.88f, 1f));
             Image NoJP = new Image(Owner, "Images\\Jemboree\\gameOverDisplayNOJP", new Vector2(-60, -295), 0f, new Vector2(0.88f, 1f));
             Image NoJD = new Image(Owner, "Images\\Jemboree\\gameOverDisplayNOJD", new Vector2(-60, -225), 0f, new Vector2(0.88f, 1f));
             Image GNoJDIAST = new Image(Owner, "Images\\Jemboree\\gameOverDisplayGNOJDIAST", new Vector2(-60, -155), 0f, new Vector2(0.88f, 1f));
@@ -92,7 +92,7 @@ namespace GameName
             Image ASPT = new Image(Owner, "Images\\Jemboree\\gameOverDisplayASPT", new Vector2(-60, 195), 0f, new Vector2(0.88f, 1f));
             Image ScoreLabel = new Image(Owner, "Images\\Jemboree\\gameOverDisplayS", new Vector2(-60, 265), 0f, new Vector2(0.88f, 1f));
 
-            NoImage.Layer = 100;
+            NoT.Layer = 100;
             NoJP.Layer = 100;
             NoJD.Layer = 100;
             GNoJDIAST.Layer = 100;
@@ -265,9 +265,9 @@ namespace GameName
             if (LocalHighScore.NewHighScore(TAValue, Score, 0))
             {
                 obtainedNewHighScore = true;
-                Image GameOver = new Image(Owner, "Images\\Jemboree\\newHighScore", new Vector2(0, -400), 0f, Vector2.One);
-                GameOver.Layer = 200;
-                GameOver.Effects.Add(ImageEffectCreator.PressStartFade(GameOver, 4, .0125f));
+                Image newHighScoreImage = new Image(Owner, "Images\\Jemboree\\newHighScore", new Vector2(0, -400), 0f, Vector2.One);
+                newHighScoreImage.Layer = 200;
+                newHighScoreImage.Effects.Add(ImageEffectCreator.PressStartFade(newHighScoreImage, 4, .0125f));
             }
 
             Initialize();
@@ -909,13 +909,13 @@ namespace GameName
 
                         List<Player> PlayerList = new List<Player>();
                         PlayerList.Add(PlayerManager.Players[(int)PlayerManager.AlphaPlayer]);
-                        List<int> HPList = new List<int>();
-                        HPList.Add(0);
+                        List<int> spawnPoints = new List<int>();
+                        spawnPoints.Add(0);
 
-                        SceneToLoad ScenesToLoad = new SceneToLoad("JemboreeMainMenu", PlayerList, HPList, false);
+                        SceneToLoad sceneToLoad = new SceneToLoad("JemboreeMainMenu", PlayerList, spawnPoints, false);
 
 
-                        GameManager.ScenesToLoad.Add(ScenesToLoad);
+                        GameManager.ScenesToLoad.Add(sceneToLoad);
                         GameManager.ScenesToUnload.Add(GameManager.Scenes.FirstOrDefault(n => n.Name == "JemboreeGame"));
                     }
                 }

@@ -37,10 +37,10 @@ namespace GameName
             Dungeon06RoomSelectMenuDialogue.Layer = 000;
 
             // This ExitScreenDirective is for exiting back to the world map screen.
-            ExitScreenDirective Dungeon02WorldMapExit = new ExitScreenDirective(Dungeon06Scene, "Dungeon06", "EnigmaDungeonsWorldMap", false, Buttons.B, "Images\\Enigma Dungeons\\exitTileDisplay", Vector2.Zero, 0, Vector2.One);
-            Dungeon02WorldMapExit.Layer = -100;
-            Dungeon02WorldMapExit.Visible = false;
-            Dungeon02WorldMapExit.HarshStopAllMusic = true;
+            ExitScreenDirective Dungeon06WorldMapExit = new ExitScreenDirective(Dungeon06Scene, "Dungeon06", "EnigmaDungeonsWorldMap", false, Buttons.B, "Images\\Enigma Dungeons\\exitTileDisplay", Vector2.Zero, 0, Vector2.One);
+            Dungeon06WorldMapExit.Layer = -100;
+            Dungeon06WorldMapExit.Visible = false;
+            Dungeon06WorldMapExit.HarshStopAllMusic = true;
 
             List<Player> Players = new List<Player>();
             Players.Add(PlayerManager.PlayerAlpha);

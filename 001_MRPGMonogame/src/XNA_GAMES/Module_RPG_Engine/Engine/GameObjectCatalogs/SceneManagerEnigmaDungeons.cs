@@ -18,8 +18,8 @@ namespace GameName
 
                 //Create Dialogue Scene
                 Scene currentScene = new Scene(ScenePlacementType.FullScreen);
-                Camera2D EvilForceDialogueScene01Camera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
-                currentScene.Cameras.Add(EvilForceDialogueScene01Camera);
+                Camera2D dialogueCamera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
+                currentScene.Cameras.Add(dialogueCamera);
             #endregion
 
             #region Cutscene Level01-03Dialogue
@@ -127,8 +127,8 @@ namespace GameName
 
             //Create Dialogue Scene
             Scene currentScene = new Scene(ScenePlacementType.FullScreen);
-            Camera2D EvilForceDialogueScene01Camera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
-            currentScene.Cameras.Add(EvilForceDialogueScene01Camera);
+            Camera2D dialogueCamera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
+            currentScene.Cameras.Add(dialogueCamera);
             #endregion
 
             #region Cutscene Level01-04Dialogue
@@ -204,8 +204,8 @@ namespace GameName
 
                 //Create Dialogue Scene
                 Scene currentScene = new Scene(ScenePlacementType.FullScreen);
-                Camera2D EvilForceDialogueScene01Camera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
-                currentScene.Cameras.Add(EvilForceDialogueScene01Camera);
+                Camera2D dialogueCamera = new Camera2D(currentScene, CameraScreenPosition.TopLeft);
+                currentScene.Cameras.Add(dialogueCamera);
             #endregion
 
             #region Cutscene Level01-05Dialogue
