@@ -82,7 +82,7 @@ namespace MRPG.Input
         private static bool[] lastRightThumbStick8DownLeftButton;
         private static bool[] lastRightThumbStick8DownRightButton;
 
-        private List<MRPGObject> ControlHeirarchy;
+        private List<MRPGObject> ControlHierarchy;
 
         public InputManager(Game game)
             : base(game)

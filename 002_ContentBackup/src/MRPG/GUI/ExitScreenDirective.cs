@@ -42,12 +42,12 @@ namespace MRPG.GUI
             {
                 List<Player> initiators = new List<Player>();
                 initiators.Add(PlayerManager.Players[(int)PlayerManager.AlphaPlayer]);
-                List<int> playerUnscaledIndecies = new List<int>();
-                playerUnscaledIndecies.Add(0);
+                List<int> playerUnscaledIndices = new List<int>();
+                playerUnscaledIndices.Add(0);
                 SceneToLoad s = new SceneToLoad(
                                     this.SceneToLoad,
                                     initiators,
-                                    playerUnscaledIndecies,
+                                    playerUnscaledIndices,
                                     ActionDirectiveBool);
 
                 GameManager.ScenesToLoad.Add(s);

@@ -180,12 +180,12 @@ namespace MRPG.GUI
                     {
                         List<Player> initiators = new List<Player>();
                         initiators.Add(PlayerManager.Players[ActionDirectiveInteger]);
-                        List<int> playerUnscaledIndecies = new List<int>();
-                        playerUnscaledIndecies.Add(ActionDirectiveInteger2);
+                        List<int> playerUnscaledIndices = new List<int>();
+                        playerUnscaledIndices.Add(ActionDirectiveInteger2);
                         SceneToLoad s = new SceneToLoad(
                                             ActionDirectiveString, 
                                             initiators, 
-                                            playerUnscaledIndecies, 
+                                            playerUnscaledIndices, 
                                             ActionDirectiveBool);
                         
                         GameManager.ScenesToLoad.Add(s);

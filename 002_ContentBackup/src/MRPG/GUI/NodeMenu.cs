@@ -58,16 +58,16 @@ namespace MRPG.GUI
 
                 #region Controller Stuff
 
-                foreach (Player support in PlayerManager.Players)
+                foreach (Player player in PlayerManager.Players)
                 {
                     foreach (Player p in PlayerAllowedInput)
                     {
-                        if (support == p)
+                        if (player == p)
                         {
-                            if (support.Active)
+                            if (player.Active)
                             {
                                 bool activeScene = false;
-                                foreach (Scene s in support.ActiveScenes)
+                                foreach (Scene s in player.ActiveScenes)
                                 {
                                     if (s.Name == Owner.Name)
                                     {
@@ -78,14 +78,14 @@ namespace MRPG.GUI
                                 if (activeScene)
                                 {
                                     // Move cursor to different menu items
-                                    if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickUp, support.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadUp, support.XboxPlayer))
-                                    { ChangeSelection(Direction.Up, support); }
-                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickDown, support.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadDown, support.XboxPlayer))
-                                    { ChangeSelection(Direction.Down, support); }
-                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickLeft, support.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadLeft, support.XboxPlayer))
-                                    { ChangeSelection(Direction.Left, support); }
-                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickRight, support.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadRight, support.XboxPlayer))
-                                    { ChangeSelection(Direction.Right, support); }
+                                    if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickUp, player.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadUp, player.XboxPlayer))
+                                    { ChangeSelection(Direction.Up, player); }
+                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickDown, player.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadDown, player.XboxPlayer))
+                                    { ChangeSelection(Direction.Down, player); }
+                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickLeft, player.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadLeft, player.XboxPlayer))
+                                    { ChangeSelection(Direction.Left, player); }
+                                    else if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.LeftThumbstickRight, player.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.DPadRight, player.XboxPlayer))
+                                    { ChangeSelection(Direction.Right, player); }
                                 }
                             }
                         }
@@ -104,16 +104,16 @@ namespace MRPG.GUI
 
                 #region Controller Stuff
 
-                foreach (Player support in PlayerManager.Players)
+                foreach (Player player in PlayerManager.Players)
                 {
                     foreach (Player p in PlayerAllowedInput)
                     {
-                        if (support == p)
+                        if (player == p)
                         {
-                            if (support.Active)
+                            if (player.Active)
                             {
                                 bool activeScene = false;
-                                foreach (Scene s in support.ActiveScenes)
+                                foreach (Scene s in player.ActiveScenes)
                                 {
                                     if (s.Name == Owner.Name)
                                     {
@@ -123,8 +123,8 @@ namespace MRPG.GUI
 
                                 if (activeScene)
                                 {
-                                    if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A, support.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.Start, support.XboxPlayer))
-                                    { Select(support); }
+                                    if (InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A, player.XboxPlayer) || InputManager.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.Start, player.XboxPlayer))
+                                    { Select(player); }
                                 }
                             }
                         }

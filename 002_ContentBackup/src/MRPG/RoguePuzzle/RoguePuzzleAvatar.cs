@@ -225,9 +225,9 @@ namespace MRPG.RoguePuzzle
             }
             else
             {
-                foreach (var ImageEffect in Effects)
+                foreach (var effect in Effects)
                 {
-                    ImageEffect.Process();
+                    effect.Process();
                 }
             }
 

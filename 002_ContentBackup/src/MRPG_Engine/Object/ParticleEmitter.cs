@@ -43,8 +43,8 @@ namespace MRPG
             List<ImageEffect> particleEffects)
         {
             Owner = s;
-            Texture2D texutre = Owner.LoadTexture(image);
-            sprite = new SpriteSheet(texutre, framesOnSheet);
+            Texture2D texture = Owner.LoadTexture(image);
+            sprite = new SpriteSheet(texture, framesOnSheet);
             ParticleAnimation = new Animate(animations, fps, true);
 
             position = pos;
@@ -76,8 +76,8 @@ namespace MRPG
             List<ImageEffect> particleEffects)
         {
             Owner = s;
-            Texture2D texutre = Owner.LoadTexture(image);
-            sprite = new SpriteSheet(texutre, framesOnSheet);
+            Texture2D texture = Owner.LoadTexture(image);
+            sprite = new SpriteSheet(texture, framesOnSheet);
 
             position = pos;
             rotation = rot;

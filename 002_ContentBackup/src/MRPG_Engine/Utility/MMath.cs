@@ -34,7 +34,7 @@ namespace MRPG
             Random hexRand = BestRandom();
             return hexRand.Next(minimum, maximum);
         }
-        public static float RandomFloat(int minimum, int maximum, int floatingPercision)
+        public static float RandomFloat(int minimum, int maximum, int floatingPrecision)
         {
             float FinalValue = 0;
             return FinalValue;

@@ -302,8 +302,8 @@ namespace MRPG.GUI {
                     List<int> ids = new List<int>();
                     ids.Add(ActionDirectiveInteger2);
 
-                    SceneToLoad cacheScene = new SceneToLoad(ActionDirectiveString, players, ids, ActionDirectiveBool);
-                    GameManager.ScenesToLoad.Add(cacheScene);
+                    SceneToLoad sceneToLoad = new SceneToLoad(ActionDirectiveString, players, ids, ActionDirectiveBool);
+                    GameManager.ScenesToLoad.Add(sceneToLoad);
                     break;
                 }
                 case NodeMenuActionType.UnloadScene: {

@@ -22,7 +22,7 @@ namespace MRPG.Dialogue
 
         private int ActionDirectiveInteger2 { get; set; }
 
-        private float ActionDiretiveFloat { get; set; }
+        private float ActionDirectiveFloat { get; set; }
 
         private string ActionDirectiveString { get; set; }
 
@@ -39,7 +39,7 @@ namespace MRPG.Dialogue
 
             ActionDirectiveBool = adb;
             ActionDirectiveInteger = adi;
-            ActionDiretiveFloat = adf;
+            ActionDirectiveFloat = adf;
             ActionDirectiveVector2 = adv2;
             ActionDirectiveString = ads;
         }
@@ -92,7 +92,7 @@ namespace MRPG.Dialogue
                     Owner.DialogueAvatars[ActionDirectiveInteger].Visible = ActionDirectiveBool;
                     break;
                 case DialogueActionType.AvatarSetDark:
-                    Owner.DialogueAvatars[ActionDirectiveInteger].ObjectColor = Operators.PercentColor(Color.White, ActionDiretiveFloat);
+                    Owner.DialogueAvatars[ActionDirectiveInteger].ObjectColor = Operators.PercentColor(Color.White, ActionDirectiveFloat);
                     break;
                 case DialogueActionType.AvatarSetFullColor:
                     Owner.DialogueAvatars[ActionDirectiveInteger].ObjectColor = Color.White;
@@ -110,7 +110,7 @@ namespace MRPG.Dialogue
                     }
                     break;
                 case DialogueActionType.SceneryFade:
-                    Owner.DialogueScenery[ActionDirectiveInteger].visibilitySet = ActionDiretiveFloat;
+                    Owner.DialogueScenery[ActionDirectiveInteger].visibilitySet = ActionDirectiveFloat;
                     break;
                 case DialogueActionType.DialogueBoxFullVisible:
                     Owner.DialogueWindows[Owner.CurrentWindow].Visible = true;
@@ -196,8 +196,8 @@ namespace MRPG.Dialogue
                     List<int> ints = new List<int>();
                     ints.Add(ActionDirectiveInteger2);
 
-                    SceneToLoad ch = new SceneToLoad(ActionDirectiveString, p, ints, ActionDirectiveBool);
-                    GameManager.ScenesToLoad.Add(ch);
+                    SceneToLoad sceneToLoad = new SceneToLoad(ActionDirectiveString, p, ints, ActionDirectiveBool);
+                    GameManager.ScenesToLoad.Add(sceneToLoad);
                     break;
                 case DialogueActionType.UNLOADSCENE:
                     GameManager.ScenesToUnload.Add(GameManager.Scenes.FirstOrDefault(n => n.Name == ActionDirectiveString));

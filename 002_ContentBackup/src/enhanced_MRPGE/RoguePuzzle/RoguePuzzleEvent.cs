@@ -122,9 +122,9 @@ namespace MRPG.RoguePuzzle
                         List<int> ints = new List<int>();
                         ints.Add(0); // controller is the first one in the list.
 
-                        SceneToLoad ch = new SceneToLoad(Scene, p, ints, true);
+                        SceneToLoad sceneToLoad = new SceneToLoad(Scene, p, ints, true);
 
-                        GameManager.ScenesToLoad.Add(ch);
+                        GameManager.ScenesToLoad.Add(sceneToLoad);
                         break;
                 }
 

@@ -401,11 +401,11 @@ namespace MRPG.RoguePuzzle
 
             if (dungeon == 5 && level == 10)
             {
-                RoguePuzzleBoss05 script = (RoguePuzzleBoss05)GameManager.SearchForFirstObjectName("Boss05");
+                RoguePuzzleBoss05 boss05 = (RoguePuzzleBoss05)GameManager.SearchForFirstObjectName("Boss05");
 
-                if (script != null)
+                if (boss05 != null)
                 {
-                    finish = script.ProcessTurn();
+                    finish = boss05.ProcessTurn();
                 }
             }
 

@@ -210,16 +210,16 @@ namespace MRPG
                 Input.InputManager.ButtonProcessingUpdate();
                 string b = "Keyboard Input: ";
                 int c = 0;
-                foreach (string betch in Input.InputManager.KeyStatesList)
+                foreach (string keyName in Input.InputManager.KeyStatesList)
                 {
                     if (c == 0)
                     {
-                        b += betch;
+                        b += keyName;
                         c++;
                     }
                     else
                     {
-                        b += ", " + betch;
+                        b += ", " + keyName;
                     }
                 }
                 if (c == 0)

@@ -11,8 +11,8 @@ namespace MRPG.RoguePuzzle
         private void Process3()
         {
             bool action = true;
-            bool anyMoves3 = true;
-            foreach (RoguePuzzleAvatar avatar in occupants) { if (avatar.Moving) { action = false; anyMoves3 = false; } }
+            bool allMovesDone = true;
+            foreach (RoguePuzzleAvatar avatar in occupants) { if (avatar.Moving) { action = false; allMovesDone = false; } }
             if (action)
             {
                 foreach (RoguePuzzleAvatar avatar in occupants) { avatar.MapPosition = new IVector2(avatar.MapPositionPotential); }
@@ -23,7 +23,7 @@ namespace MRPG.RoguePuzzle
                     {
                         if (avatar.SlidingOnIce)
                         {
-                            anyMoves3 = false;
+                            allMovesDone = false;
                             if (map.Tile[avatar.MapPosition.X, avatar.MapPosition.Y].Type == RogueMapTileType.Ice)
                             {
                                 avatar.MapPositionPotential = new IVector2(avatar.MapPosition);
@@ -57,38 +57,38 @@ namespace MRPG.RoguePuzzle
                     if (avatar.SlidingOnIce)
                     {
                         if (!avatar.Alive) { StopIceSlide(avatar); }
-                        foreach (RoguePuzzleAvatar on in occupants)
+                        foreach (RoguePuzzleAvatar other in occupants)
                         {
-                            if (on.Alive)
+                            if (other.Alive)
                             {
-                                if (on != avatar)
+                                if (other != avatar)
                                 {
-                                    if (IVector2.Equals(avatar.MapPositionPotential, on.MapPositionPotential))
+                                    if (IVector2.Equals(avatar.MapPositionPotential, other.MapPositionPotential))
                                     {
                                         if (avatar.Type == RoguePuzzleAvatarType.Player)
                                         {
-                                            if (on.Type == RoguePuzzleAvatarType.Block) { StopIceSlide(avatar); }
-                                            if (on.Type == RoguePuzzleAvatarType.FlamePillar) { StopIceSlide(avatar); }
+                                            if (other.Type == RoguePuzzleAvatarType.Block) { StopIceSlide(avatar); }
+                                            if (other.Type == RoguePuzzleAvatarType.FlamePillar) { StopIceSlide(avatar); }
                                         }
                                         if (avatar.Type == RoguePuzzleAvatarType.Block) { StopIceSlide(avatar); }
                                         if (avatar.Type == RoguePuzzleAvatarType.FlamePillar) { StopIceSlide(avatar); }
                                         if (avatar.Type == RoguePuzzleAvatarType.MonsterCW || avatar.Type == RoguePuzzleAvatarType.MonsterCC || avatar.Type == RoguePuzzleAvatarType.MonsterUD || avatar.Type == RoguePuzzleAvatarType.MonsterLR)
                                         {
-                                            if (on.Type != RoguePuzzleAvatarType.Player) { StopIceSlide(avatar); }
+                                            if (other.Type != RoguePuzzleAvatarType.Player) { StopIceSlide(avatar); }
                                         }
                                     }
-                                    if (IVector2.Equals(avatar.MapPositionPotential, on.MapPosition))
+                                    if (IVector2.Equals(avatar.MapPositionPotential, other.MapPosition))
                                     {
-                                        if (IVector2.Equals(on.MapPositionPotential, avatar.MapPosition))
+                                        if (IVector2.Equals(other.MapPositionPotential, avatar.MapPosition))
                                         {
                                             if (avatar.Type == RoguePuzzleAvatarType.Player || avatar.Type == RoguePuzzleAvatarType.Block || avatar.Type == RoguePuzzleAvatarType.FlamePillar) { StopIceSlide(avatar); }
                                             if (avatar.Type == RoguePuzzleAvatarType.MonsterCW || avatar.Type == RoguePuzzleAvatarType.MonsterCC || avatar.Type == RoguePuzzleAvatarType.MonsterUD || avatar.Type == RoguePuzzleAvatarType.MonsterLR)
                                             {
-                                                if (on.Type != RoguePuzzleAvatarType.Player) { StopIceSlide(avatar); }
+                                                if (other.Type != RoguePuzzleAvatarType.Player) { StopIceSlide(avatar); }
                                             }
                                         }
                                     }
-                                    if (IVector2.Equals(avatar.MapPosition, on.MapPosition)) { StopIceSlide(avatar); }
+                                    if (IVector2.Equals(avatar.MapPosition, other.MapPosition)) { StopIceSlide(avatar); }
                                 }
                             }
                         }
@@ -128,11 +128,11 @@ namespace MRPG.RoguePuzzle
                         if (avatar.Alive)
                         {
                             if (!map.Tile[avatar.MapPosition.X, avatar.MapPosition.Y].Floor) { avatar.Alive = false; }
-                            else { foreach (RoguePuzzleAvatar on in occupants) { if (on.Alive) { if (avatar != on) { if (avatar.MapPosition == on.MapPosition) { avatar.Alive = false; if (on.Type == RoguePuzzleAvatarType.Player || on.Type == RoguePuzzleAvatarType.Arrow) { on.Alive = false; } } } } } }
+                            else { foreach (RoguePuzzleAvatar other in occupants) { if (other.Alive) { if (avatar != other) { if (avatar.MapPosition == other.MapPosition) { avatar.Alive = false; if (other.Type == RoguePuzzleAvatarType.Player || other.Type == RoguePuzzleAvatarType.Arrow) { other.Alive = false; } } } } } }
                         }
                         if (avatar.Alive)
                         {
-                            anyMoves3 = false;
+                            allMovesDone = false;
                             avatar.SpeedMultiply = speedMultiply;
                             switch (avatar.Direction)
                             {
@@ -164,7 +164,7 @@ namespace MRPG.RoguePuzzle
                 ChangeButtonSwitchToggleColor(true);
             }
             RealignRoguePuzzleOccupantLayer();
-            if (anyMoves3)
+            if (allMovesDone)
             {
                 FlameButtonSwitchToggleMethod();
                 if (Dungeon == 2) { if (Level == 10) { ((RoguePuzzleBoss02)GameManager.SearchForFirstObjectName("Boss02")).SetAct(); } }
@@ -489,8 +489,7 @@ namespace MRPG.RoguePuzzle
                                         colorTile = true;
                                         if (map.Tile[x, y].occupant != avatar.ID)
                                         {
-                                            map.Tile[x, y].occupant = 0;
-                                            map.Tile[x, y].occupant += avatar.ID;
+                                            map.Tile[x, y].occupant = avatar.ID;
                                             if (map.Tile[x, y].ColorChangeColor == ColorChangeTileColor.Purple)
                                             {
                                                 map.Tile[x, y].ColorChangeColor = ColorChangeTileColor.Green;

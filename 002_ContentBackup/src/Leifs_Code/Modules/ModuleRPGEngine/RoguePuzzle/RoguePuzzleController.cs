@@ -48,40 +48,40 @@ namespace MRPG.RoguePuzzle {
             // Check if any flame pillars are already active & their adjacent walls
             // Also check ignition points that contain flame pillars
             for (int j = 0; j <= 20; j++) {
-                for (int y = 0; y < map.TileCount.X; y++) {
-                    for (int k = 0; k < map.TileCount.Y; k++) {
-                        if (map.Tile[y, k].Type == RogueMapTileType.FlamePillar) {
-                            if (map.Tile[y, k].FlameActive) {
+                for (int x = 0; x < map.TileCount.X; x++) {
+                    for (int y = 0; y < map.TileCount.Y; y++) {
+                        if (map.Tile[x, y].Type == RogueMapTileType.FlamePillar) {
+                            if (map.Tile[x, y].FlameActive) {
                                 // Up
-                                CheckIgniteFlameWall(y, k-1, 3);
+                                CheckIgniteFlameWall(x, y-1, 3);
 
                                 // Left
-                                CheckIgniteFlameWall(y-1, k, 2);
+                                CheckIgniteFlameWall(x-1, y, 2);
 
                                 // Right
-                                CheckIgniteFlameWall(y+1, k, 1);
+                                CheckIgniteFlameWall(x+1, y, 1);
 
                                 // Down
-                                CheckIgniteFlameWall(y, k+1, 0);
+                                CheckIgniteFlameWall(x, y+1, 0);
                             }
                         }
-                        else if (map.Tile[y, k].Type == RogueMapTileType.FlameIgnitionPoint) {
+                        else if (map.Tile[x, y].Type == RogueMapTileType.FlameIgnitionPoint) {
                             foreach (RoguePuzzleAvatar avo in occupants) {
                                 if (avo.Type == RoguePuzzleAvatarType.FlamePillar) {
-                                    if (avo.MapPosition == new IVector2(y, k)) {
-                                        map.Tile[y, k].occupant = avo.ID;
+                                    if (avo.MapPosition == new IVector2(x, y)) {
+                                        map.Tile[x, y].occupant = avo.ID;
 
                                         // Up
-                                        CheckIgniteFlameWall(y, k-1, 3);
+                                        CheckIgniteFlameWall(x, y-1, 3);
 
                                         // Left
-                                        CheckIgniteFlameWall(y-1, k, 2);
+                                        CheckIgniteFlameWall(x-1, y, 2);
 
                                         // Right
-                                        CheckIgniteFlameWall(y+1, k, 1);
+                                        CheckIgniteFlameWall(x+1, y, 1);
 
                                         // Down
-                                        CheckIgniteFlameWall(y, k+1, 0);
+                                        CheckIgniteFlameWall(x, y+1, 0);
                                     }
                                 }
                             }

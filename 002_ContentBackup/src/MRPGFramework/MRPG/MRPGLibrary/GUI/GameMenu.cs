@@ -257,11 +257,11 @@ namespace MRPG.GUI
 
                     if (Increment)
                     {
-                        List<bool> allNotIncrement = new List<bool>();
+                        List<bool> incrementHeld = new List<bool>();
 
                         if (InputManager.KeyDown(Keys.Right))
                         {
-                            allNotIncrement.Add(true);
+                            incrementHeld.Add(true);
                         }
 
                         foreach (Player p in PlayerManager.Players)
@@ -273,11 +273,11 @@ namespace MRPG.GUI
                                     if (InputManager.ButtonUp(Buttons.DPadRight, p.XboxPlayer) &&
                                         InputManager.ButtonUp(Buttons.LeftThumbstickRight, p.XboxPlayer))
                                     {
-                                        allNotIncrement.Add(false);
+                                        incrementHeld.Add(false);
                                     }
                                     else
                                     {
-                                        allNotIncrement.Add(true);
+                                        incrementHeld.Add(true);
                                     }
                                 }
                             }
@@ -285,7 +285,7 @@ namespace MRPG.GUI
 
                         Increment = false;
 
-                        foreach (bool b in allNotIncrement)
+                        foreach (bool b in incrementHeld)
                         {
                             if (b)
                             {
@@ -347,11 +347,11 @@ namespace MRPG.GUI
                     }
                     if (Decrement)
                     {
-                        List<bool> allNotDecrement = new List<bool>();
+                        List<bool> decrementHeld = new List<bool>();
 
                         if (InputManager.KeyDown(Keys.Left))
                         {
-                            allNotDecrement.Add(true);
+                            decrementHeld.Add(true);
                         }
 
                         foreach (Player p in PlayerManager.Players)
@@ -363,11 +363,11 @@ namespace MRPG.GUI
                                     if (InputManager.ButtonUp(Buttons.DPadLeft, p.XboxPlayer) &&
                                         InputManager.ButtonUp(Buttons.LeftThumbstickLeft, p.XboxPlayer))
                                     {
-                                        allNotDecrement.Add(false);
+                                        decrementHeld.Add(false);
                                     }
                                     else
                                     {
-                                        allNotDecrement.Add(true);
+                                        decrementHeld.Add(true);
                                     }
                                 }
                             }
@@ -375,7 +375,7 @@ namespace MRPG.GUI
 
                         Decrement = false;
 
-                        foreach (bool b in allNotDecrement)
+                        foreach (bool b in decrementHeld)
                         {
                             if (b)
                             {

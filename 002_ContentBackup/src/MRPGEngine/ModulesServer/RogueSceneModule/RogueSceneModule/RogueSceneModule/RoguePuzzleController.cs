@@ -345,7 +345,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 9)
                     {
-                        bool AllSwitchesToggledR = true;
+                        bool allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -353,12 +353,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[13, 5].Type == RogueMapTileType.Pit)
                             {
@@ -378,7 +378,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 10)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -386,12 +386,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[18, 6].Type == RogueMapTileType.Pit)
                             {
@@ -635,7 +635,7 @@ namespace MRPG.RoguePuzzle
                 {
                     if (level == 10)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         for (int TileX = 0; TileX < map.TileCount.X; TileX++)
                         {
@@ -643,12 +643,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (map.Tile[TileX, TileY].BST == ButtonSwitchToggle.Switch && map.Tile[TileX, TileY].BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[11, 7].Type == RogueMapTileType.Pit)
                             {
@@ -882,7 +882,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 10)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -890,12 +890,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR && map.Tile[20, 5].Type == RogueMapTileType.Pit)
+                        if (allSwitchesOn && map.Tile[20, 5].Type == RogueMapTileType.Pit)
                         {
                             map.SpriteMap.FadeTile(new IVector2(20, 5), 1.0f, 0.0075f);
                             map.Tile[20, 5].Floor = true;
@@ -910,7 +910,7 @@ namespace MRPG.RoguePuzzle
                 {
                     if (level == 1)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -918,12 +918,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[5, 1].Type == RogueMapTileType.Pit)
                             {
@@ -943,7 +943,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 2)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -951,12 +951,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[7, 1].Type == RogueMapTileType.Pit)
                             {
@@ -1002,7 +1002,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 4)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -1010,12 +1010,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[23, 5].Type == RogueMapTileType.Pit)
                             {
@@ -1035,7 +1035,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 7)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -1043,12 +1043,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[5, 12].Type == RogueMapTileType.Pit)
                             {
@@ -1068,7 +1068,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 8)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -1076,12 +1076,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[1, 9].Type == RogueMapTileType.Pit)
                             {
@@ -1101,7 +1101,7 @@ namespace MRPG.RoguePuzzle
                     }
                     if (level == 9)
                     {
-                        Boolean AllSwitchesToggledR = true;
+                        Boolean allSwitchesOn = true;
 
                         foreach (RoguePuzzleMapTileData Tile in map.Tile)
                         {
@@ -1109,12 +1109,12 @@ namespace MRPG.RoguePuzzle
                             {
                                 if (Tile.BSTS == ButtonSwitchToggleState.OffRight)
                                 {
-                                    AllSwitchesToggledR = false;
+                                    allSwitchesOn = false;
                                 }
                             }
                         }
 
-                        if (AllSwitchesToggledR)
+                        if (allSwitchesOn)
                         {
                             if (map.Tile[1, 1].Type == RogueMapTileType.Pit)
                             {
