@@ -67,8 +67,8 @@ namespace MRPG
             {
                 try
                 {
-                    listener.Position = new Vector3((float)MRPGListener.Position.X, (float)MRPGListener.Position.Y, 0);
-                    emitter.Position = new Vector3((float)MRPGEmitter.Position.X, (float)MRPGEmitter.Position.Y, 0);
+                    listener.Position = new Vector3(MRPGListener.Position.X, MRPGListener.Position.Y, 0);
+                    emitter.Position = new Vector3(MRPGEmitter.Position.X, MRPGEmitter.Position.Y, 0);
                     cue.Apply3D(listener, emitter);
                 }
                 catch

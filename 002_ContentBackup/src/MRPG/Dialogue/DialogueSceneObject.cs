@@ -40,7 +40,7 @@ namespace MRPG.Dialogue
 
                     if (visibility <= visibilitySet)
                     {
-                        visibility = 0 + visibilitySet;
+                        visibility = visibilitySet;
                     }
                 }
                 else if (visibility < visibilitySet)
@@ -49,7 +49,7 @@ namespace MRPG.Dialogue
 
                     if (visibility >= visibilitySet)
                     {
-                        visibility = 0 + visibilitySet;
+                        visibility = visibilitySet;
                     }
                 }
             }

@@ -26,8 +26,7 @@ namespace MRPG.RoguePuzzle
             NeckSegmentScale = new float[numberOfSegments];
 
             // Figure how much to take off each segment to fit the minimum neck size for the last one
-            float howMuchToSubtract = 1;
-            howMuchToSubtract -= neckMinimumSize; howMuchToSubtract /= numberOfSegments;
+            float howMuchToSubtract = (1 - neckMinimumSize) / numberOfSegments;
 
             for (int i = 0; i < numberOfSegments; i++)
             {
@@ -69,7 +68,7 @@ namespace MRPG.RoguePuzzle
             // Set neck position
             for (int i = 0; i < NeckSegmentPosition.Length; i++)
             {
-                float weight = 0f; weight += i; // Change weight to affect the distance between segments
+                float weight = i; // Change weight to affect the distance between segments
                 NeckSegmentPosition[i] = Vector2.Lerp(BasePosition, HeadPosition, weight / NeckSegmentPosition.Length);
             }
 

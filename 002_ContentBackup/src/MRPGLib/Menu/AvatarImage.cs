@@ -46,7 +46,7 @@ namespace MRPG.Dialogue
                     currentBrightness += brightnessSpeed;
                     if (currentBrightness >= brightnessSet)
                     {
-                        currentBrightness = 0 + brightnessSet;
+                        currentBrightness = brightnessSet;
                     }
                 }
                 else if (currentBrightness > brightnessSet)
@@ -54,7 +54,7 @@ namespace MRPG.Dialogue
                     currentBrightness -= brightnessSpeed;
                     if (currentBrightness <= brightnessSet)
                     {
-                        currentBrightness = 0 + brightnessSet;
+                        currentBrightness = brightnessSet;
                     }
                 }
                 color = Operators.PercentColor(Color.White, currentBrightness);

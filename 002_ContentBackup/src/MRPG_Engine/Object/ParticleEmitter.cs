@@ -206,7 +206,7 @@ namespace MRPG
                 viewMatrix = Owner.Cameras[Owner.CurrentCameraDrawing].ViewMatrix;
                 foreach (Particle p in Particles)
                 {
-                    sprite.Draw(spriteBatch, p.Frame, p.Position + p.PositionAdjust, p.ParticleColor * (float)p.Visibility * visibility, p.Rotation+rotation,
+                    sprite.Draw(spriteBatch, p.Frame, p.Position + p.PositionAdjust, p.ParticleColor * p.Visibility * visibility, p.Rotation+rotation,
                         p.Scale * scale);
                 }
             }

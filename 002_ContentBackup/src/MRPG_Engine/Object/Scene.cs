@@ -122,7 +122,6 @@ namespace MRPG
         {
                 //sorting objects by layer
                 drawSceneObjects.Sort(ol);
-                drawSceneObjects.Sort(ol);
                 CurrentCameraDrawing = 0;
                 foreach (Camera2D c in Cameras)
                 {

@@ -136,83 +136,70 @@ namespace MRPG
         {
             if (!staticCamera)
             {
-                Vector2 a = Vector2.Lerp(cameraPosition, positionToMoveTo,
+                cameraPosition = Vector2.Lerp(cameraPosition, positionToMoveTo,
                     MathHelper.Clamp(cameraFollowPower * Vector2.Distance(cameraPosition, positionToMoveTo), 0f, 1f));
-                cameraPosition = new Vector2(a.X, a.Y);
 
-                float x = 0f;
-                float y = 0f;
-                x = x + (float)GameProperties.ScreenWidth;
-                y = y + (float)GameProperties.DesignScreenWidth;
-                x = x / y;
-                y = 1f;
+                float scale = (float)GameProperties.ScreenWidth / GameProperties.DesignScreenWidth;
+                float divisor = 1f;
                 switch (cameraScreenPosition)
                 {
                     case CameraScreenPosition.Full:
-                        y = 1f;
+                        divisor = 1f;
                         break;
                     case CameraScreenPosition.TopLeft:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.TopRight:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.BottomLeft:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.BottomRight:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                 }
-                x = x / y;
-                y = cameraZoom;
-                x = x * y;
+                scale = scale / divisor * cameraZoom;
                 Vector2 newCameraPos = new Vector2(
-                        cameraPosition.X - cameraSize.X / x / 2f,
-                        cameraPosition.Y - cameraSize.Y / x / 2f);
+                        cameraPosition.X - cameraSize.X / scale / 2f,
+                        cameraPosition.Y - cameraSize.Y / scale / 2f);
                 viewMatrix =
                     Matrix.Identity *
                     Matrix.CreateRotationZ(cameraRotation) *
                         Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
-                        Matrix.CreateScale(new Vector3(x));
+                        Matrix.CreateScale(new Vector3(scale));
             }
             else
             {
-                float x = 0f;
-                float y = 0f;
-                x = x + (float)GameProperties.ScreenWidth;
-                y = y + (float)GameProperties.DesignScreenWidth;
-                x = x / y;
-                y = 1f;
+                float scale = (float)GameProperties.ScreenWidth / GameProperties.DesignScreenWidth;
+                float divisor = 1f;
                 switch (cameraScreenPosition)
                 {
                     case CameraScreenPosition.Full:
-                        y = 1f;
+                        divisor = 1f;
                         break;
                     case CameraScreenPosition.TopLeft:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.TopRight:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.BottomLeft:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                     case CameraScreenPosition.BottomRight:
-                        y = 2f;
+                        divisor = 2f;
                         break;
                 }
-                x = x / y;
-                y = cameraZoom;
-                x = x * y;
+                scale = scale / divisor * cameraZoom;
                 Vector2 newCameraPos = new Vector2(
-                        cameraPosition.X - cameraSize.X / x / 2f,
-                        cameraPosition.Y - cameraSize.Y / x / 2f);
+                        cameraPosition.X - cameraSize.X / scale / 2f,
+                        cameraPosition.Y - cameraSize.Y / scale / 2f);
                 viewMatrix =
                     Matrix.Identity *
                     Matrix.CreateRotationZ(cameraRotation) *
                         Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
-                        Matrix.CreateScale(new Vector3(x));
+                        Matrix.CreateScale(new Vector3(scale));
             }
         }
 

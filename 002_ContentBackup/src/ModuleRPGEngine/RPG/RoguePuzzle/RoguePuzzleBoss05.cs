@@ -69,7 +69,7 @@ namespace MRPG.RoguePuzzle
             bool returnVal = false;
             if (Alive == true)
             {
-                if ((float)currentCount < (float)count)
+                if (currentCount < count)
                 {
                     if (moving == true)
                     {
@@ -93,7 +93,7 @@ namespace MRPG.RoguePuzzle
                                 position.Y -= movementSpeed * speedMultiply;
                             else
                             {
-                                position.Y = 0 + positionToMoveTo.Y;
+                                position.Y = positionToMoveTo.Y;
                                 moving = false;
                             }
                         }
@@ -103,7 +103,7 @@ namespace MRPG.RoguePuzzle
                                 position.Y += movementSpeed * speedMultiply;
                             else
                             {
-                                position.Y = 0 + positionToMoveTo.Y;
+                                position.Y = positionToMoveTo.Y;
                                 moving = false;
                             }
                         }
@@ -111,7 +111,7 @@ namespace MRPG.RoguePuzzle
                     else
                     {
                         currentCount++;
-                        if ((float)currentCount <= (float)count)
+                        if (currentCount <= count)
                         {
                             if (start == false)
                             {
@@ -146,7 +146,7 @@ namespace MRPG.RoguePuzzle
                                 currentCount--;
                                 start = false;
                             }
-                            if ((float)currentCount < (float)count)
+                            if (currentCount < count)
                             {
                                 bool newDestination = false;
                                 int numberOfTries = 0;

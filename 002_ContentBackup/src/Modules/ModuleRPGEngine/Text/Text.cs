@@ -172,7 +172,7 @@ namespace MRPG {
                     }
                     else {
                         sb.Append("\n" + s + " ");
-                        width = 0f + size.X + spaceWidth;
+                        width = size.X + spaceWidth;
                     }
                 }
 

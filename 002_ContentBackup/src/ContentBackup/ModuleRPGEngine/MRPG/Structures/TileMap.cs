@@ -88,10 +88,8 @@ namespace MRPG
             {
                 for (int x = tileCount.X - 1; x >= 0; x--)
                 {
-                    float tileX = 0;
-                    tileX = tileX + position.X - (tileMapSize.X / 2) + (tileSizeX * x) + (tileSizeX / 2);
-                    float tileY = 0;
-                    tileY = tileY + position.Y - (tileMapSize.Y / 2) + (tileSizeY * y) + (tileSizeY / 2);
+                    float tileX = position.X - (tileMapSize.X / 2) + (tileSizeX * x) + (tileSizeX / 2);
+                    float tileY = position.Y - (tileMapSize.Y / 2) + (tileSizeY * y) + (tileSizeY / 2);
 
                     tilePosition[x, y] = new Vector2(tileX, tileY);
                     tileVisible[x, y] = true;
@@ -133,10 +131,8 @@ namespace MRPG
             {
                 for (int x = tileCount.X - 1; x >= 0; x--)
                 {
-                    float tileX = 0;
-                    tileX = tileX + position.X - (tileMapSize.X / 2) + (tileSizeX * x) + (tileSizeX / 2);
-                    float tileY = 0;
-                    tileY = tileY + position.Y - (tileMapSize.Y / 2) + (tileSizeY * y) + (tileSizeY / 2);
+                    float tileX = position.X - (tileMapSize.X / 2) + (tileSizeX * x) + (tileSizeX / 2);
+                    float tileY = position.Y - (tileMapSize.Y / 2) + (tileSizeY * y) + (tileSizeY / 2);
 
                     tilePosition[x, y] = new Vector2(tileX, tileY);
                     tileVisible[x, y] = true;

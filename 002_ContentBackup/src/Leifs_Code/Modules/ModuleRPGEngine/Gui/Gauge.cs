@@ -30,7 +30,7 @@ namespace MRPG.GUI {
         /// </summary>
         public float Percent {
             get {
-                return (float)((float)current / (float)maximum);
+                return (float)current / (float)maximum;
             }
         }
 

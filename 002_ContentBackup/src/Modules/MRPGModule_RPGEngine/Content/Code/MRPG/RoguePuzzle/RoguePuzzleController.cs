@@ -66,13 +66,10 @@ namespace MRPG.RoguePuzzle
 
                                         if (IVector2.Equals(new IVector2(occupant.MapPositionPotential.X, occupant.MapPositionPotential.Y - 1), any.MapPosition))
                                         {
+                                            // all snake segments end up in new location
                                             if (!IVector2.Equals(any.MapPosition, any.MapPositionPotential))
                                             {
-                                                // all snake segments end up in new location
-                                                if (!IVector2.Equals(any.MapPosition, any.MapPositionPotential))
-                                                {
-                                                    canMove = false;
-                                                }
+                                                canMove = false;
                                             }
                                         }
                                     }
