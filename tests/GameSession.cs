@@ -60,7 +60,8 @@ namespace EnigmaDungeons.Tests
         public void PressStart()
         {
             WaitForActive("EnigmaDungeonsMainMenu");
-            Press("A");
+            // held: the game's first frames can be long enough to miss a short press
+            Press("A 500");
             WaitFor("menu EnigmaDungeonsMainMenu", m => !m.StartsWith("error"));
         }
 

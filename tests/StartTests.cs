@@ -15,7 +15,7 @@ namespace EnigmaDungeons.Tests
             {
                 game.WaitForActive("EnigmaDungeonsMainMenu");
                 Assert.Equal("80,80,3,True", game.Send("settings"));
-                game.Press("A");
+                game.Press("A 500");
                 game.WaitFor("settings", s => s == "45,30,6,False");
                 Assert.Equal("0", game.Send("menu EnigmaDungeonsMainMenu"));
             }
