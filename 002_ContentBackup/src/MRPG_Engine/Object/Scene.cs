@@ -77,21 +77,20 @@ namespace MRPG
                         }
                     }
                 }
+                foreach (MRPGObject o in objectsToRemove)
+                {
+                    sceneObjects.Remove(o);
+                    try
+                    {
+                        drawSceneObjects.Remove((MRPGDrawableObject)o);
+                    }
+                    catch
+                    {
+                    }
+                }
+                objectsToRemove = new List<MRPGObject>();
                 if (IsScenePresent)
                 {
-                    
-
-                    foreach (MRPGObject o in objectsToRemove)
-                    {
-                        sceneObjects.Remove(o);
-                        try
-                        {
-                            drawSceneObjects.Remove((MRPGDrawableObject)o);
-                        }
-                        catch
-                        {
-                        }
-                    }
                     foreach (MRPGObject o in sceneObjects)
                     {
                         o.Process();
@@ -107,7 +106,6 @@ namespace MRPG
                     GameManager.MRPGObject.Add(o);
                 }
                 objectsToAdd = new List<MRPGObject>();
-                objectsToRemove = new List<MRPGObject>();
                 processed = true;
             }
         }
