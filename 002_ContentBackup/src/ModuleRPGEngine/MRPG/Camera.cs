@@ -165,8 +165,8 @@ namespace MRPG
                         cameraPosition.Y - cameraSize.Y / scale / 2f);
                 viewMatrix =
                     Matrix.Identity *
-                    Matrix.CreateRotationZ(cameraRotation) *
-                        Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
+                    Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
+                        Matrix.CreateRotationZ(cameraRotation) *
                         Matrix.CreateScale(new Vector3(scale));
             }
             else
@@ -197,8 +197,8 @@ namespace MRPG
                         cameraPosition.Y - cameraSize.Y / scale / 2f);
                 viewMatrix =
                     Matrix.Identity *
-                    Matrix.CreateRotationZ(cameraRotation) *
-                        Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
+                    Matrix.CreateTranslation(new Vector3(-newCameraPos, 0)) *
+                        Matrix.CreateRotationZ(cameraRotation) *
                         Matrix.CreateScale(new Vector3(scale));
             }
         }
